@@ -1,0 +1,72 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+
+namespace UpdateToolJsonFileUtils
+{
+    public static class Protocol
+    { 
+        public enum IndustrialProtocol
+        {
+            Profinet,
+            EthernetIp,
+            Ethercat,
+            NotSet = -1
+        }
+
+        /// <summary>
+        /// Any single reachable port is enough to signal EtherNet/IP.
+        /// </summary>
+        public static bool CheckEipPorts(string tmpIp, List<int> EipPorts)
+        {
+            IPAddress ip = IPAddress.Parse(tmpIp);
+            IPEndPoint ipe;
+            foreach (int port in EipPorts)
+            {
+                ipe = new IPEndPoint(ip, port);
+                if (CheckPort(ipe)) return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Every listed port must accept a TCP connection; an empty list returns true.
+        /// </summary>
+        public static bool CheckPnPorts(string tmpIp, List<int> PnPorts)
+        {
+            IPAddress ip = IPAddress.Parse(tmpIp);
+            IPEndPoint ipe;
+            foreach (int port in PnPorts)
+            {
+                ipe = new IPEndPoint(ip, port);
+                if (!CheckPort(ipe)) return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// A blocking connect with no timeout set, so an unresponsive host can stall the caller;
+        /// only IPv4 endpoints work with this socket.
+        /// </summary>
+        public static bool CheckPort(IPEndPoint ipe)
+        {
+            Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+            try
+            {
+                s.Connect(ipe);
+                return true;
+            }
+            catch (Exception)
+            {
+
+                return false;
+            }
+            finally
+            {
+                s.Close();
+            }
+        }
+
+    }
+}

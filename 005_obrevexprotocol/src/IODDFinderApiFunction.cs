@@ -1,0 +1,282 @@
+namespace obrevex.protocol
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Drawing;
+    using System.IO;
+    using System.Net.Http;
+    using obrevex.shared;
+    using obrevex.shared.exception;
+    using Newtonsoft.Json.Linq;
+
+    public class IODDFinderApiFunction
+    {
+
+        public List<IODDFinderObject> DriversList { get; set; }
+
+        /// <summary>
+        /// Returns only the first page of at most 200 drivers, and null on any failure instead of
+        /// throwing.
+        /// </summary>
+        public List<IODDFinderObject> SearchIoddOnline(string deviceID = null, string vendorId = null, string productid = null, string iolinkRevision = null)
+        {
+
+            using (var httpClient = new HttpClient())
+            {
+                try
+                {
+                    var uri = "https://ioddfinder.io-link.com/api/drivers?size=200";
+
+                    // Parameters are appended without URL encoding, so values must already be
+                    // query-safe.
+                    if (vendorId != null)
+                        uri += "&vendorId=" + vendorId;
+
+                    if (deviceID != null)
+                        uri += "&deviceId=" + deviceID;
+
+                    if (iolinkRevision != null)
+                        uri += "&ioLinkRev=" + iolinkRevision;
+
+                    if (productid != null)
+                        uri += "&productId=" + productid;
+
+                    uri += "&allVersions=false";
+
+                    var resp = RestFunctions.MakeHttpGetRequest(uri);
+
+                    var json = JObject.Parse(resp);
+                    var totalPages = json.Value<int>("totalPages");
+
+                    // Takes the value of the first property of the response object as the driver
+                    // array, so it depends on that property coming first.
+                    var arrayContent = json.First.First;
+                    var temp = arrayContent.ToObject<List<IODDFinderObject>>();
+                    return temp;
+                }
+                catch (Exception exc)
+                {                   
+                    return null;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Async void: callers cannot await or observe failures, and results arrive only through
+        /// the response event.
+        /// </summary>
+        public async void SearchDriversAsync(string searchPattern, string deviceID = null, string vendorId = null, string productid = null)
+        {
+
+            using (var httpClient = new HttpClient())
+            {
+                try
+                {
+                    var originalUri = "https://ioddfinder.io-link.com/api/drivers?size=200";
+                    // A non-empty pattern overrides vendorId and deviceID; those filters apply
+                    // only when the pattern is null or empty.
+                    if (searchPattern != string.Empty && searchPattern != null)
+                    {
+                        int f_vendorId;
+                        // A numeric pattern such as "310" adds both vendorId=310 and
+                        // vendorName=310; zero or negative numbers add only the name.
+                        if (int.TryParse(searchPattern, out f_vendorId))
+                        {
+                            if (f_vendorId > 0)
+                                originalUri += "&vendorId=" + f_vendorId.ToString();
+                        }
+                        if (searchPattern != string.Empty)
+                        {
+                            originalUri += "&vendorName=" + searchPattern;
+                        }
+                    }
+                    else
+                    {
+                        if (vendorId != null)
+                            originalUri += "&vendorId=" + vendorId;
+                        if (deviceID != null)
+                            originalUri += "&deviceId=" + deviceID;                        
+                    }
+                       
+
+                    
+                     originalUri += "&allVersions=false";
+                    // This request's response is discarded; the list is read by the separate GET
+                    // below, so the server is called twice.
+                    using (var request = new HttpRequestMessage(new HttpMethod("GET"), originalUri))
+                    {
+                        var response = await httpClient.SendAsync(request);
+                    }
+
+                    // Any exception, including a failed request or unexpected JSON, is swallowed
+                    // and no event is raised.
+                    var jsonRaw = await httpClient.GetStringAsync(originalUri);
+                    var json = JObject.Parse(jsonRaw);
+                    var totalPages = json.Value<int>("totalPages");
+
+                    var arrayContent = json.First.First;
+                    var temp = arrayContent.ToObject<List<IODDFinderObject>>();
+
+                    EventArgs e = new EventArgs();
+                    FentavoEventHandler.IoddResponseEvent(temp, e);
+                    
+                }
+                catch (Exception err )
+                {
+                    
+                }
+            }
+
+        }
+
+        /// <summary>
+        /// Runs three searches on the same pattern and raises one event with their concatenated
+        /// results.
+        /// </summary>
+        public async void SearchDriversAsync(string searchPattern)
+        {
+
+            using (var httpClient = new HttpClient())
+            {
+                try
+                {
+                    var originalUri = "https://ioddfinder.io-link.com/api/drivers?size=200";
+                    // The pattern goes into the query without URL encoding; spaces or ampersands
+                    // change the request.
+                    originalUri += "&productName=" + searchPattern;
+
+                    originalUri += "&allVersions=false";
+                    using (var request = new HttpRequestMessage(new HttpMethod("GET"), originalUri))
+                    {
+                        var response = await httpClient.SendAsync(request);
+                    }
+
+                    var jsonRaw = await httpClient.GetStringAsync(originalUri);
+                    var json = JObject.Parse(jsonRaw);
+                    var totalPages = json.Value<int>("totalPages");
+
+                    var arrayContent = json.First.First;
+                    var byProductName = arrayContent.ToObject<List<IODDFinderObject>>();
+
+                    originalUri = "https://ioddfinder.io-link.com/api/drivers?size=200";
+                    originalUri += "&vendorName=" + searchPattern;
+                    originalUri += "&allVersions=false";
+                    using (var request = new HttpRequestMessage(new HttpMethod("GET"), originalUri))
+                    {
+                        var response = await httpClient.SendAsync(request);
+                    }
+
+                    jsonRaw = await httpClient.GetStringAsync(originalUri);
+                    json = JObject.Parse(jsonRaw);
+                    totalPages = json.Value<int>("totalPages");
+
+                    arrayContent = json.First.First;
+                    var byVendortName = arrayContent.ToObject<List<IODDFinderObject>>();
+
+
+                    originalUri = "https://ioddfinder.io-link.com/api/drivers?size=200";
+                    originalUri += "&deviceIdString=" + searchPattern;
+                    originalUri += "&allVersions=false";
+                    using (var request = new HttpRequestMessage(new HttpMethod("GET"), originalUri))
+                    {
+                        var response = await httpClient.SendAsync(request);
+                    }
+                    jsonRaw = await httpClient.GetStringAsync(originalUri);
+                    json = JObject.Parse(jsonRaw);
+                    totalPages = json.Value<int>("totalPages");
+
+                    arrayContent = json.First.First;
+                    var byDeviceIdStringName = arrayContent.ToObject<List<IODDFinderObject>>();
+
+                    // Order is product name, then vendor name, then device id string; a driver
+                    // matching more than one query appears more than once.
+                    var temp = new List<IODDFinderObject>();
+                    temp.AddRange(byProductName);
+                    temp.AddRange(byVendortName);
+                    temp.AddRange(byDeviceIdStringName);
+
+                    FentavoEventHandler.IoddResponseEvent(temp, EventArgs.Empty);
+
+                }
+                catch (Exception e )
+                {
+                    // Failures are reported through the shared exception event; no partial results
+                    // are raised.
+                    ObrevexSharedCommonExceptionEvent.NewExceptionEvent(e, EventArgs.Empty);
+                }
+            }
+
+        }
+
+        /// <summary>
+        /// Blocks on the HTTP call through Result and throws on failure, unlike the searches.
+        /// </summary>
+        public Image GetImageToDevice(string productVariantId)
+        {
+
+            var uriFolderString = "https://ioddfinder.io-link.com/api/productvariants/";  
+            using (var httpClient = new HttpClient() )
+            {
+                // An empty id leaves the base folder URL, which returns no icon; a null id is not
+                // checked here.
+                if (productVariantId != string.Empty)
+                {
+                    uriFolderString = uriFolderString + productVariantId + "/files/icon";
+                }
+
+                using (var request = new HttpRequestMessage(new HttpMethod("GET"), uriFolderString))
+                {
+                    var response = httpClient.SendAsync(request);
+                    var bytes = response.Result.Content.ReadAsByteArrayAsync();
+                    var result = bytes.Result;
+                    // The stream is disposed right after FromStream although the image may still
+                    // read from it later.
+                    using (var ms = new MemoryStream(result))
+                    {
+                        return Image.FromStream(ms);
+                    }
+                }                
+            }
+        }
+
+        /// <summary>
+        /// Writes the archive as fisier.zip in the given folder, replacing any file of that name.
+        /// </summary>
+        public void DownloadArchive(string path, IODDFinderObject driverObject)
+        {
+            try
+            {
+                using (var httpClient = new HttpClient())
+                {
+                    // Needs vendorId and ioddId from the driver entry; a null driverObject ends in
+                    // the catch block.
+                    string filePath = "https://ioddfinder.io-link.com/api/vendors/" + driverObject.vendorId.ToString() + "/iodds/" + driverObject.ioddId.ToString() + "/files/zip";
+                    using (var request = new HttpRequestMessage(new HttpMethod("GET"), filePath))
+                    {
+                        request.Headers.TryAddWithoutValidation("X-API-KEY", "YOUR_IODDFINDER_API_KEY");
+                        // The status code is not checked, so an error body is saved as the
+                        // archive.
+                        using (var response = httpClient.SendAsync(request).Result)
+                        {
+                            using (Stream dataStream = response.Content.ReadAsStreamAsync().Result)
+                            {
+                                using (FileStream file = new FileStream(Path.Combine(path, "fisier.zip"), FileMode.Create, FileAccess.Write))
+                                {
+                                    dataStream.CopyTo(file);
+
+                                    dataStream.Close();
+                                    file.Close();
+                                    return;
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                ObrevexSharedCommonExceptionEvent.NewExceptionEvent(e, EventArgs.Empty);
+            }
+        }
+    }
+}

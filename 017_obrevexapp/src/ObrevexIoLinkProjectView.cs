@@ -1,0 +1,699 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Net.NetworkInformation;
+using System.Windows.Forms;
+using WeifenLuo.WinFormsUI.Docking;
+using System.Threading;
+
+using BrightIdeasSoftware;
+
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Xml;
+using obrevex.protocol;
+using obrevex.shared;
+using TEConcept.IOLink.IODD.Types;
+using System.Reflection;
+using System.Linq;
+using obrevex.devices;
+using obrevex.devices.iolink;
+
+namespace obrevex.app
+{
+    public partial class ObrevexIoLinkProjectView : DockContent
+    {
+        #region Properties definition
+
+        public bool LoadOnStartup { get { return true; } }
+        public bool LoadToMenu { get { return true; } }
+        public DockState DockStatePosition { get; set; }
+
+        private MasterDeviceCatalogue fentavoMasterCatalogue = new MasterDeviceCatalogue();
+        private DeviceCatalogue IolinkDeviceCatalogue = new DeviceCatalogue();
+        private IOLinkProject ioLinkProject;
+        public IOLinkProject IOLinkProject
+        {
+            get { return this.ioLinkProject; }
+            set
+            {
+                this.ioLinkProject = value;
+            }
+        }
+
+        TreeNode actualMasterNode = new TreeNode();
+        TreeNode actualIolinkDevice = new TreeNode();
+        TreeNode actualPort = new TreeNode();
+        Guid actualPortId;
+        NetIdentFunction netIdentFunc = new NetIdentFunction();
+        NetworkInterface[] interfaces;
+        String interfaceNameSelected = String.Empty;
+        EventLogEntry eventLogEntry = new EventLogEntry();
+        AppLogEntry logEntry = new AppLogEntry();
+        int SelectedMasterIndex = -1;
+        MacAddressRange addressRange = new MacAddressRange();
+        String directoryName = String.Empty;
+        bool ShowProgressRunning = false;
+        bool UpdateProjectTree = false;
+        IOLinkDeviceDescription_t ioddModel = null;
+        bool needUpdate = false;
+
+        #endregion
+
+
+        #region Controls definition
+
+        private IContainer components;
+        private ToolStrip toolStrip1;
+        private ImageList tvProjectImageList;
+        private ContextMenuStrip contextMenuStrip1;
+        private ToolStripMenuItem getMasterPortsToolStripMenuItem;
+        private ImageList tvPortsImageList;
+        private ImageList imageList2;
+        private StatusStrip statusStrip1;
+        private ToolStripProgressBar ActionStatusProgress;
+        private BackgroundWorker bgwIdentification;
+        private BackgroundWorker bgwCyclicData;
+        private ToolStripStatusLabel lblStatusText;
+        private ToolStripMenuItem readMasterPortDeviceToolStripMenuItem;
+        private ToolStripLabel toolStripLabel1;
+        private ToolStripComboBox cmbInterFaceList;
+        private ToolStripSeparator toolStripSeparator3;
+        private ToolStripMenuItem buttonSearchMasterOnNetwork;
+        private System.Drawing.Printing.PrintDocument printDocument1;
+        private ToolTip toolTip1;
+        private ToolStripStatusLabel ActionStatusLabel;
+        private ToolStripStatusLabel ActionImageSearchNetwork;
+        private ToolStripButton buttonReloadInterfaces;
+        private ToolStripStatusLabel ActionImageReadWriteParam;
+        private SplitContainer splitContainer3;
+        private TreeView tvProject;
+        private MenuStrip menuStrip1;
+        private SplitContainer splitContainer2;
+        private TabControl tabControlPort;
+        private TabPage tabPageOverview;
+        private TabPage tabPagePortX1;
+        private TableLayoutPanel tableLayoutPanel1;
+        private TabPage tabPagePortX2;
+        private TableLayoutPanel tableLayoutPanel19;
+        private TabPage tabPagePortX3;
+        private TableLayoutPanel tableLayoutPanel20;
+        private TabPage tabPagePortX4;
+        private TableLayoutPanel tableLayoutPanel21;
+        private TabPage tabPagePortX5;
+        private TableLayoutPanel tableLayoutPanel22;
+        private TabPage tabPagePortX6;
+        private TableLayoutPanel tableLayoutPanel23;
+        private TabPage tabPagePortX7;
+        private TableLayoutPanel tableLayoutPanel24;
+        private TabPage tabPagePortX8;
+        private TableLayoutPanel tableLayoutPanel25;
+        private TableLayoutPanel tableLayoutIolink;
+        private TabControl tabControl;
+        private TabPage tabPageDeviceBasicInfo;
+        private TableLayoutPanel tableLayoutPanel8;
+        private TableLayoutPanel tableLayoutPanel2;
+        private GroupBox groupBoxDeviceVariants;
+        private ObjectListView objectListViewDeviceVariants;
+        private OLVColumn olvColumnDeviceVariantProductId;
+        private OLVColumn olvColumnDeviceVariantName;
+        private OLVColumn olvColumnDeviceVariantDescription;
+        private TableLayoutPanel tableLayoutPanel13;
+        private GroupBox groupBoxDeviceSymbol;
+        private PictureBox pictureBoxDeviceVariantSymbol;
+        private GroupBox groupBoxDeviceIcon;
+        private PictureBox pictureBoxDeviceVariantIcon;
+        private TableLayoutPanel tableLayoutPanel14;
+        private TableLayoutPanel tableLayoutPanelDeviceBasicInfo;
+        private Label labelDeviceFamilyStr;
+        private Label labelDeviceNameStr;
+        private Label labelVendorUrlStr;
+        private Label labelVendorTextStr;
+        private Label labelDeviceIdStr;
+        private Label labelVendorNameStr;
+        private Label labelVendorIdStr;
+        private Label labelDeviceFamily;
+        private Label labelDeviceName;
+        private Label labelVendorUrl;
+        private Label labelVendorText;
+        private Label labelDeviceId;
+        private Label labelVendorName;
+        private Label labelVendorId;
+        private Label labelIsduSupported;
+        private Label labelPdInLength;
+        private Label labelPdOutLength;
+        private Label labelIsduSupportedStr;
+        private Label labelPdInLengthStr;
+        private Label labelPdOutLengthStr;
+        private GroupBox groupBoxVendorLogo;
+        private PictureBox pictureBoxVendorLogo;
+        private TabPage tabPageParameters;
+        private GroupBox groupBoxParameter;
+        private TableLayoutPanel tableLayoutPanel12;
+        private TableLayoutPanel tableLayoutPanel17;
+        private Button buttonReadParameter;
+        private Button buttonReadParameterAll;
+        private Button buttonRemoveFilter;
+        private Button buttonFilterCondition;
+        private Button buttonWriteParameter;
+        private TreeListView treeListViewParameters;
+        private OLVColumn olvColumnParameterName;
+        private OLVColumn olvColumnParameterIndex;
+        private OLVColumn olvColumnParameterSubindex;
+        private OLVColumn olvColumnParameterType;
+        private OLVColumn olvColumnParameterRights;
+        private OLVColumn olvColumnParameterValue;
+        private OLVColumn olvColumnParameterFormattedValue;
+        private OLVColumn olvColumnParameterUnit;
+        private TabPage tabPageProcessDataIn;
+        private GroupBox groupBoxPDIn;
+        private TableLayoutPanel tableLayoutPanel3;
+        private TableLayoutPanel tableLayoutPanel27;
+        private Button button5;
+        private Button button6;
+        private Button button7;
+        private TableLayoutPanel tableLayoutPanel11;
+        private Button buttonAddPdInFIlter;
+        private Button buttonRefreshPdIn;
+        private Button buttonRemovePdInFilter;
+        private TreeListView treeListViewProcessData;
+        private OLVColumn olvColumnProcessDataName;
+        private OLVColumn olvColumnProcessDataValue;
+        private OLVColumn olvColumnProcessDataFormattedValue;
+        private TabPage tabPageProcessDataOut;
+        private GroupBox groupBoxPDOut;
+        private TableLayoutPanel tableLayoutPanel4;
+        private TableLayoutPanel tableLayoutPanel10;
+        private TableLayoutPanel tableLayoutPanel15;
+        private Button buttonPdOutAddFilter;
+        private Button buttonPdOutRemoveFilter;
+        private Panel panel1;
+        private TableLayoutPanel tableLayoutPanel16;
+        private Button buttonGetPdOut;
+        private TextBox textBoxGetPdOut;
+        private TreeListView treeListViewProcessDataOut;
+        private OLVColumn olvColumnProcessDataOutName;
+        private OLVColumn olvColumnProcessDataOutValue;
+        private OLVColumn olvColumnProcessDataOutFormattedValue;
+        private TabPage tabPageEvents;
+        private GroupBox groupBoxEvents;
+        private TableLayoutPanel tableLayoutPanel5;
+        private TableLayoutPanel tableLayoutPanel6;
+        private Button clearEventsButton;
+        private Button generateEventButton;
+        private ObjectListView objectListViewEvents;
+        private OLVColumn olvColumnEventTime;
+        private OLVColumn olvColumnEventCode;
+        private OLVColumn olvColumnEventMode;
+        private OLVColumn olvColumnEventType;
+        private OLVColumn olvColumnEventOrigin;
+        private OLVColumn olvColumnEventName;
+        private TableLayoutPanel tableLayoutPanel7;
+        private ComboBox comboBoxRoleSelector;
+        private Button buttonOpenIODD;
+        private Label labelCurrentLanguage;
+        private ComboBox comboBoxLanguageSelector;
+        private Label labelUserRole;
+        private RichTextBox richTextBoxInformations;
+        private ToolStrip miniToolStrip;
+        private Button button4;
+        private Button button8;
+        private Button button9;
+        private Button button10;
+        private Button button11;
+        private Button button12;
+        private GroupBox groupBox9;
+        private TextBox txtStateX3A;
+        private Label label11;
+        private ComboBox comboBoxConfigX3A;
+        private Label label12;
+        private Button button13;
+        private Button button14;
+        private Button button15;
+        private GroupBox groupBox11;
+        private TextBox txtStateX4B;
+        private Label label13;
+        private ComboBox comboBoxConfigX4B;
+        private Label label14;
+        private GroupBox groupBox12;
+        private TextBox txtStateX4A;
+        private Label label15;
+        private ComboBox comboBoxConfigX4A;
+        private Label label16;
+        private Button button16;
+        private Button button17;
+        private Button button18;
+        private GroupBox groupBox14;
+        private TextBox txtStateX5B;
+        private Label label17;
+        private ComboBox comboBoxConfigX5B;
+        private Label label18;
+        private GroupBox groupBox15;
+        private TextBox txtStateX5A;
+        private Label label19;
+        private ComboBox comboBoxConfigX5A;
+        private Label label20;
+        private Button button19;
+        private Button button20;
+        private Button button21;
+        private GroupBox groupBox17;
+        private TextBox txtStateX6B;
+        private Label label21;
+        private ComboBox comboBoxConfigX6B;
+        private Label label22;
+        private GroupBox groupBox18;
+        private TextBox txtStateX6A;
+        private Label label23;
+        private ComboBox comboBoxConfigX6A;
+        private Label label24;
+        private Button button22;
+        private Button button23;
+        private Button button24;
+        private GroupBox groupBox20;
+        private TextBox txtStateX7B;
+        private Label label25;
+        private ComboBox comboBoxConfigX7B;
+        private Label label26;
+        private GroupBox groupBox21;
+        private TextBox txtStateX7A;
+        private Label label27;
+        private ComboBox comboBoxConfigX7A;
+        private Label label28;
+        private Button button25;
+        private Button button26;
+        private Button button27;
+        private GroupBox groupBox23;
+        private TextBox txtStateX8B;
+        private Label label29;
+        private ComboBox comboBoxConfigX8B;
+        private Label label30;
+        private GroupBox groupBox24;
+        private TextBox txtStateX8A;
+        private Label label31;
+        private ComboBox comboBoxConfigX8A;
+        private Label label32;
+        private GroupBox gpbMaster;
+        private Button buttonSetAllPorts;
+        private Label label38;
+        private ComboBox cmbChannelBall;
+        private Label label37;
+        private ComboBox cmbChannelAall;
+        private TextBox txtFieldbus;
+        private Label label36;
+        private TextBox txtItemDescription;
+        private Label label35;
+        private TextBox txtProductName;
+        private Label label34;
+        private TextBox txtProductId;
+        private Label label33;
+        private PictureBox picMaster;
+        private TextBox txtMac;
+        private Label label40;
+        private TextBox txtIp;
+        private Label label39;
+        private Button buttonSetCredentials;
+        private GroupBox groupBox2;
+        private TextBox txtStateX1B;
+        private Label label1;
+        private ComboBox comboBoxConfigX1B;
+        private Label label2;
+        private GroupBox groupBox1;
+        private TextBox txtStateX1A;
+        private Label label4;
+        private ComboBox comboBoxConfigX1A;
+        private Label label5;
+        private TabControl tabCatalogue;
+        private TabPage tabMaster;
+        private TreeView treeView1;
+        private ToolStrip toolStrip2;
+        private ToolStripButton toolStripButton2;
+        private TabPage tabDevice;
+        private TreeView tvDeviceCatalogue;
+        private ToolStrip toolStrip3;
+        private ToolStripButton btnReloadCatalogue;
+        private ToolStripSeparator toolStripSeparator1;
+        private ToolStripButton btnSearchDevicesOnline;
+        private ToolStripButton btnDeleteSelectedDevice;
+        private ToolStripSeparator toolStripSeparator2;
+        private ToolStripButton btnImportIodd;
+        private TableLayoutPanel tableLayoutPanel9;
+        private Button button2;
+        private Button button3;
+        private Button button1;
+        private GroupBox groupBox6;
+        private TextBox txtStateX2A;
+        private Label label7;
+        private ComboBox comboBoxConfigX2A;
+        private Label label8;
+        private GroupBox groupBox5;
+        private TextBox txtStateX2B;
+        private Label label3;
+        private ComboBox comboBoxConfigX2B;
+        private Label label6;
+        private TableLayoutPanel tableLayoutPanel18;
+        private GroupBox groupBox8;
+        private TextBox txtStateX3B;
+        private Label label9;
+        private ComboBox comboBoxConfigX3B;
+        private Label label10;
+        private TableLayoutPanel tableLayoutPanel26;
+        private TableLayoutPanel tableLayoutPanel28;
+        private TableLayoutPanel tableLayoutPanel29;
+        private TableLayoutPanel tableLayoutPanel30;
+        private TableLayoutPanel tableLayoutPanel31;
+        private TableLayoutPanel tableLayoutPanel32;
+
+        #endregion
+
+
+        #region Form definition
+
+        public ObrevexIoLinkProjectView()
+        {
+            // The Initialize*View calls configure controls that InitializeComponent creates, so
+            // they must come after it.
+            InitializeComponent();
+            InitializeParameterListView();
+            InitializeProcessDataListView();
+            InitializeProcessDataOutListView();
+            InitializeEventView();
+            InitializeDeviceVariantView();
+
+            richTextBoxInformations.Text = "The device basic info parsed from the IO-Link Device Description file is shown in this tab.\n" +
+                            "By selecting an item from the list of the device variants, the matching device symbol and icon will be displayed.";
+            // The view opens as a document tab in the dock panel.
+            this.DockStatePosition = DockState.Document;
+        }
+
+
+        // this is the beginning
+        // ---------------------
+        private void ObrevexIoLinkProjectView_Load(object sender, EventArgs e)
+        {
+            // The form is hidden while the project, catalogue and tab pages are set up, so the
+            // user never sees the half-built layout. It is shown again at the end of Load.
+            this.Visible = false;
+            DoubleBuffered = true;
+
+            // The project is created here and not in the constructor, so any value assigned
+            // through IOLinkProject before Load is replaced.
+            this.ioLinkProject = new IOLinkProject();
+            
+            this.ioLinkProject.ProjectName = "LioN-X";
+            // The project gets its own catalogue instance. LoadCatalogue below fills this one, not
+            // the fentavoMasterCatalogue field.
+            this.ioLinkProject.MasterDeviceCatalogue = new MasterDeviceCatalogue();
+            Text = this.ioLinkProject.ProjectName;
+
+            LoadMacAddressRange();
+
+            this.ioLinkProject.OnIolinkProjectRenamed += new IOLinkProject.OnIolinkProjectRenamedEvent(IoLinkProject_OnIolinkProjectRenamed);
+            // OnIoddDownloadFinished is reached through the type name, so it is a static event.
+            // Subscribing keeps this form reachable from it for as long as the handler stays
+            // attached.
+            FentavoEventHandler.OnIoddDownloadFinished += new FentavoEventHandler.OnIoddDownloadFinishedEvent(FentavoEventHandler_OnIoddDownloadFinished);
+
+            // This must come after the catalogue assignment above, because it goes through the
+            // property to the same project object.
+            IOLinkProject.MasterDeviceCatalogue.LoadCatalogue();
+
+            SetInterfaceList();
+            SetToolTips();
+
+            splitContainer2.Dock = DockStyle.Fill;
+            // The port and device detail area stays hidden at start.
+            splitContainer2.Visible = false;
+
+            InitializeProjectView(1);
+
+            // The removed pages stay alive in their fields and can be added back later.
+            // TabPages.Remove does not dispose them.
+            tabCatalogue.TabPages.Remove(tabMaster);
+            tabCatalogue.TabPages.Remove(tabDevice);
+
+            // Only the basic info and parameter pages stay visible at start. Process data in,
+            // process data out and events are hidden.
+            tabControl.TabPages.Remove(tabPageProcessDataIn);
+            tabControl.TabPages.Remove(tabPageProcessDataOut);
+            tabControl.TabPages.Remove(tabPageEvents);
+
+            this.Visible = true;
+        }
+
+
+
+        // ---------------------------------
+        // --- MENU 1 buttons From MASTER ---
+        // ---------------------------------
+        #region MASTER MENU 1 BUTTONS
+        private void buttonSearchMasterOnNetwork_Click(object sender, EventArgs e)
+        {
+            // The whole form is disabled while a search runs, so no second search or other input
+            // can start. Every exit path must set Enabled back to true. The early return below
+            // does this, and FinalizeSearchWorker does it after a search.
+            this.Enabled = false;
+            
+            // The tree is cleared before the interface check, so even a rejected click leaves the
+            // project tree empty.
+            this.tvProject.Nodes.Clear();
+            if (this.cmbInterFaceList.SelectedIndex == -1)
+            {
+                this.logEntry.Text = "Please select an interface in the dropdown list, where the devices are attached!";
+                this.logEntry.Color = Color.Red;
+                FentavoEventHandler.NewApplicationEntryEvent(this.logEntry, EventArgs.Empty);
+                this.Enabled = true;
+                return;
+            }
+
+            if (this.ioLinkProject.ProjectMasterList == null)
+            {
+                this.ioLinkProject.ProjectMasterList = new List<IolinkMaster>();
+            }
+            // Masters from any earlier search are dropped here. The list is created first if it is
+            // null, so Clear never runs on null.
+            this.ioLinkProject.ProjectMasterList.Clear();
+
+            // A new worker is created on each click. All handlers are attached before
+            // RunWorkerAsync, so the completion event cannot fire before FinalizeSearchWorker is
+            // subscribed.
+            BackgroundWorker SearchWorker = new BackgroundWorker();
+            SearchWorker.WorkerReportsProgress = true;
+            SearchWorker.WorkerSupportsCancellation = true;
+            SearchWorker.DoWork += new DoWorkEventHandler(SearchWorker_DoWork);
+            SearchWorker.ProgressChanged += new ProgressChangedEventHandler(SearchWorker_ProgressChanged);
+            SearchWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(SearchWorker_RunWorkerCompleted);
+
+            // The second worker only drives the blinking indicator. It does not report progress,
+            // and its DoWork loops until FinalizeSearchWorker clears ShowProgressRunning.
+            BackgroundWorker ShowProgressWorker = new BackgroundWorker();
+            ShowProgressWorker.WorkerSupportsCancellation = true;
+            ShowProgressWorker.DoWork += ShowProgressWorker_DoWork;
+
+            // run main search worker on thread
+            SearchWorker.RunWorkerAsync();
+
+            // run progress worker at the same time on thread
+            ShowProgressWorker.RunWorkerAsync(1);
+        }
+
+        void ShowProgressWorker_DoWork(object sender, DoWorkEventArgs e)
+        {
+            // The status items are reset once before the blink loop starts, so the loop always
+            // begins from SystemColors.Control.
+            ActionSearchNetwork(0);
+
+            // The loop runs only while ShowProgressRunning is true, and FinalizeSearchWorker
+            // clears it. The flag is read without locking, so the loop may take one more 500 ms
+            // sleep before it sees the change and exits.
+            while (ShowProgressRunning)
+            {
+                ActionSearchNetwork(1);
+                // Each pass flips the search indicator colour once, so the indicator stays in each
+                // colour for 500 ms and blinks once per second.
+                Thread.Sleep(500);
+            }
+        }
+
+        /// <summary>
+        /// Same 0 / 1 / other protocol as ActionSearchNetwork, but for the read/write parameter
+        /// indicator. It must also be called off the UI thread or with an existing handle, because
+        /// of Invoke.
+        /// </summary>
+        void ActionReadWriteParameter(int actionProgress)
+        {
+            Invoke((MethodInvoker)delegate
+            {
+                if (actionProgress == 0)
+                {
+                    ActionStatusLabel.Text = "read/write parameter:";
+                    ActionStatusLabel.Visible = true;
+                    ActionStatusProgress.Minimum = 0;
+                    ActionStatusProgress.Maximum = 100;
+                    ActionStatusProgress.Visible = true;
+                    ActionImageReadWriteParam.Enabled = false;
+                    ActionImageReadWriteParam.BackColor = SystemColors.Control;
+                }
+                else if (actionProgress == 1)
+                {
+                    // The colour itself holds the blink state. Any colour other than
+                    // SystemColors.Control switches back to Control.
+                    if (ActionImageReadWriteParam.BackColor == SystemColors.Control)
+                    {
+                        ActionImageReadWriteParam.BackColor = Color.LimeGreen;
+                    }
+                    else
+                    {
+                        ActionImageReadWriteParam.BackColor = SystemColors.Control;
+                    }
+                }
+                else
+                {
+                    ActionStatusLabel.Visible = false;
+                    ActionStatusProgress.Minimum = 0;
+                    ActionStatusProgress.Maximum = 100;
+                    ActionStatusProgress.Visible = false;
+                    ActionImageReadWriteParam.Enabled = false;
+                    ActionImageReadWriteParam.BackColor = SystemColors.Control;
+                }
+                Application.DoEvents();
+            });
+        }
+
+        void ActionSearchNetwork(int actionProgress)
+        {
+            // This is called from the progress worker thread, so the control updates are
+            // marshalled to the UI thread. Invoke is synchronous, so the worker blocks until the
+            // UI thread has run the delegate. It needs the form handle to exist, which holds once
+            // Load has run.
+            Invoke((MethodInvoker)delegate
+            {
+                // 0 shows and resets the status items, 1 toggles the indicator colour, and any
+                // other value, such as -1, hides them again.
+                if (actionProgress == 0)
+                {
+                    ActionStatusLabel.Text = "search devices online:";
+                    ActionStatusLabel.Visible = true;
+                    ActionStatusProgress.Minimum = 0;
+                    ActionStatusProgress.Maximum = 100;
+                    ActionStatusProgress.Visible = true;
+                    ActionImageSearchNetwork.Enabled = true;
+                    ActionImageSearchNetwork.BackColor = SystemColors.Control;
+                }
+                else if (actionProgress == 1)
+                {
+                    if (ActionImageSearchNetwork.BackColor == SystemColors.Control)
+                    {
+                        ActionImageSearchNetwork.BackColor = Color.LimeGreen;
+                    }
+                    else
+                    {
+                        ActionImageSearchNetwork.BackColor = SystemColors.Control;
+                    }
+                }
+                else
+                {
+                    ActionStatusLabel.Visible = false;
+                    ActionStatusProgress.Minimum = 0;
+                    ActionStatusProgress.Maximum = 100;
+                    ActionStatusProgress.Visible = false;
+                    ActionImageSearchNetwork.Enabled = false;
+                    ActionImageSearchNetwork.BackColor = SystemColors.Control;
+                }
+                // DoEvents pumps pending messages so the status strip repaints right away. Other
+                // queued UI handlers can also run before this delegate returns.
+                Application.DoEvents();
+            });
+        }
+
+        /// <summary>
+        /// This runs after SearchWorker_DoWork has returned. The cursor is reset after
+        /// FinalizeSearchWorker has finished rebuilding the view.
+        /// </summary>
+        void SearchWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            FinalizeSearchWorker();
+            this.Cursor = System.Windows.Forms.Cursors.Default;
+        }
+        #endregion
+
+        /// <summary>
+        /// Only initState 1 has an effect. Both action indicators stay visible but disabled, and
+        /// the label and progress bar stay hidden until a search or parameter action shows them.
+        /// </summary>
+        void InitializeProjectView(int initState)
+        {
+            if (initState == 1)
+            {
+                this.ActionImageSearchNetwork.Visible = true;
+                this.ActionImageSearchNetwork.Enabled = false;
+                this.ActionImageReadWriteParam.Visible = true;
+                this.ActionImageReadWriteParam.Enabled = false;
+                this.ActionStatusLabel.Visible = false;
+                this.ActionStatusProgress.Visible = false;
+            }
+        }
+
+
+        /// <summary>
+        /// The search worker has WorkerReportsProgress set, but this handler does nothing, so
+        /// reported progress has no visible effect.
+        /// </summary>
+        void SearchWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        {
+        }
+
+        IolinkMaster InitializeNewMasterDevice(string ip)
+        {
+            // The master data is fetched for the given IP. The port list is then replaced with an
+            // empty one, so ports must be added after this call.
+            IolinkMaster master = new IolinkMaster().GetMasterData(ip);
+            master.MasterDevicePorts = new List<MasterDevicePorts>();
+            // A new Guid is made on every call, so the same device found in two searches gets a
+            // different UniqueId each time.
+            master.UniqueId = Guid.NewGuid();
+            // Masters built here come from a live network search, so they are never marked
+            // offline.
+            master.IsOfflineMaster = false;
+            return master;
+        }
+
+        void FinalizeSearchWorker()
+        {
+            // This is reached from RunWorkerCompleted, which runs on the UI thread when the worker
+            // was started from it. In that case Invoke runs the delegate directly and does not
+            // queue it.
+            Invoke((MethodInvoker)delegate
+            {
+                if (this.IOLinkProject.ProjectMasterList.Count > 0)
+                {
+                    CreateProjectTree();
+                    // This assumes CreateProjectTree builds a root node with at least one child
+                    // whenever ProjectMasterList has entries. Otherwise indexing Nodes[0] throws.
+                    this.tvProject.SelectedNode = this.tvProject.Nodes[0].Nodes[0];
+                    this.logEntry.Text = "Searching finished...";
+                    this.logEntry.Color = Color.Green;
+                    FentavoEventHandler.NewApplicationEntryEvent(this.logEntry, EventArgs.Empty);
+                }
+                else
+                {
+                    this.logEntry.Text = "Searching finished...no devices found, maybe you should select another interface!";
+                    this.logEntry.Color = Color.Red;
+                    FentavoEventHandler.NewApplicationEntryEvent(this.logEntry, EventArgs.Empty);
+                }
+                // Called on the UI thread inside this delegate, so its own Invoke runs inline and
+                // hides the search status items.
+                ActionSearchNetwork(-1);
+                // This runs whether or not any master was found, so the graphical master view must
+                // cope with an empty ProjectMasterList.
+                InitGraphicalMasterViewWithData();
+
+                // Clearing the flag ends the blink loop in ShowProgressWorker_DoWork. Re-enabling
+                // the form undoes the Enabled = false set when the search button was clicked.
+                ShowProgressRunning = false;
+                this.Enabled = true;
+            });
+        }
+
+        #endregion
+    }
+}

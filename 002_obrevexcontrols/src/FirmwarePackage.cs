@@ -1,4 +1,3 @@
-using obrevex.shared.http;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -4,8 +4,6 @@ namespace obrevex.shared
     using System.Globalization;
     using System;
     using System.Collections;
-    using Nevron.Diagram;
-    using Nevron.Diagram.Extensions;
     /// <summary>
     /// Nicht typisierte Collection
     /// </summary>

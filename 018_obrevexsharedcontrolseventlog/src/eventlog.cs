@@ -9,7 +9,7 @@ namespace obrevex.shared.controls.eventlog
     public partial class eventlog : UserControl
     {
         /// <summary>
-        /// Must be set before InitControl, which subscribes to its events.
+        /// InitControl subscribes to the static events of FentavoEventHandler, not to this instance.
         /// </summary>
         public FentavoEventHandler EventListener { get; set; }
         public eventlog()
@@ -25,13 +25,13 @@ namespace obrevex.shared.controls.eventlog
                 // adds the handler twice, and then each entry is written twice.
                 switch( SelectedEvent ) {
                     case (int)SelectableEvents.LionPUpdate:
-                        EventListener.OnUpdateToolLogEntry += EventListener_OnUpdateToolLogEntry;
+                        FentavoEventHandler.OnUpdateToolLogEntry += EventListener_OnUpdateToolLogEntry;
                     break;
                     case (int)SelectableEvents.SystemMessages:
-                        EventListener.OnNewSystemLogEntry += EventListener_OnNewLogEntry;
+                        FentavoEventHandler.OnNewSystemLogEntry += EventListener_OnNewLogEntry;
                         break;
                     case (int)SelectableEvents.BootWizzard:
-                        EventListener.OnBootWizzardLogEntry += EventListener_OnBootWizzardLogEntry;
+                        FentavoEventHandler.OnBootWizzardLogEntry += EventListener_OnBootWizzardLogEntry;
                         break;
                 }
             }));

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Security;
+using obrevex.shared;
 
 #region fentavo namespace
 namespace fentavo.shared

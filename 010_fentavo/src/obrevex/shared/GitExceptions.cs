@@ -1,4 +1,3 @@
-using obrevex.shared.types.CB;
 using System;
 
 namespace obrevex.shared

@@ -5,7 +5,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Windows.Forms;
 using System.IO.Compression;
-using obrevex.shared.dcp;
+using UpdateToolJsonFileUtils;
 
 namespace obrevex.controls
 {

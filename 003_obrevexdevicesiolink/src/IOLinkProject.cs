@@ -80,16 +80,16 @@ namespace obrevex.devices.iolink
         public void SaveAsProject(string path)
         {
             if (path.EndsWith(".lmp"))
-                ProjectName = path.Substring(path.LastIndexOf('\\') + 1).Replace(".lmp", "");
+                ProjectName = Path.GetFileName(path).Replace(".lmp", "");
 
-            ProjectPath = path.Substring(0, path.LastIndexOf('\\'));
+            ProjectPath = Path.GetDirectoryName(path);
 
             if (Directory.Exists(ProjectPath))
             {
                 DocumentIsChanged = false;
                 DocumentIsNew = false;
                 UniqueId = Guid.NewGuid();
-                string jsonString = JsonConvert.SerializeObject(ProjectMasterList);
+                string jsonString = JsonConvert.SerializeObject(this);
                 string filepath = Path.Combine(ProjectPath, ProjectName + ProjectExtension);
                 File.WriteAllText(filepath, jsonString);
             }

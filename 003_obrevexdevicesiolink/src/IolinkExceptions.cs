@@ -1,5 +1,5 @@
 using System;
-namespace obrevex.devices.iolink
+namespace obrevex.devices.iolink.Exceptions
 {
     #region Iolink
 

@@ -358,7 +358,7 @@ namespace obrevex.devices.iolink
                     string resultCode = string.Empty;
                     // resultCode is read as the status description; only "unauthorized" counts as
                     // failure.
-                    string resultTest = obrevex.protocol.RestFunctions.MakeHttpPostRequest(serviceUri, postData, ref resultCode,false,credentialAdmin.UserName, credentialAdmin.Password);
+                    obrevex.protocol.RestFunctions.MakeHttpPostRequest(serviceUri, postData, ref resultCode,false,credentialAdmin.UserName, credentialAdmin.Password);
 
                     // Any other outcome, including timeouts or server errors, is treated as
                     // success and the credentials are stored.
@@ -382,7 +382,7 @@ namespace obrevex.devices.iolink
                         postData = "{\"locationTag\": \"***\"}";
 
                         resultCode = string.Empty;
-                        resultTest = obrevex.protocol.RestFunctions.MakeHttpPostRequest(serviceUri, postData, ref resultCode, false, credentialAdmin.UserName, credentialAdmin.Password);
+                        obrevex.protocol.RestFunctions.MakeHttpPostRequest(serviceUri, postData, ref resultCode, false, credentialAdmin.UserName, credentialAdmin.Password);
 
                         // Credentials are kept only in memory in plain text, and only after the
                         // check above.

@@ -261,7 +261,9 @@ namespace fentavo.UI
         private void AppKill()
         {
             Process current = Process.GetCurrentProcess();
-            Process.GetProcessesByName(current.ProcessName).Where(t => t.Id != current.Id).ToList().ForEach(t => t.Kill());
+            // Under Mono every program's process is named "mono", so only this process is ended there.
+            if (Type.GetType("Mono.Runtime") == null)
+                Process.GetProcessesByName(current.ProcessName).Where(t => t.Id != current.Id).ToList().ForEach(t => t.Kill());
             current.Kill();
         }
 
@@ -640,7 +642,8 @@ namespace fentavo.UI
                 if (IOLinkProjectList.listOfIolinkProjects[i].UniqueId == projectGuid)
                 {
                     //set the IolinkProject to an unused state
-                    IOLinkProjectList.listOfIolinkProjects[i].IolinkProjectClose();
+                    IOLinkProject project = IOLinkProjectList.listOfIolinkProjects[i];
+                    project.IolinkProjectClose();
 
                     // The tab is matched by its caption being equal to the project name. Only the
                     // first match is closed, and the loop stops there, because closing can remove
@@ -654,9 +657,9 @@ namespace fentavo.UI
                             break;
                         }
                     }
-                    // Removal uses the index found before the tab was closed. The return stops the
-                    // scan, since later indices have shifted.
-                    IOLinkProjectList.listOfIolinkProjects.RemoveAt(i);
+                    // Closing the tab may already have removed the project (DockPanel_ContentRemoved),
+                    // so it is removed by reference. The return stops the scan.
+                    IOLinkProjectList.listOfIolinkProjects.Remove(project);
                     UpdateProjectComboBox();
                     return;
                 }
@@ -685,18 +688,17 @@ namespace fentavo.UI
         }
 
         /// <summary>
-        /// Runs for any content removed from the panel, the event log included. It reads the
-        /// document that is active after the removal and removes the project that document shows
-        /// from the project list.
+        /// Runs for any content removed from the panel, the event log included. When the removed
+        /// content is a project document, the project it shows is removed from the project list.
         /// </summary>
         private void DockPanel_ContentRemoved(object sender, DockContentEventArgs e)
         {
             DockPanel panel = sender as DockPanel;
-            if(panel.ActiveDocument != null)
+            if(e.Content != null)
             {
-                if (panel.ActiveDocument.GetType() == typeof(ObrevexIoLinkProjectView))
+                if (e.Content.GetType() == typeof(ObrevexIoLinkProjectView))
                 {
-                    DockContentHandler handler = panel.ActiveDocument.DockHandler;
+                    DockContentHandler handler = e.Content.DockHandler;
                     Form form = handler.Form;
                     PropertyInfo[] properties = form.GetType().GetProperties();
                     for (int j = 0; j < properties.Length; j++)

@@ -11,13 +11,10 @@ using System.Windows.Forms;
 
 using BrightIdeasSoftware;
 using obrevex.devices.iolink;
-using obrevex.protocol.iolink.com.rest;
-using obrevex.protocol.lionx.rest;
-using obrevex.protocol.netident;
+using obrevex.protocol;
 using obrevex.shared;
 using obrevex.shared.auxilliary;
-using obrevex.shared.exceptionhandler;
-using obrevex.shared.types;
+using obrevex.shared.exception;
 using Newtonsoft.Json;
 using TEConcept.IOLink;
 using TEConcept.IOLink.IODD;

@@ -402,7 +402,7 @@ namespace obrevex.app
 
                     // Writes use the credentials of the master selected in the project, not of the
                     // master passed in; reads are sent without credentials.
-                    var httpResult = RestFunctions.MakeHttpPostRequest(url, payload, ref httpResponse, true, ioLinkProject.ProjectMasterList[SelectedMasterIndex].MasterUserName, ioLinkProject.ProjectMasterList[SelectedMasterIndex].MasterPassword);
+                    RestFunctions.MakeHttpPostRequest(url, payload, ref httpResponse, true, ioLinkProject.ProjectMasterList[SelectedMasterIndex].MasterUserName, ioLinkProject.ProjectMasterList[SelectedMasterIndex].MasterPassword);
 
                     // Reading back after the write makes the model and grid show what the device
                     // actually holds, including any value the device adjusted or rejected. The
@@ -508,7 +508,7 @@ namespace obrevex.app
 
                     string payload = JsonConvert.SerializeObject(writeIndex);
 
-                    var httpResult = RestFunctions.MakeHttpPostRequest(url, payload, ref httpResponse, true, ioLinkProject.ProjectMasterList[SelectedMasterIndex].MasterUserName, ioLinkProject.ProjectMasterList[SelectedMasterIndex].MasterPassword);
+                    RestFunctions.MakeHttpPostRequest(url, payload, ref httpResponse, true, ioLinkProject.ProjectMasterList[SelectedMasterIndex].MasterUserName, ioLinkProject.ProjectMasterList[SelectedMasterIndex].MasterPassword);
 
                     // The read-back uses action 0 explicitly so the rebuilt tree shows the
                     // device's value.

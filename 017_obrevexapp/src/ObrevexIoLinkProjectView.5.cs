@@ -17,9 +17,6 @@ using obrevex.shared;
 using System.IO;
 using System.IO.Compression;
 using obrevex.devices;
-using obrevex.protocol.iolink.com;
-using obrevex.protocol.iolink.com.rest;
-using obrevex.protocol.lionx.rest;
 using obrevex.protocol;
 
 namespace obrevex.app

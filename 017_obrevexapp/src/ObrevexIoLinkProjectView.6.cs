@@ -9,7 +9,6 @@ using obrevex.devices.iolink;
 using obrevex.shared;
 using obrevex.protocol;
 using obrevex.shared.exception;
-using obrevex.shared.types;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO.Compression;
@@ -471,7 +470,7 @@ namespace obrevex.app
                 child.Text = "status";
 
             if (masterPort.PortStatus == null)
-                masterPort.PortStatus = new PortStatus();
+                masterPort.PortStatus = new obrevex.devices.iolink.PortStatus();
 
             foreach (var prop in masterPort.PortStatus.GetType().GetProperties())
             {

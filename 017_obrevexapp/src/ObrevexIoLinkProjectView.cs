@@ -395,14 +395,16 @@ namespace obrevex.app
             this.Visible = false;
             DoubleBuffered = true;
 
-            // The project is created here and not in the constructor, so any value assigned
-            // through IOLinkProject before Load is replaced.
-            this.ioLinkProject = new IOLinkProject();
-            
-            this.ioLinkProject.ProjectName = "LioN-X";
-            // The project gets its own catalogue instance. LoadCatalogue below fills this one, not
-            // the fentavoMasterCatalogue field.
-            this.ioLinkProject.MasterDeviceCatalogue = new MasterDeviceCatalogue();
+            // The view works on the project handed to it through IOLinkProject; a project of its
+            // own is created only when none was handed before Load.
+            if (this.ioLinkProject == null)
+            {
+                this.ioLinkProject = new IOLinkProject();
+                this.ioLinkProject.ProjectName = "LioN-X";
+            }
+            // LoadCatalogue below fills the project's catalogue, not the fentavoMasterCatalogue field.
+            if (this.ioLinkProject.MasterDeviceCatalogue == null)
+                this.ioLinkProject.MasterDeviceCatalogue = new MasterDeviceCatalogue();
             Text = this.ioLinkProject.ProjectName;
 
             LoadMacAddressRange();

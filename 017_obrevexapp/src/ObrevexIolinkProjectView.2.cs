@@ -1,12 +1,11 @@
 using BrightIdeasSoftware;
 using obrevex.devices;
 using obrevex.devices.iolink;
-using obrevex.myExceptions.projectExceptions;
+using obrevex.devices.iolink.Exceptions;
 using obrevex.protocol;
-using obrevex.protocol.lionx.rest;
 using obrevex.shared;
 using obrevex.shared.auxilliary;
-using obrevex.shared.exceptionHandler;
+using obrevex.shared.exception;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -131,7 +130,7 @@ namespace obrevex.app
                             masterPorts.MasterUniqueId = ioLinkMaster.UniqueId;
 
                             masterPorts.PortConfig = new FentavoMasterPortConfiguration();
-                            masterPorts.PortStatus = new PortStatus();
+                            masterPorts.PortStatus = new obrevex.devices.iolink.PortStatus();
 
                             logEntry.Text = "Get port configuration...";
                             logEntry.Color = Color.Green;

@@ -2,13 +2,9 @@ using System.IO;
 using System.Windows.Forms;
 using obrevex.devices;
 using obrevex.devices.iolink;
-using obrevex.devices.iolink.door;
-using obrevex.lionx;
-using obrevex.protocol.lionx;
+using obrevex.protocol;
 using obrevex.shared;
 using obrevex.shared.auxilliary;
-using obrevex.shared.types;
-using TEConcept.Tbox;
 using Timer = System.Threading.Timer;
 
 namespace obrevex.app
@@ -19,12 +15,6 @@ namespace obrevex.app
     using System.Drawing;
     using System.Linq;
     using System.Threading;
-    using System.Windows.Forms;
-    using obrevex.devices;
-    using obrevex.devices.iolink;
-    using obrevex.devices.iolink.door;
-    using obrevex.protocol.iolink.com.rest;
-    using TEConcept.Tbox;
     using WeifenLuo.WinFormsUI.Docking;
     using Timer = System.Threading.Timer;
 

@@ -33,6 +33,9 @@ namespace obrevex.shared.controls.eventlog
                     case (int)SelectableEvents.BootWizzard:
                         FentavoEventHandler.OnBootWizzardLogEntry += EventListener_OnBootWizzardLogEntry;
                         break;
+                    case (int)SelectableEvents.ApplicationMessages:
+                        FentavoEventHandler.OnNewApplicationEntry += EventListener_OnNewApplicationEntry;
+                        break;
                 }
             }));
         }
@@ -81,8 +84,17 @@ namespace obrevex.shared.controls.eventlog
             }));
         }
 
+        private void EventListener_OnNewApplicationEntry( object sender, EventArgs e ) {
+            var entry = sender as AppLogEntry;
+            EventListener_OnNewLogEntry( new EventLogEntry() { Text = entry.Text, Color = entry.Color }, e );
+        }
+
         protected override void Dispose( bool disposing )
         {
+            FentavoEventHandler.OnUpdateToolLogEntry -= EventListener_OnUpdateToolLogEntry;
+            FentavoEventHandler.OnNewSystemLogEntry -= EventListener_OnNewLogEntry;
+            FentavoEventHandler.OnBootWizzardLogEntry -= EventListener_OnBootWizzardLogEntry;
+            FentavoEventHandler.OnNewApplicationEntry -= EventListener_OnNewApplicationEntry;
             if( disposing && (components != null) )
             {
                 components.Dispose();
@@ -95,7 +107,8 @@ namespace obrevex.shared.controls.eventlog
         {
             LionPUpdate,
             SystemMessages,
-            BootWizzard
+            BootWizzard,
+            ApplicationMessages
         }
     }
 }

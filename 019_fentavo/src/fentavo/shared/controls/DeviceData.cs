@@ -22,7 +22,7 @@ namespace fentavo.shared.controls
         public String F_Number { get; set; }
         public String IOC_Version { get; set; }
         public String UpdateState { get; set; }
-        public fentavo.shared.NetIdentDefines.NID_TELEGRAM_Ttag nidTelegram { get; set; }
+        public obrevex.protocol.NetIdentDefines.NID_TELEGRAM_Ttag nidTelegram { get; set; }
         public int PowerCycle { get; set; }
         public int LastState { get; set; }
         public int Update { get; set; }

@@ -26,7 +26,7 @@ namespace fentavo.shared.controls
             table.Columns.Add("Update Status", typeof(string));
             // The telegram is kept as a typed object column so the whole record can be restored
             // from the row.
-            table.Columns.Add("nidTelegram", typeof(fentavo.shared.NetIdentDefines.NID_TELEGRAM_Ttag));
+            table.Columns.Add("nidTelegram", typeof(obrevex.protocol.NetIdentDefines.NID_TELEGRAM_Ttag));
             table.Columns.Add("Update", typeof(int));
             table.Columns.Add("PowerCycle", typeof(int));
             return table;
@@ -60,7 +60,7 @@ namespace fentavo.shared.controls
             device.Index = (int)devRow["No."];
             device.Update = (int)devRow["Update"];
             device.PowerCycle = (int)devRow["PowerCycle"];
-            device.nidTelegram = (fentavo.shared.NetIdentDefines.NID_TELEGRAM_Ttag)devRow["nidTelegram"];
+            device.nidTelegram = (obrevex.protocol.NetIdentDefines.NID_TELEGRAM_Ttag)devRow["nidTelegram"];
             // Null string cells become empty strings, so after a round trip a device never holds
             // null in these fields.
             if (devRow.IsNull("IP")) device.IP = ""; else device.IP = (String)devRow["IP"];

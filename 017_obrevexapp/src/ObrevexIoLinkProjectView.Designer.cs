@@ -1,0 +1,3745 @@
+// Designer piece of ObrevexIoLinkProjectView: InitializeComponent only. The fields, components and
+// Dispose are declared in the other pieces (ObrevexIoLinkProjectView.cs and .8.cs).
+namespace obrevex.app
+{
+    partial class ObrevexIoLinkProjectView
+    {
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.menuStrip1 = new System.Windows.Forms.MenuStrip();
+            this.buttonSearchMasterOnNetwork = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStrip1 = new System.Windows.Forms.ToolStrip();
+            this.toolStripLabel1 = new System.Windows.Forms.ToolStripLabel();
+            this.cmbInterFaceList = new System.Windows.Forms.ToolStripComboBox();
+            this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
+            this.buttonReloadInterfaces = new System.Windows.Forms.ToolStripButton();
+            this.statusStrip1 = new System.Windows.Forms.StatusStrip();
+            this.lblStatusText = new System.Windows.Forms.ToolStripStatusLabel();
+            this.ActionStatusLabel = new System.Windows.Forms.ToolStripStatusLabel();
+            this.ActionStatusProgress = new System.Windows.Forms.ToolStripProgressBar();
+            this.ActionImageSearchNetwork = new System.Windows.Forms.ToolStripStatusLabel();
+            this.ActionImageReadWriteParam = new System.Windows.Forms.ToolStripStatusLabel();
+            this.tableLayoutPanel7 = new System.Windows.Forms.TableLayoutPanel();
+            this.buttonOpenIODD = new System.Windows.Forms.Button();
+            this.labelUserRole = new System.Windows.Forms.Label();
+            this.comboBoxRoleSelector = new System.Windows.Forms.ComboBox();
+            this.labelCurrentLanguage = new System.Windows.Forms.Label();
+            this.comboBoxLanguageSelector = new System.Windows.Forms.ComboBox();
+            this.splitContainer3 = new System.Windows.Forms.SplitContainer();
+            this.tvProjectImageList = new System.Windows.Forms.ImageList(this.components);
+            this.tvProject = new System.Windows.Forms.TreeView();
+            this.tabCatalogue = new System.Windows.Forms.TabControl();
+            this.tabMaster = new System.Windows.Forms.TabPage();
+            this.treeView1 = new System.Windows.Forms.TreeView();
+            this.tabDevice = new System.Windows.Forms.TabPage();
+            this.tvDeviceCatalogue = new System.Windows.Forms.TreeView();
+            this.splitContainer2 = new System.Windows.Forms.SplitContainer();
+            this.tabControlPort = new System.Windows.Forms.TabControl();
+            this.tabPageOverview = new System.Windows.Forms.TabPage();
+            this.gpbMaster = new System.Windows.Forms.GroupBox();
+            this.picMaster = new System.Windows.Forms.PictureBox();
+            this.label33 = new System.Windows.Forms.Label();
+            this.txtProductId = new System.Windows.Forms.TextBox();
+            this.label34 = new System.Windows.Forms.Label();
+            this.txtProductName = new System.Windows.Forms.TextBox();
+            this.label35 = new System.Windows.Forms.Label();
+            this.txtItemDescription = new System.Windows.Forms.TextBox();
+            this.label36 = new System.Windows.Forms.Label();
+            this.txtFieldbus = new System.Windows.Forms.TextBox();
+            this.label39 = new System.Windows.Forms.Label();
+            this.txtIp = new System.Windows.Forms.TextBox();
+            this.label40 = new System.Windows.Forms.Label();
+            this.txtMac = new System.Windows.Forms.TextBox();
+            this.buttonSetCredentials = new System.Windows.Forms.Button();
+            this.label37 = new System.Windows.Forms.Label();
+            this.cmbChannelAall = new System.Windows.Forms.ComboBox();
+            this.label38 = new System.Windows.Forms.Label();
+            this.cmbChannelBall = new System.Windows.Forms.ComboBox();
+            this.buttonSetAllPorts = new System.Windows.Forms.Button();
+            this.tabPagePortX1 = new System.Windows.Forms.TabPage();
+            this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
+            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.label5 = new System.Windows.Forms.Label();
+            this.comboBoxConfigX1A = new System.Windows.Forms.ComboBox();
+            this.label4 = new System.Windows.Forms.Label();
+            this.txtStateX1A = new System.Windows.Forms.TextBox();
+            this.groupBox2 = new System.Windows.Forms.GroupBox();
+            this.label2 = new System.Windows.Forms.Label();
+            this.comboBoxConfigX1B = new System.Windows.Forms.ComboBox();
+            this.label1 = new System.Windows.Forms.Label();
+            this.txtStateX1B = new System.Windows.Forms.TextBox();
+            this.tableLayoutPanel9 = new System.Windows.Forms.TableLayoutPanel();
+            this.button3 = new System.Windows.Forms.Button();
+            this.button2 = new System.Windows.Forms.Button();
+            this.button1 = new System.Windows.Forms.Button();
+            this.tabPagePortX2 = new System.Windows.Forms.TabPage();
+            this.tableLayoutPanel19 = new System.Windows.Forms.TableLayoutPanel();
+            this.groupBox6 = new System.Windows.Forms.GroupBox();
+            this.label8 = new System.Windows.Forms.Label();
+            this.comboBoxConfigX2A = new System.Windows.Forms.ComboBox();
+            this.label7 = new System.Windows.Forms.Label();
+            this.txtStateX2A = new System.Windows.Forms.TextBox();
+            this.groupBox5 = new System.Windows.Forms.GroupBox();
+            this.label6 = new System.Windows.Forms.Label();
+            this.comboBoxConfigX2B = new System.Windows.Forms.ComboBox();
+            this.label3 = new System.Windows.Forms.Label();
+            this.txtStateX2B = new System.Windows.Forms.TextBox();
+            this.tableLayoutPanel18 = new System.Windows.Forms.TableLayoutPanel();
+            this.button4 = new System.Windows.Forms.Button();
+            this.button8 = new System.Windows.Forms.Button();
+            this.button9 = new System.Windows.Forms.Button();
+            this.tabPagePortX3 = new System.Windows.Forms.TabPage();
+            this.tableLayoutPanel20 = new System.Windows.Forms.TableLayoutPanel();
+            this.groupBox9 = new System.Windows.Forms.GroupBox();
+            this.label12 = new System.Windows.Forms.Label();
+            this.comboBoxConfigX3A = new System.Windows.Forms.ComboBox();
+            this.label11 = new System.Windows.Forms.Label();
+            this.txtStateX3A = new System.Windows.Forms.TextBox();
+            this.groupBox8 = new System.Windows.Forms.GroupBox();
+            this.label10 = new System.Windows.Forms.Label();
+            this.comboBoxConfigX3B = new System.Windows.Forms.ComboBox();
+            this.label9 = new System.Windows.Forms.Label();
+            this.txtStateX3B = new System.Windows.Forms.TextBox();
+            this.tableLayoutPanel26 = new System.Windows.Forms.TableLayoutPanel();
+            this.button10 = new System.Windows.Forms.Button();
+            this.button11 = new System.Windows.Forms.Button();
+            this.button12 = new System.Windows.Forms.Button();
+            this.tabPagePortX4 = new System.Windows.Forms.TabPage();
+            this.tableLayoutPanel21 = new System.Windows.Forms.TableLayoutPanel();
+            this.groupBox12 = new System.Windows.Forms.GroupBox();
+            this.label16 = new System.Windows.Forms.Label();
+            this.comboBoxConfigX4A = new System.Windows.Forms.ComboBox();
+            this.label15 = new System.Windows.Forms.Label();
+            this.txtStateX4A = new System.Windows.Forms.TextBox();
+            this.groupBox11 = new System.Windows.Forms.GroupBox();
+            this.label14 = new System.Windows.Forms.Label();
+            this.comboBoxConfigX4B = new System.Windows.Forms.ComboBox();
+            this.label13 = new System.Windows.Forms.Label();
+            this.txtStateX4B = new System.Windows.Forms.TextBox();
+            this.tableLayoutPanel28 = new System.Windows.Forms.TableLayoutPanel();
+            this.button13 = new System.Windows.Forms.Button();
+            this.button14 = new System.Windows.Forms.Button();
+            this.button15 = new System.Windows.Forms.Button();
+            this.tabPagePortX5 = new System.Windows.Forms.TabPage();
+            this.tableLayoutPanel22 = new System.Windows.Forms.TableLayoutPanel();
+            this.groupBox15 = new System.Windows.Forms.GroupBox();
+            this.label20 = new System.Windows.Forms.Label();
+            this.comboBoxConfigX5A = new System.Windows.Forms.ComboBox();
+            this.label19 = new System.Windows.Forms.Label();
+            this.txtStateX5A = new System.Windows.Forms.TextBox();
+            this.groupBox14 = new System.Windows.Forms.GroupBox();
+            this.label18 = new System.Windows.Forms.Label();
+            this.comboBoxConfigX5B = new System.Windows.Forms.ComboBox();
+            this.label17 = new System.Windows.Forms.Label();
+            this.txtStateX5B = new System.Windows.Forms.TextBox();
+            this.tableLayoutPanel29 = new System.Windows.Forms.TableLayoutPanel();
+            this.button16 = new System.Windows.Forms.Button();
+            this.button17 = new System.Windows.Forms.Button();
+            this.button18 = new System.Windows.Forms.Button();
+            this.tabPagePortX6 = new System.Windows.Forms.TabPage();
+            this.tableLayoutPanel23 = new System.Windows.Forms.TableLayoutPanel();
+            this.groupBox18 = new System.Windows.Forms.GroupBox();
+            this.label24 = new System.Windows.Forms.Label();
+            this.comboBoxConfigX6A = new System.Windows.Forms.ComboBox();
+            this.label23 = new System.Windows.Forms.Label();
+            this.txtStateX6A = new System.Windows.Forms.TextBox();
+            this.groupBox17 = new System.Windows.Forms.GroupBox();
+            this.label22 = new System.Windows.Forms.Label();
+            this.comboBoxConfigX6B = new System.Windows.Forms.ComboBox();
+            this.label21 = new System.Windows.Forms.Label();
+            this.txtStateX6B = new System.Windows.Forms.TextBox();
+            this.tableLayoutPanel30 = new System.Windows.Forms.TableLayoutPanel();
+            this.button19 = new System.Windows.Forms.Button();
+            this.button20 = new System.Windows.Forms.Button();
+            this.button21 = new System.Windows.Forms.Button();
+            this.tabPagePortX7 = new System.Windows.Forms.TabPage();
+            this.tableLayoutPanel24 = new System.Windows.Forms.TableLayoutPanel();
+            this.groupBox21 = new System.Windows.Forms.GroupBox();
+            this.label28 = new System.Windows.Forms.Label();
+            this.comboBoxConfigX7A = new System.Windows.Forms.ComboBox();
+            this.label27 = new System.Windows.Forms.Label();
+            this.txtStateX7A = new System.Windows.Forms.TextBox();
+            this.groupBox20 = new System.Windows.Forms.GroupBox();
+            this.label26 = new System.Windows.Forms.Label();
+            this.comboBoxConfigX7B = new System.Windows.Forms.ComboBox();
+            this.label25 = new System.Windows.Forms.Label();
+            this.txtStateX7B = new System.Windows.Forms.TextBox();
+            this.tableLayoutPanel31 = new System.Windows.Forms.TableLayoutPanel();
+            this.button22 = new System.Windows.Forms.Button();
+            this.button23 = new System.Windows.Forms.Button();
+            this.button24 = new System.Windows.Forms.Button();
+            this.tabPagePortX8 = new System.Windows.Forms.TabPage();
+            this.tableLayoutPanel25 = new System.Windows.Forms.TableLayoutPanel();
+            this.groupBox24 = new System.Windows.Forms.GroupBox();
+            this.label32 = new System.Windows.Forms.Label();
+            this.comboBoxConfigX8A = new System.Windows.Forms.ComboBox();
+            this.label31 = new System.Windows.Forms.Label();
+            this.txtStateX8A = new System.Windows.Forms.TextBox();
+            this.groupBox23 = new System.Windows.Forms.GroupBox();
+            this.label30 = new System.Windows.Forms.Label();
+            this.comboBoxConfigX8B = new System.Windows.Forms.ComboBox();
+            this.label29 = new System.Windows.Forms.Label();
+            this.txtStateX8B = new System.Windows.Forms.TextBox();
+            this.tableLayoutPanel32 = new System.Windows.Forms.TableLayoutPanel();
+            this.button25 = new System.Windows.Forms.Button();
+            this.button26 = new System.Windows.Forms.Button();
+            this.button27 = new System.Windows.Forms.Button();
+            this.tableLayoutIolink = new System.Windows.Forms.TableLayoutPanel();
+            this.tabControl = new System.Windows.Forms.TabControl();
+            this.richTextBoxInformations = new System.Windows.Forms.RichTextBox();
+            this.tabPageDeviceBasicInfo = new System.Windows.Forms.TabPage();
+            this.tableLayoutPanel8 = new System.Windows.Forms.TableLayoutPanel();
+            this.tableLayoutPanel14 = new System.Windows.Forms.TableLayoutPanel();
+            this.tableLayoutPanelDeviceBasicInfo = new System.Windows.Forms.TableLayoutPanel();
+            this.labelVendorId = new System.Windows.Forms.Label();
+            this.labelVendorIdStr = new System.Windows.Forms.Label();
+            this.labelVendorName = new System.Windows.Forms.Label();
+            this.labelVendorNameStr = new System.Windows.Forms.Label();
+            this.labelVendorText = new System.Windows.Forms.Label();
+            this.labelVendorTextStr = new System.Windows.Forms.Label();
+            this.labelVendorUrl = new System.Windows.Forms.Label();
+            this.labelVendorUrlStr = new System.Windows.Forms.Label();
+            this.labelDeviceId = new System.Windows.Forms.Label();
+            this.labelDeviceIdStr = new System.Windows.Forms.Label();
+            this.labelDeviceName = new System.Windows.Forms.Label();
+            this.labelDeviceNameStr = new System.Windows.Forms.Label();
+            this.labelDeviceFamily = new System.Windows.Forms.Label();
+            this.labelDeviceFamilyStr = new System.Windows.Forms.Label();
+            this.labelIsduSupported = new System.Windows.Forms.Label();
+            this.labelIsduSupportedStr = new System.Windows.Forms.Label();
+            this.labelPdInLength = new System.Windows.Forms.Label();
+            this.labelPdInLengthStr = new System.Windows.Forms.Label();
+            this.labelPdOutLength = new System.Windows.Forms.Label();
+            this.labelPdOutLengthStr = new System.Windows.Forms.Label();
+            this.groupBoxVendorLogo = new System.Windows.Forms.GroupBox();
+            this.pictureBoxVendorLogo = new System.Windows.Forms.PictureBox();
+            this.tableLayoutPanel2 = new System.Windows.Forms.TableLayoutPanel();
+            this.groupBoxDeviceVariants = new System.Windows.Forms.GroupBox();
+            this.objectListViewDeviceVariants = new BrightIdeasSoftware.ObjectListView();
+            this.olvColumnDeviceVariantProductId = new BrightIdeasSoftware.OLVColumn();
+            this.olvColumnDeviceVariantName = new BrightIdeasSoftware.OLVColumn();
+            this.olvColumnDeviceVariantDescription = new BrightIdeasSoftware.OLVColumn();
+            this.tableLayoutPanel13 = new System.Windows.Forms.TableLayoutPanel();
+            this.groupBoxDeviceSymbol = new System.Windows.Forms.GroupBox();
+            this.pictureBoxDeviceVariantSymbol = new System.Windows.Forms.PictureBox();
+            this.groupBoxDeviceIcon = new System.Windows.Forms.GroupBox();
+            this.pictureBoxDeviceVariantIcon = new System.Windows.Forms.PictureBox();
+            this.tabPageParameters = new System.Windows.Forms.TabPage();
+            this.groupBoxParameter = new System.Windows.Forms.GroupBox();
+            this.tableLayoutPanel12 = new System.Windows.Forms.TableLayoutPanel();
+            this.tableLayoutPanel17 = new System.Windows.Forms.TableLayoutPanel();
+            this.buttonReadParameter = new System.Windows.Forms.Button();
+            this.buttonReadParameterAll = new System.Windows.Forms.Button();
+            this.buttonWriteParameter = new System.Windows.Forms.Button();
+            this.buttonFilterCondition = new System.Windows.Forms.Button();
+            this.buttonRemoveFilter = new System.Windows.Forms.Button();
+            this.treeListViewParameters = new BrightIdeasSoftware.TreeListView();
+            this.olvColumnParameterName = new BrightIdeasSoftware.OLVColumn();
+            this.olvColumnParameterIndex = new BrightIdeasSoftware.OLVColumn();
+            this.olvColumnParameterSubindex = new BrightIdeasSoftware.OLVColumn();
+            this.olvColumnParameterType = new BrightIdeasSoftware.OLVColumn();
+            this.olvColumnParameterRights = new BrightIdeasSoftware.OLVColumn();
+            this.olvColumnParameterValue = new BrightIdeasSoftware.OLVColumn();
+            this.olvColumnParameterFormattedValue = new BrightIdeasSoftware.OLVColumn();
+            this.olvColumnParameterUnit = new BrightIdeasSoftware.OLVColumn();
+            this.tabPageProcessDataIn = new System.Windows.Forms.TabPage();
+            this.groupBoxPDIn = new System.Windows.Forms.GroupBox();
+            this.tableLayoutPanel3 = new System.Windows.Forms.TableLayoutPanel();
+            this.tableLayoutPanel11 = new System.Windows.Forms.TableLayoutPanel();
+            this.buttonAddPdInFIlter = new System.Windows.Forms.Button();
+            this.buttonRemovePdInFilter = new System.Windows.Forms.Button();
+            this.buttonRefreshPdIn = new System.Windows.Forms.Button();
+            this.treeListViewProcessData = new BrightIdeasSoftware.TreeListView();
+            this.olvColumnProcessDataName = new BrightIdeasSoftware.OLVColumn();
+            this.olvColumnProcessDataValue = new BrightIdeasSoftware.OLVColumn();
+            this.olvColumnProcessDataFormattedValue = new BrightIdeasSoftware.OLVColumn();
+            this.tabPageProcessDataOut = new System.Windows.Forms.TabPage();
+            this.groupBoxPDOut = new System.Windows.Forms.GroupBox();
+            this.tableLayoutPanel4 = new System.Windows.Forms.TableLayoutPanel();
+            this.tableLayoutPanel10 = new System.Windows.Forms.TableLayoutPanel();
+            this.tableLayoutPanel15 = new System.Windows.Forms.TableLayoutPanel();
+            this.buttonPdOutAddFilter = new System.Windows.Forms.Button();
+            this.buttonPdOutRemoveFilter = new System.Windows.Forms.Button();
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.tableLayoutPanel16 = new System.Windows.Forms.TableLayoutPanel();
+            this.buttonGetPdOut = new System.Windows.Forms.Button();
+            this.textBoxGetPdOut = new System.Windows.Forms.TextBox();
+            this.treeListViewProcessDataOut = new BrightIdeasSoftware.TreeListView();
+            this.olvColumnProcessDataOutName = new BrightIdeasSoftware.OLVColumn();
+            this.olvColumnProcessDataOutValue = new BrightIdeasSoftware.OLVColumn();
+            this.olvColumnProcessDataOutFormattedValue = new BrightIdeasSoftware.OLVColumn();
+            this.tabPageEvents = new System.Windows.Forms.TabPage();
+            this.groupBoxEvents = new System.Windows.Forms.GroupBox();
+            this.tableLayoutPanel5 = new System.Windows.Forms.TableLayoutPanel();
+            this.tableLayoutPanel6 = new System.Windows.Forms.TableLayoutPanel();
+            this.generateEventButton = new System.Windows.Forms.Button();
+            this.clearEventsButton = new System.Windows.Forms.Button();
+            this.objectListViewEvents = new BrightIdeasSoftware.ObjectListView();
+            this.olvColumnEventTime = new BrightIdeasSoftware.OLVColumn();
+            this.olvColumnEventCode = new BrightIdeasSoftware.OLVColumn();
+            this.olvColumnEventMode = new BrightIdeasSoftware.OLVColumn();
+            this.olvColumnEventType = new BrightIdeasSoftware.OLVColumn();
+            this.olvColumnEventOrigin = new BrightIdeasSoftware.OLVColumn();
+            this.olvColumnEventName = new BrightIdeasSoftware.OLVColumn();
+            this.bgwIdentification = new System.ComponentModel.BackgroundWorker();
+            this.bgwCyclicData = new System.ComponentModel.BackgroundWorker();
+            this.menuStrip1.SuspendLayout();
+            this.toolStrip1.SuspendLayout();
+            this.statusStrip1.SuspendLayout();
+            this.tableLayoutPanel7.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.splitContainer3)).BeginInit();
+            this.splitContainer3.Panel1.SuspendLayout();
+            this.splitContainer3.Panel2.SuspendLayout();
+            this.splitContainer3.SuspendLayout();
+            this.tabCatalogue.SuspendLayout();
+            this.tabMaster.SuspendLayout();
+            this.tabDevice.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.splitContainer2)).BeginInit();
+            this.splitContainer2.Panel1.SuspendLayout();
+            this.splitContainer2.Panel2.SuspendLayout();
+            this.splitContainer2.SuspendLayout();
+            this.tabControlPort.SuspendLayout();
+            this.tabPageOverview.SuspendLayout();
+            this.gpbMaster.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.picMaster)).BeginInit();
+            this.tabPagePortX1.SuspendLayout();
+            this.tableLayoutPanel1.SuspendLayout();
+            this.groupBox1.SuspendLayout();
+            this.groupBox2.SuspendLayout();
+            this.tableLayoutPanel9.SuspendLayout();
+            this.tabPagePortX2.SuspendLayout();
+            this.tableLayoutPanel19.SuspendLayout();
+            this.groupBox6.SuspendLayout();
+            this.groupBox5.SuspendLayout();
+            this.tableLayoutPanel18.SuspendLayout();
+            this.tabPagePortX3.SuspendLayout();
+            this.tableLayoutPanel20.SuspendLayout();
+            this.groupBox9.SuspendLayout();
+            this.groupBox8.SuspendLayout();
+            this.tableLayoutPanel26.SuspendLayout();
+            this.tabPagePortX4.SuspendLayout();
+            this.tableLayoutPanel21.SuspendLayout();
+            this.groupBox12.SuspendLayout();
+            this.groupBox11.SuspendLayout();
+            this.tableLayoutPanel28.SuspendLayout();
+            this.tabPagePortX5.SuspendLayout();
+            this.tableLayoutPanel22.SuspendLayout();
+            this.groupBox15.SuspendLayout();
+            this.groupBox14.SuspendLayout();
+            this.tableLayoutPanel29.SuspendLayout();
+            this.tabPagePortX6.SuspendLayout();
+            this.tableLayoutPanel23.SuspendLayout();
+            this.groupBox18.SuspendLayout();
+            this.groupBox17.SuspendLayout();
+            this.tableLayoutPanel30.SuspendLayout();
+            this.tabPagePortX7.SuspendLayout();
+            this.tableLayoutPanel24.SuspendLayout();
+            this.groupBox21.SuspendLayout();
+            this.groupBox20.SuspendLayout();
+            this.tableLayoutPanel31.SuspendLayout();
+            this.tabPagePortX8.SuspendLayout();
+            this.tableLayoutPanel25.SuspendLayout();
+            this.groupBox24.SuspendLayout();
+            this.groupBox23.SuspendLayout();
+            this.tableLayoutPanel32.SuspendLayout();
+            this.tableLayoutIolink.SuspendLayout();
+            this.tabControl.SuspendLayout();
+            this.tabPageDeviceBasicInfo.SuspendLayout();
+            this.tableLayoutPanel8.SuspendLayout();
+            this.tableLayoutPanel14.SuspendLayout();
+            this.tableLayoutPanelDeviceBasicInfo.SuspendLayout();
+            this.groupBoxVendorLogo.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxVendorLogo)).BeginInit();
+            this.tableLayoutPanel2.SuspendLayout();
+            this.groupBoxDeviceVariants.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.objectListViewDeviceVariants)).BeginInit();
+            this.tableLayoutPanel13.SuspendLayout();
+            this.groupBoxDeviceSymbol.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxDeviceVariantSymbol)).BeginInit();
+            this.groupBoxDeviceIcon.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxDeviceVariantIcon)).BeginInit();
+            this.tabPageParameters.SuspendLayout();
+            this.groupBoxParameter.SuspendLayout();
+            this.tableLayoutPanel12.SuspendLayout();
+            this.tableLayoutPanel17.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.treeListViewParameters)).BeginInit();
+            this.tabPageProcessDataIn.SuspendLayout();
+            this.groupBoxPDIn.SuspendLayout();
+            this.tableLayoutPanel3.SuspendLayout();
+            this.tableLayoutPanel11.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.treeListViewProcessData)).BeginInit();
+            this.tabPageProcessDataOut.SuspendLayout();
+            this.groupBoxPDOut.SuspendLayout();
+            this.tableLayoutPanel4.SuspendLayout();
+            this.tableLayoutPanel10.SuspendLayout();
+            this.tableLayoutPanel15.SuspendLayout();
+            this.panel1.SuspendLayout();
+            this.tableLayoutPanel16.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.treeListViewProcessDataOut)).BeginInit();
+            this.tabPageEvents.SuspendLayout();
+            this.groupBoxEvents.SuspendLayout();
+            this.tableLayoutPanel5.SuspendLayout();
+            this.tableLayoutPanel6.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.objectListViewEvents)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // menuStrip1
+            // 
+            this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.buttonSearchMasterOnNetwork});
+            this.menuStrip1.Location = new System.Drawing.Point(0, 0);
+            this.menuStrip1.Name = "menuStrip1";
+            this.menuStrip1.Size = new System.Drawing.Size(1200, 24);
+            this.menuStrip1.TabIndex = 0;
+            this.menuStrip1.Text = "menuStrip1";
+            // 
+            // buttonSearchMasterOnNetwork
+            // 
+            this.buttonSearchMasterOnNetwork.Name = "buttonSearchMasterOnNetwork";
+            this.buttonSearchMasterOnNetwork.Size = new System.Drawing.Size(150, 20);
+            this.buttonSearchMasterOnNetwork.Text = "Search IO-Link masters";
+            this.buttonSearchMasterOnNetwork.ToolTipText = "Search the IO-Link masters on the selected network card";
+            this.buttonSearchMasterOnNetwork.Click += new System.EventHandler(this.buttonSearchMasterOnNetwork_Click);
+            this.buttonSearchMasterOnNetwork.MouseEnter += new System.EventHandler(this.buttonSearchMasterOnNetwork_MouseEnter);
+            this.buttonSearchMasterOnNetwork.MouseLeave += new System.EventHandler(this.buttonSearchMasterOnNetwork_MouseLeave);
+            // 
+            // toolStrip1
+            // 
+            this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripLabel1,
+            this.cmbInterFaceList,
+            this.toolStripSeparator3,
+            this.buttonReloadInterfaces});
+            this.toolStrip1.Location = new System.Drawing.Point(0, 24);
+            this.toolStrip1.Name = "toolStrip1";
+            this.toolStrip1.Size = new System.Drawing.Size(1200, 25);
+            this.toolStrip1.TabIndex = 1;
+            this.toolStrip1.Text = "toolStrip1";
+            // 
+            // toolStripLabel1
+            // 
+            this.toolStripLabel1.Name = "toolStripLabel1";
+            this.toolStripLabel1.Size = new System.Drawing.Size(80, 22);
+            this.toolStripLabel1.Text = "Network card:";
+            // 
+            // cmbInterFaceList
+            // 
+            this.cmbInterFaceList.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbInterFaceList.Name = "cmbInterFaceList";
+            this.cmbInterFaceList.Size = new System.Drawing.Size(250, 25);
+            this.cmbInterFaceList.ToolTipText = "Network card where the IO-Link masters are attached";
+            this.cmbInterFaceList.SelectedIndexChanged += new System.EventHandler(this.cmbInterFaceList_SelectedIndexChanged);
+            // 
+            // toolStripSeparator3
+            // 
+            this.toolStripSeparator3.Name = "toolStripSeparator3";
+            this.toolStripSeparator3.Size = new System.Drawing.Size(6, 25);
+            // 
+            // buttonReloadInterfaces
+            // 
+            this.buttonReloadInterfaces.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.buttonReloadInterfaces.Name = "buttonReloadInterfaces";
+            this.buttonReloadInterfaces.Size = new System.Drawing.Size(47, 22);
+            this.buttonReloadInterfaces.Text = "Reload";
+            this.buttonReloadInterfaces.ToolTipText = "Reload the list of network cards";
+            this.buttonReloadInterfaces.Click += new System.EventHandler(this.buttonReloadInterfaces_Click);
+            // 
+            // statusStrip1
+            // 
+            this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.lblStatusText,
+            this.ActionStatusLabel,
+            this.ActionStatusProgress,
+            this.ActionImageSearchNetwork,
+            this.ActionImageReadWriteParam});
+            this.statusStrip1.Location = new System.Drawing.Point(0, 738);
+            this.statusStrip1.Name = "statusStrip1";
+            this.statusStrip1.Size = new System.Drawing.Size(1200, 22);
+            this.statusStrip1.TabIndex = 4;
+            this.statusStrip1.Text = "statusStrip1";
+            // 
+            // lblStatusText
+            // 
+            this.lblStatusText.Name = "lblStatusText";
+            this.lblStatusText.Size = new System.Drawing.Size(800, 17);
+            this.lblStatusText.Spring = true;
+            this.lblStatusText.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // ActionStatusLabel
+            // 
+            this.ActionStatusLabel.Name = "ActionStatusLabel";
+            this.ActionStatusLabel.Size = new System.Drawing.Size(120, 17);
+            this.ActionStatusLabel.Text = "search devices online:";
+            this.ActionStatusLabel.Visible = false;
+            // 
+            // ActionStatusProgress
+            // 
+            this.ActionStatusProgress.Name = "ActionStatusProgress";
+            this.ActionStatusProgress.Size = new System.Drawing.Size(100, 16);
+            this.ActionStatusProgress.Visible = false;
+            // 
+            // ActionImageSearchNetwork
+            // 
+            this.ActionImageSearchNetwork.AutoSize = false;
+            this.ActionImageSearchNetwork.BorderSides = System.Windows.Forms.ToolStripStatusLabelBorderSides.All;
+            this.ActionImageSearchNetwork.Enabled = false;
+            this.ActionImageSearchNetwork.Name = "ActionImageSearchNetwork";
+            this.ActionImageSearchNetwork.Size = new System.Drawing.Size(60, 17);
+            this.ActionImageSearchNetwork.Text = "Search";
+            this.ActionImageSearchNetwork.ToolTipText = "Searching IO-Link masters";
+            // 
+            // ActionImageReadWriteParam
+            // 
+            this.ActionImageReadWriteParam.AutoSize = false;
+            this.ActionImageReadWriteParam.BorderSides = System.Windows.Forms.ToolStripStatusLabelBorderSides.All;
+            this.ActionImageReadWriteParam.Enabled = false;
+            this.ActionImageReadWriteParam.Name = "ActionImageReadWriteParam";
+            this.ActionImageReadWriteParam.Size = new System.Drawing.Size(80, 17);
+            this.ActionImageReadWriteParam.Text = "Read/Write";
+            this.ActionImageReadWriteParam.ToolTipText = "Reading or writing device parameters";
+            // 
+            // tableLayoutPanel7
+            // 
+            this.tableLayoutPanel7.ColumnCount = 6;
+            this.tableLayoutPanel7.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
+            this.tableLayoutPanel7.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+            this.tableLayoutPanel7.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 170F));
+            this.tableLayoutPanel7.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+            this.tableLayoutPanel7.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
+            this.tableLayoutPanel7.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel7.Controls.Add(this.buttonOpenIODD, 0, 0);
+            this.tableLayoutPanel7.Controls.Add(this.labelUserRole, 1, 0);
+            this.tableLayoutPanel7.Controls.Add(this.comboBoxRoleSelector, 2, 0);
+            this.tableLayoutPanel7.Controls.Add(this.labelCurrentLanguage, 3, 0);
+            this.tableLayoutPanel7.Controls.Add(this.comboBoxLanguageSelector, 4, 0);
+            this.tableLayoutPanel7.Dock = System.Windows.Forms.DockStyle.Top;
+            this.tableLayoutPanel7.Location = new System.Drawing.Point(0, 49);
+            this.tableLayoutPanel7.Name = "tableLayoutPanel7";
+            this.tableLayoutPanel7.RowCount = 1;
+            this.tableLayoutPanel7.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 32F));
+            this.tableLayoutPanel7.Size = new System.Drawing.Size(1200, 32);
+            this.tableLayoutPanel7.TabIndex = 2;
+            // 
+            // buttonOpenIODD
+            // 
+            this.buttonOpenIODD.Location = new System.Drawing.Point(3, 3);
+            this.buttonOpenIODD.Name = "buttonOpenIODD";
+            this.buttonOpenIODD.Size = new System.Drawing.Size(124, 27);
+            this.buttonOpenIODD.TabIndex = 0;
+            this.buttonOpenIODD.Text = "Open IODD...";
+            this.buttonOpenIODD.UseVisualStyleBackColor = true;
+            this.buttonOpenIODD.Click += new System.EventHandler(this.buttonOpenIODD_Click);
+            // 
+            // labelUserRole
+            // 
+            this.labelUserRole.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.labelUserRole.AutoSize = true;
+            this.labelUserRole.Location = new System.Drawing.Point(3, 6);
+            this.labelUserRole.Name = "labelUserRole";
+            this.labelUserRole.Size = new System.Drawing.Size(70, 13);
+            this.labelUserRole.TabIndex = 1;
+            this.labelUserRole.Text = "User role:";
+            // 
+            // comboBoxRoleSelector
+            // 
+            this.comboBoxRoleSelector.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxRoleSelector.FormattingEnabled = true;
+            this.comboBoxRoleSelector.Items.AddRange(new object[] {
+            "Observer",
+            "Maintenance",
+            "Specialist"});
+            this.comboBoxRoleSelector.Location = new System.Drawing.Point(3, 5);
+            this.comboBoxRoleSelector.Name = "comboBoxRoleSelector";
+            this.comboBoxRoleSelector.Size = new System.Drawing.Size(164, 21);
+            this.comboBoxRoleSelector.TabIndex = 2;
+            this.comboBoxRoleSelector.SelectedIndexChanged += new System.EventHandler(this.comboBoxRoleSelector_SelectedIndexChanged_1);
+            // 
+            // labelCurrentLanguage
+            // 
+            this.labelCurrentLanguage.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.labelCurrentLanguage.AutoSize = true;
+            this.labelCurrentLanguage.Location = new System.Drawing.Point(3, 6);
+            this.labelCurrentLanguage.Name = "labelCurrentLanguage";
+            this.labelCurrentLanguage.Size = new System.Drawing.Size(63, 13);
+            this.labelCurrentLanguage.TabIndex = 3;
+            this.labelCurrentLanguage.Text = "Language:";
+            // 
+            // comboBoxLanguageSelector
+            // 
+            this.comboBoxLanguageSelector.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxLanguageSelector.FormattingEnabled = true;
+            this.comboBoxLanguageSelector.Location = new System.Drawing.Point(3, 5);
+            this.comboBoxLanguageSelector.Name = "comboBoxLanguageSelector";
+            this.comboBoxLanguageSelector.Size = new System.Drawing.Size(124, 21);
+            this.comboBoxLanguageSelector.TabIndex = 4;
+            this.comboBoxLanguageSelector.SelectedIndexChanged += new System.EventHandler(this.comboBoxLanguageSelector_SelectedIndexChanged);
+            // 
+            // splitContainer3
+            // 
+            this.splitContainer3.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.splitContainer3.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
+            this.splitContainer3.Location = new System.Drawing.Point(0, 81);
+            this.splitContainer3.Name = "splitContainer3";
+            // 
+            // splitContainer3.Panel1
+            // 
+            this.splitContainer3.Panel1.Controls.Add(this.tvProject);
+            this.splitContainer3.Panel1.Controls.Add(this.tabCatalogue);
+            // 
+            // splitContainer3.Panel2
+            // 
+            this.splitContainer3.Panel2.Controls.Add(this.splitContainer2);
+            this.splitContainer3.Size = new System.Drawing.Size(1200, 657);
+            this.splitContainer3.SplitterDistance = 280;
+            this.splitContainer3.TabIndex = 3;
+            // 
+            // tvProjectImageList
+            // 
+            this.tvProjectImageList.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
+            this.tvProjectImageList.ImageSize = new System.Drawing.Size(16, 16);
+            this.tvProjectImageList.TransparentColor = System.Drawing.Color.Transparent;
+            this.tvProjectImageList.Images.Add(new System.Drawing.Bitmap(16, 16));
+            this.tvProjectImageList.Images.Add(new System.Drawing.Bitmap(16, 16));
+            // 
+            // tvProject
+            // 
+            this.tvProject.AllowDrop = true;
+            this.tvProject.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tvProject.HideSelection = false;
+            this.tvProject.ImageIndex = 0;
+            this.tvProject.ImageList = this.tvProjectImageList;
+            this.tvProject.Location = new System.Drawing.Point(0, 0);
+            this.tvProject.Name = "tvProject";
+            this.tvProject.SelectedImageIndex = 0;
+            this.tvProject.Size = new System.Drawing.Size(280, 437);
+            this.tvProject.TabIndex = 0;
+            this.tvProject.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.tvProject_AfterSelect);
+            this.tvProject.DragDrop += new System.Windows.Forms.DragEventHandler(this.tvProject_DragDrop);
+            this.tvProject.DragEnter += new System.Windows.Forms.DragEventHandler(this.tvProject_DragEnter);
+            this.tvProject.DragOver += new System.Windows.Forms.DragEventHandler(this.tvProject_DragOver);
+            // 
+            // tabCatalogue
+            // 
+            this.tabCatalogue.Controls.Add(this.tabMaster);
+            this.tabCatalogue.Controls.Add(this.tabDevice);
+            this.tabCatalogue.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.tabCatalogue.Location = new System.Drawing.Point(0, 437);
+            this.tabCatalogue.Name = "tabCatalogue";
+            this.tabCatalogue.SelectedIndex = 0;
+            this.tabCatalogue.Size = new System.Drawing.Size(280, 220);
+            this.tabCatalogue.TabIndex = 1;
+            // 
+            // tabMaster
+            // 
+            this.tabMaster.Controls.Add(this.treeView1);
+            this.tabMaster.Location = new System.Drawing.Point(4, 22);
+            this.tabMaster.Name = "tabMaster";
+            this.tabMaster.Padding = new System.Windows.Forms.Padding(3);
+            this.tabMaster.Size = new System.Drawing.Size(600, 300);
+            this.tabMaster.TabIndex = 0;
+            this.tabMaster.Text = "Master catalogue";
+            this.tabMaster.UseVisualStyleBackColor = true;
+            // 
+            // treeView1
+            // 
+            this.treeView1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.treeView1.Location = new System.Drawing.Point(0, 0);
+            this.treeView1.Name = "treeView1";
+            this.treeView1.Size = new System.Drawing.Size(266, 168);
+            this.treeView1.TabIndex = 0;
+            this.treeView1.ItemDrag += new System.Windows.Forms.ItemDragEventHandler(this.treeView1_ItemDrag);
+            // 
+            // tabDevice
+            // 
+            this.tabDevice.Controls.Add(this.tvDeviceCatalogue);
+            this.tabDevice.Location = new System.Drawing.Point(4, 22);
+            this.tabDevice.Name = "tabDevice";
+            this.tabDevice.Padding = new System.Windows.Forms.Padding(3);
+            this.tabDevice.Size = new System.Drawing.Size(600, 300);
+            this.tabDevice.TabIndex = 1;
+            this.tabDevice.Text = "Device catalogue";
+            this.tabDevice.UseVisualStyleBackColor = true;
+            // 
+            // tvDeviceCatalogue
+            // 
+            this.tvDeviceCatalogue.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tvDeviceCatalogue.HideSelection = false;
+            this.tvDeviceCatalogue.Location = new System.Drawing.Point(0, 0);
+            this.tvDeviceCatalogue.Name = "tvDeviceCatalogue";
+            this.tvDeviceCatalogue.Size = new System.Drawing.Size(266, 168);
+            this.tvDeviceCatalogue.TabIndex = 0;
+            this.tvDeviceCatalogue.ItemDrag += new System.Windows.Forms.ItemDragEventHandler(this.tvDeviceCatalogue_ItemDrag);
+            // 
+            // splitContainer2
+            // 
+            this.splitContainer2.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.splitContainer2.Location = new System.Drawing.Point(0, 0);
+            this.splitContainer2.Name = "splitContainer2";
+            this.splitContainer2.Orientation = System.Windows.Forms.Orientation.Horizontal;
+            // 
+            // splitContainer2.Panel1
+            // 
+            this.splitContainer2.Panel1.Controls.Add(this.tabControlPort);
+            // 
+            // splitContainer2.Panel2
+            // 
+            this.splitContainer2.Panel2.Controls.Add(this.tableLayoutIolink);
+            this.splitContainer2.Size = new System.Drawing.Size(916, 657);
+            this.splitContainer2.SplitterDistance = 270;
+            this.splitContainer2.TabIndex = 0;
+            // 
+            // tabControlPort
+            // 
+            this.tabControlPort.Controls.Add(this.tabPageOverview);
+            this.tabControlPort.Controls.Add(this.tabPagePortX1);
+            this.tabControlPort.Controls.Add(this.tabPagePortX2);
+            this.tabControlPort.Controls.Add(this.tabPagePortX3);
+            this.tabControlPort.Controls.Add(this.tabPagePortX4);
+            this.tabControlPort.Controls.Add(this.tabPagePortX5);
+            this.tabControlPort.Controls.Add(this.tabPagePortX6);
+            this.tabControlPort.Controls.Add(this.tabPagePortX7);
+            this.tabControlPort.Controls.Add(this.tabPagePortX8);
+            this.tabControlPort.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tabControlPort.Location = new System.Drawing.Point(3, 3);
+            this.tabControlPort.Name = "tabControlPort";
+            this.tabControlPort.SelectedIndex = 0;
+            this.tabControlPort.Size = new System.Drawing.Size(916, 290);
+            this.tabControlPort.TabIndex = 0;
+            this.tabControlPort.SelectedIndexChanged += new System.EventHandler(this.tabControlPort_SelectedIndexChanged);
+            // 
+            // tabPageOverview
+            // 
+            this.tabPageOverview.Controls.Add(this.gpbMaster);
+            this.tabPageOverview.Location = new System.Drawing.Point(4, 22);
+            this.tabPageOverview.Name = "tabPageOverview";
+            this.tabPageOverview.Padding = new System.Windows.Forms.Padding(3);
+            this.tabPageOverview.Size = new System.Drawing.Size(600, 300);
+            this.tabPageOverview.TabIndex = 0;
+            this.tabPageOverview.Text = "Overview";
+            this.tabPageOverview.UseVisualStyleBackColor = true;
+            // 
+            // gpbMaster
+            // 
+            this.gpbMaster.Controls.Add(this.buttonSetCredentials);
+            this.gpbMaster.Controls.Add(this.buttonSetAllPorts);
+            this.gpbMaster.Controls.Add(this.label38);
+            this.gpbMaster.Controls.Add(this.cmbChannelBall);
+            this.gpbMaster.Controls.Add(this.label37);
+            this.gpbMaster.Controls.Add(this.cmbChannelAall);
+            this.gpbMaster.Controls.Add(this.txtMac);
+            this.gpbMaster.Controls.Add(this.label40);
+            this.gpbMaster.Controls.Add(this.txtIp);
+            this.gpbMaster.Controls.Add(this.label39);
+            this.gpbMaster.Controls.Add(this.txtFieldbus);
+            this.gpbMaster.Controls.Add(this.label36);
+            this.gpbMaster.Controls.Add(this.txtItemDescription);
+            this.gpbMaster.Controls.Add(this.label35);
+            this.gpbMaster.Controls.Add(this.txtProductName);
+            this.gpbMaster.Controls.Add(this.label34);
+            this.gpbMaster.Controls.Add(this.txtProductId);
+            this.gpbMaster.Controls.Add(this.label33);
+            this.gpbMaster.Controls.Add(this.picMaster);
+            this.gpbMaster.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.gpbMaster.Location = new System.Drawing.Point(3, 3);
+            this.gpbMaster.Name = "gpbMaster";
+            this.gpbMaster.Size = new System.Drawing.Size(902, 258);
+            this.gpbMaster.TabIndex = 0;
+            this.gpbMaster.TabStop = false;
+            this.gpbMaster.Text = "IO-Link master";
+            // 
+            // picMaster
+            // 
+            this.picMaster.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.picMaster.Location = new System.Drawing.Point(12, 22);
+            this.picMaster.Name = "picMaster";
+            this.picMaster.Size = new System.Drawing.Size(200, 200);
+            this.picMaster.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
+            this.picMaster.TabIndex = 0;
+            this.picMaster.TabStop = false;
+            // 
+            // label33
+            // 
+            this.label33.AutoSize = true;
+            this.label33.Location = new System.Drawing.Point(230, 25);
+            this.label33.Name = "label33";
+            this.label33.Size = new System.Drawing.Size(77, 13);
+            this.label33.TabIndex = 1;
+            this.label33.Text = "Product ID:";
+            // 
+            // txtProductId
+            // 
+            this.txtProductId.Location = new System.Drawing.Point(330, 22);
+            this.txtProductId.Name = "txtProductId";
+            this.txtProductId.ReadOnly = true;
+            this.txtProductId.Size = new System.Drawing.Size(240, 20);
+            this.txtProductId.TabIndex = 2;
+            // 
+            // label34
+            // 
+            this.label34.AutoSize = true;
+            this.label34.Location = new System.Drawing.Point(230, 51);
+            this.label34.Name = "label34";
+            this.label34.Size = new System.Drawing.Size(91, 13);
+            this.label34.TabIndex = 3;
+            this.label34.Text = "Product name:";
+            // 
+            // txtProductName
+            // 
+            this.txtProductName.Location = new System.Drawing.Point(330, 48);
+            this.txtProductName.Name = "txtProductName";
+            this.txtProductName.ReadOnly = true;
+            this.txtProductName.Size = new System.Drawing.Size(240, 20);
+            this.txtProductName.TabIndex = 4;
+            // 
+            // label35
+            // 
+            this.label35.AutoSize = true;
+            this.label35.Location = new System.Drawing.Point(230, 77);
+            this.label35.Name = "label35";
+            this.label35.Size = new System.Drawing.Size(84, 13);
+            this.label35.TabIndex = 5;
+            this.label35.Text = "Description:";
+            // 
+            // txtItemDescription
+            // 
+            this.txtItemDescription.Location = new System.Drawing.Point(330, 74);
+            this.txtItemDescription.Name = "txtItemDescription";
+            this.txtItemDescription.ReadOnly = true;
+            this.txtItemDescription.Size = new System.Drawing.Size(240, 20);
+            this.txtItemDescription.TabIndex = 6;
+            // 
+            // label36
+            // 
+            this.label36.AutoSize = true;
+            this.label36.Location = new System.Drawing.Point(230, 103);
+            this.label36.Name = "label36";
+            this.label36.Size = new System.Drawing.Size(63, 13);
+            this.label36.TabIndex = 7;
+            this.label36.Text = "Fieldbus:";
+            // 
+            // txtFieldbus
+            // 
+            this.txtFieldbus.Location = new System.Drawing.Point(330, 100);
+            this.txtFieldbus.Name = "txtFieldbus";
+            this.txtFieldbus.ReadOnly = true;
+            this.txtFieldbus.Size = new System.Drawing.Size(240, 20);
+            this.txtFieldbus.TabIndex = 8;
+            // 
+            // label39
+            // 
+            this.label39.AutoSize = true;
+            this.label39.Location = new System.Drawing.Point(230, 129);
+            this.label39.Name = "label39";
+            this.label39.Size = new System.Drawing.Size(77, 13);
+            this.label39.TabIndex = 9;
+            this.label39.Text = "IP address:";
+            // 
+            // txtIp
+            // 
+            this.txtIp.Location = new System.Drawing.Point(330, 126);
+            this.txtIp.Name = "txtIp";
+            this.txtIp.ReadOnly = true;
+            this.txtIp.Size = new System.Drawing.Size(240, 20);
+            this.txtIp.TabIndex = 10;
+            // 
+            // label40
+            // 
+            this.label40.AutoSize = true;
+            this.label40.Location = new System.Drawing.Point(230, 155);
+            this.label40.Name = "label40";
+            this.label40.Size = new System.Drawing.Size(84, 13);
+            this.label40.TabIndex = 11;
+            this.label40.Text = "MAC address:";
+            // 
+            // txtMac
+            // 
+            this.txtMac.Location = new System.Drawing.Point(330, 152);
+            this.txtMac.Name = "txtMac";
+            this.txtMac.ReadOnly = true;
+            this.txtMac.Size = new System.Drawing.Size(240, 20);
+            this.txtMac.TabIndex = 12;
+            // 
+            // buttonSetCredentials
+            // 
+            this.buttonSetCredentials.Location = new System.Drawing.Point(330, 181);
+            this.buttonSetCredentials.Name = "buttonSetCredentials";
+            this.buttonSetCredentials.Size = new System.Drawing.Size(240, 27);
+            this.buttonSetCredentials.TabIndex = 13;
+            this.buttonSetCredentials.Text = "Set credentials...";
+            this.buttonSetCredentials.UseVisualStyleBackColor = true;
+            this.buttonSetCredentials.Click += new System.EventHandler(this.buttonSetCredentials_Click);
+            // 
+            // label37
+            // 
+            this.label37.AutoSize = true;
+            this.label37.Location = new System.Drawing.Point(600, 25);
+            this.label37.Name = "label37";
+            this.label37.Size = new System.Drawing.Size(203, 13);
+            this.label37.TabIndex = 14;
+            this.label37.Text = "Channel A (pin 4), all ports:";
+            // 
+            // cmbChannelAall
+            // 
+            this.cmbChannelAall.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbChannelAall.FormattingEnabled = true;
+            this.cmbChannelAall.Items.AddRange(new object[] {
+            "Digital Input",
+            "Digital Output",
+            "IO-Link",
+            "Deactivated"});
+            this.cmbChannelAall.Location = new System.Drawing.Point(770, 22);
+            this.cmbChannelAall.Name = "cmbChannelAall";
+            this.cmbChannelAall.Size = new System.Drawing.Size(160, 21);
+            this.cmbChannelAall.TabIndex = 15;
+            // 
+            // label38
+            // 
+            this.label38.AutoSize = true;
+            this.label38.Location = new System.Drawing.Point(600, 51);
+            this.label38.Name = "label38";
+            this.label38.Size = new System.Drawing.Size(203, 13);
+            this.label38.TabIndex = 16;
+            this.label38.Text = "Channel B (pin 2), all ports:";
+            // 
+            // cmbChannelBall
+            // 
+            this.cmbChannelBall.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbChannelBall.FormattingEnabled = true;
+            this.cmbChannelBall.Items.AddRange(new object[] {
+            "Digital Input",
+            "Digital Output"});
+            this.cmbChannelBall.Location = new System.Drawing.Point(770, 48);
+            this.cmbChannelBall.Name = "cmbChannelBall";
+            this.cmbChannelBall.Size = new System.Drawing.Size(160, 21);
+            this.cmbChannelBall.TabIndex = 17;
+            // 
+            // buttonSetAllPorts
+            // 
+            this.buttonSetAllPorts.Location = new System.Drawing.Point(770, 77);
+            this.buttonSetAllPorts.Name = "buttonSetAllPorts";
+            this.buttonSetAllPorts.Size = new System.Drawing.Size(160, 27);
+            this.buttonSetAllPorts.TabIndex = 18;
+            this.buttonSetAllPorts.Text = "Set all ports";
+            this.buttonSetAllPorts.UseVisualStyleBackColor = true;
+            this.buttonSetAllPorts.Click += new System.EventHandler(this.buttonSetAllPorts_Click);
+            // 
+            // tabPagePortX1
+            // 
+            this.tabPagePortX1.Controls.Add(this.tableLayoutPanel1);
+            this.tabPagePortX1.Location = new System.Drawing.Point(4, 22);
+            this.tabPagePortX1.Name = "tabPagePortX1";
+            this.tabPagePortX1.Padding = new System.Windows.Forms.Padding(3);
+            this.tabPagePortX1.Size = new System.Drawing.Size(600, 300);
+            this.tabPagePortX1.TabIndex = 1;
+            this.tabPagePortX1.Text = "X1";
+            this.tabPagePortX1.UseVisualStyleBackColor = true;
+            // 
+            // tableLayoutPanel1
+            // 
+            this.tableLayoutPanel1.ColumnCount = 2;
+            this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPanel1.Controls.Add(this.groupBox1, 0, 0);
+            this.tableLayoutPanel1.Controls.Add(this.groupBox2, 1, 0);
+            this.tableLayoutPanel1.Controls.Add(this.tableLayoutPanel9, 0, 1);
+            this.tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel1.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutPanel1.Name = "tableLayoutPanel1";
+            this.tableLayoutPanel1.RowCount = 3;
+            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 90F));
+            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel1.SetColumnSpan(this.tableLayoutPanel9, 2);
+            this.tableLayoutPanel1.Size = new System.Drawing.Size(902, 258);
+            this.tableLayoutPanel1.TabIndex = 0;
+            // 
+            // groupBox1
+            // 
+            this.groupBox1.Controls.Add(this.txtStateX1A);
+            this.groupBox1.Controls.Add(this.label4);
+            this.groupBox1.Controls.Add(this.comboBoxConfigX1A);
+            this.groupBox1.Controls.Add(this.label5);
+            this.groupBox1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBox1.Location = new System.Drawing.Point(3, 3);
+            this.groupBox1.Name = "groupBox1";
+            this.groupBox1.Size = new System.Drawing.Size(445, 84);
+            this.groupBox1.TabIndex = 0;
+            this.groupBox1.TabStop = false;
+            this.groupBox1.Text = "Channel A (pin 4)";
+            // 
+            // label5
+            // 
+            this.label5.AutoSize = true;
+            this.label5.Location = new System.Drawing.Point(12, 25);
+            this.label5.Name = "label5";
+            this.label5.Size = new System.Drawing.Size(35, 13);
+            this.label5.TabIndex = 0;
+            this.label5.Text = "Mode:";
+            // 
+            // comboBoxConfigX1A
+            // 
+            this.comboBoxConfigX1A.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxConfigX1A.FormattingEnabled = true;
+            this.comboBoxConfigX1A.Items.AddRange(new object[] {
+            "Digital Input",
+            "Digital Output",
+            "IO-Link",
+            "Deactivated"});
+            this.comboBoxConfigX1A.Location = new System.Drawing.Point(80, 22);
+            this.comboBoxConfigX1A.Name = "comboBoxConfigX1A";
+            this.comboBoxConfigX1A.Size = new System.Drawing.Size(200, 21);
+            this.comboBoxConfigX1A.TabIndex = 1;
+            this.comboBoxConfigX1A.Tag = "CONFIG_X1";
+            this.comboBoxConfigX1A.SelectedIndexChanged += new System.EventHandler(this.comboBoxConfig_SelectedIndexChanged);
+            // 
+            // label4
+            // 
+            this.label4.AutoSize = true;
+            this.label4.Location = new System.Drawing.Point(12, 52);
+            this.label4.Name = "label4";
+            this.label4.Size = new System.Drawing.Size(42, 13);
+            this.label4.TabIndex = 2;
+            this.label4.Text = "State:";
+            // 
+            // txtStateX1A
+            // 
+            this.txtStateX1A.Location = new System.Drawing.Point(80, 49);
+            this.txtStateX1A.Name = "txtStateX1A";
+            this.txtStateX1A.ReadOnly = true;
+            this.txtStateX1A.Size = new System.Drawing.Size(200, 20);
+            this.txtStateX1A.TabIndex = 3;
+            // 
+            // groupBox2
+            // 
+            this.groupBox2.Controls.Add(this.txtStateX1B);
+            this.groupBox2.Controls.Add(this.label1);
+            this.groupBox2.Controls.Add(this.comboBoxConfigX1B);
+            this.groupBox2.Controls.Add(this.label2);
+            this.groupBox2.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBox2.Location = new System.Drawing.Point(3, 3);
+            this.groupBox2.Name = "groupBox2";
+            this.groupBox2.Size = new System.Drawing.Size(445, 84);
+            this.groupBox2.TabIndex = 1;
+            this.groupBox2.TabStop = false;
+            this.groupBox2.Text = "Channel B (pin 2)";
+            // 
+            // label2
+            // 
+            this.label2.AutoSize = true;
+            this.label2.Location = new System.Drawing.Point(12, 25);
+            this.label2.Name = "label2";
+            this.label2.Size = new System.Drawing.Size(35, 13);
+            this.label2.TabIndex = 0;
+            this.label2.Text = "Mode:";
+            // 
+            // comboBoxConfigX1B
+            // 
+            this.comboBoxConfigX1B.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxConfigX1B.FormattingEnabled = true;
+            this.comboBoxConfigX1B.Items.AddRange(new object[] {
+            "Digital Input",
+            "Digital Output"});
+            this.comboBoxConfigX1B.Location = new System.Drawing.Point(80, 22);
+            this.comboBoxConfigX1B.Name = "comboBoxConfigX1B";
+            this.comboBoxConfigX1B.Size = new System.Drawing.Size(200, 21);
+            this.comboBoxConfigX1B.TabIndex = 1;
+            this.comboBoxConfigX1B.Tag = "CONFIG_X1";
+            this.comboBoxConfigX1B.SelectedIndexChanged += new System.EventHandler(this.comboBoxConfig_SelectedIndexChanged);
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.Location = new System.Drawing.Point(12, 52);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(42, 13);
+            this.label1.TabIndex = 2;
+            this.label1.Text = "State:";
+            // 
+            // txtStateX1B
+            // 
+            this.txtStateX1B.Location = new System.Drawing.Point(80, 49);
+            this.txtStateX1B.Name = "txtStateX1B";
+            this.txtStateX1B.ReadOnly = true;
+            this.txtStateX1B.Size = new System.Drawing.Size(200, 20);
+            this.txtStateX1B.TabIndex = 3;
+            // 
+            // tableLayoutPanel9
+            // 
+            this.tableLayoutPanel9.ColumnCount = 4;
+            this.tableLayoutPanel9.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutPanel9.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutPanel9.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutPanel9.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel9.Controls.Add(this.button3, 0, 0);
+            this.tableLayoutPanel9.Controls.Add(this.button2, 1, 0);
+            this.tableLayoutPanel9.Controls.Add(this.button1, 2, 0);
+            this.tableLayoutPanel9.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel9.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutPanel9.Name = "tableLayoutPanel9";
+            this.tableLayoutPanel9.RowCount = 1;
+            this.tableLayoutPanel9.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel9.Size = new System.Drawing.Size(896, 34);
+            this.tableLayoutPanel9.TabIndex = 2;
+            // 
+            // button3
+            // 
+            this.button3.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.button3.Location = new System.Drawing.Point(3, 3);
+            this.button3.Name = "button3";
+            this.button3.Size = new System.Drawing.Size(134, 28);
+            this.button3.TabIndex = 0;
+            this.button3.Tag = "GET_CONFIG_X1";
+            this.button3.Text = "Get configuration";
+            this.button3.UseVisualStyleBackColor = true;
+            this.button3.Click += new System.EventHandler(this.buttonGetConfig_Click);
+            // 
+            // button2
+            // 
+            this.button2.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.button2.Location = new System.Drawing.Point(3, 3);
+            this.button2.Name = "button2";
+            this.button2.Size = new System.Drawing.Size(134, 28);
+            this.button2.TabIndex = 1;
+            this.button2.Tag = "GET_STATE_X1";
+            this.button2.Text = "Get state";
+            this.button2.UseVisualStyleBackColor = true;
+            this.button2.Click += new System.EventHandler(this.buttonGetStatus_Click);
+            // 
+            // button1
+            // 
+            this.button1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.button1.Location = new System.Drawing.Point(3, 3);
+            this.button1.Name = "button1";
+            this.button1.Size = new System.Drawing.Size(134, 28);
+            this.button1.TabIndex = 2;
+            this.button1.Tag = "SET_CONFIG_X1";
+            this.button1.Text = "Set configuration";
+            this.button1.UseVisualStyleBackColor = true;
+            this.button1.Click += new System.EventHandler(this.buttonSetConfig_Click);
+            // 
+            // tabPagePortX2
+            // 
+            this.tabPagePortX2.Controls.Add(this.tableLayoutPanel19);
+            this.tabPagePortX2.Location = new System.Drawing.Point(4, 22);
+            this.tabPagePortX2.Name = "tabPagePortX2";
+            this.tabPagePortX2.Padding = new System.Windows.Forms.Padding(3);
+            this.tabPagePortX2.Size = new System.Drawing.Size(600, 300);
+            this.tabPagePortX2.TabIndex = 2;
+            this.tabPagePortX2.Text = "X2";
+            this.tabPagePortX2.UseVisualStyleBackColor = true;
+            // 
+            // tableLayoutPanel19
+            // 
+            this.tableLayoutPanel19.ColumnCount = 2;
+            this.tableLayoutPanel19.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPanel19.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPanel19.Controls.Add(this.groupBox6, 0, 0);
+            this.tableLayoutPanel19.Controls.Add(this.groupBox5, 1, 0);
+            this.tableLayoutPanel19.Controls.Add(this.tableLayoutPanel18, 0, 1);
+            this.tableLayoutPanel19.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel19.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutPanel19.Name = "tableLayoutPanel19";
+            this.tableLayoutPanel19.RowCount = 3;
+            this.tableLayoutPanel19.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 90F));
+            this.tableLayoutPanel19.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanel19.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel19.SetColumnSpan(this.tableLayoutPanel18, 2);
+            this.tableLayoutPanel19.Size = new System.Drawing.Size(902, 258);
+            this.tableLayoutPanel19.TabIndex = 0;
+            // 
+            // groupBox6
+            // 
+            this.groupBox6.Controls.Add(this.txtStateX2A);
+            this.groupBox6.Controls.Add(this.label7);
+            this.groupBox6.Controls.Add(this.comboBoxConfigX2A);
+            this.groupBox6.Controls.Add(this.label8);
+            this.groupBox6.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBox6.Location = new System.Drawing.Point(3, 3);
+            this.groupBox6.Name = "groupBox6";
+            this.groupBox6.Size = new System.Drawing.Size(445, 84);
+            this.groupBox6.TabIndex = 0;
+            this.groupBox6.TabStop = false;
+            this.groupBox6.Text = "Channel A (pin 4)";
+            // 
+            // label8
+            // 
+            this.label8.AutoSize = true;
+            this.label8.Location = new System.Drawing.Point(12, 25);
+            this.label8.Name = "label8";
+            this.label8.Size = new System.Drawing.Size(35, 13);
+            this.label8.TabIndex = 0;
+            this.label8.Text = "Mode:";
+            // 
+            // comboBoxConfigX2A
+            // 
+            this.comboBoxConfigX2A.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxConfigX2A.FormattingEnabled = true;
+            this.comboBoxConfigX2A.Items.AddRange(new object[] {
+            "Digital Input",
+            "Digital Output",
+            "IO-Link",
+            "Deactivated"});
+            this.comboBoxConfigX2A.Location = new System.Drawing.Point(80, 22);
+            this.comboBoxConfigX2A.Name = "comboBoxConfigX2A";
+            this.comboBoxConfigX2A.Size = new System.Drawing.Size(200, 21);
+            this.comboBoxConfigX2A.TabIndex = 1;
+            this.comboBoxConfigX2A.Tag = "CONFIG_X2";
+            this.comboBoxConfigX2A.SelectedIndexChanged += new System.EventHandler(this.comboBoxConfig_SelectedIndexChanged);
+            // 
+            // label7
+            // 
+            this.label7.AutoSize = true;
+            this.label7.Location = new System.Drawing.Point(12, 52);
+            this.label7.Name = "label7";
+            this.label7.Size = new System.Drawing.Size(42, 13);
+            this.label7.TabIndex = 2;
+            this.label7.Text = "State:";
+            // 
+            // txtStateX2A
+            // 
+            this.txtStateX2A.Location = new System.Drawing.Point(80, 49);
+            this.txtStateX2A.Name = "txtStateX2A";
+            this.txtStateX2A.ReadOnly = true;
+            this.txtStateX2A.Size = new System.Drawing.Size(200, 20);
+            this.txtStateX2A.TabIndex = 3;
+            // 
+            // groupBox5
+            // 
+            this.groupBox5.Controls.Add(this.txtStateX2B);
+            this.groupBox5.Controls.Add(this.label3);
+            this.groupBox5.Controls.Add(this.comboBoxConfigX2B);
+            this.groupBox5.Controls.Add(this.label6);
+            this.groupBox5.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBox5.Location = new System.Drawing.Point(3, 3);
+            this.groupBox5.Name = "groupBox5";
+            this.groupBox5.Size = new System.Drawing.Size(445, 84);
+            this.groupBox5.TabIndex = 1;
+            this.groupBox5.TabStop = false;
+            this.groupBox5.Text = "Channel B (pin 2)";
+            // 
+            // label6
+            // 
+            this.label6.AutoSize = true;
+            this.label6.Location = new System.Drawing.Point(12, 25);
+            this.label6.Name = "label6";
+            this.label6.Size = new System.Drawing.Size(35, 13);
+            this.label6.TabIndex = 0;
+            this.label6.Text = "Mode:";
+            // 
+            // comboBoxConfigX2B
+            // 
+            this.comboBoxConfigX2B.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxConfigX2B.FormattingEnabled = true;
+            this.comboBoxConfigX2B.Items.AddRange(new object[] {
+            "Digital Input",
+            "Digital Output"});
+            this.comboBoxConfigX2B.Location = new System.Drawing.Point(80, 22);
+            this.comboBoxConfigX2B.Name = "comboBoxConfigX2B";
+            this.comboBoxConfigX2B.Size = new System.Drawing.Size(200, 21);
+            this.comboBoxConfigX2B.TabIndex = 1;
+            this.comboBoxConfigX2B.Tag = "CONFIG_X2";
+            this.comboBoxConfigX2B.SelectedIndexChanged += new System.EventHandler(this.comboBoxConfig_SelectedIndexChanged);
+            // 
+            // label3
+            // 
+            this.label3.AutoSize = true;
+            this.label3.Location = new System.Drawing.Point(12, 52);
+            this.label3.Name = "label3";
+            this.label3.Size = new System.Drawing.Size(42, 13);
+            this.label3.TabIndex = 2;
+            this.label3.Text = "State:";
+            // 
+            // txtStateX2B
+            // 
+            this.txtStateX2B.Location = new System.Drawing.Point(80, 49);
+            this.txtStateX2B.Name = "txtStateX2B";
+            this.txtStateX2B.ReadOnly = true;
+            this.txtStateX2B.Size = new System.Drawing.Size(200, 20);
+            this.txtStateX2B.TabIndex = 3;
+            // 
+            // tableLayoutPanel18
+            // 
+            this.tableLayoutPanel18.ColumnCount = 4;
+            this.tableLayoutPanel18.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutPanel18.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutPanel18.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutPanel18.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel18.Controls.Add(this.button4, 0, 0);
+            this.tableLayoutPanel18.Controls.Add(this.button8, 1, 0);
+            this.tableLayoutPanel18.Controls.Add(this.button9, 2, 0);
+            this.tableLayoutPanel18.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel18.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutPanel18.Name = "tableLayoutPanel18";
+            this.tableLayoutPanel18.RowCount = 1;
+            this.tableLayoutPanel18.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel18.Size = new System.Drawing.Size(896, 34);
+            this.tableLayoutPanel18.TabIndex = 2;
+            // 
+            // button4
+            // 
+            this.button4.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.button4.Location = new System.Drawing.Point(3, 3);
+            this.button4.Name = "button4";
+            this.button4.Size = new System.Drawing.Size(134, 28);
+            this.button4.TabIndex = 0;
+            this.button4.Tag = "GET_CONFIG_X2";
+            this.button4.Text = "Get configuration";
+            this.button4.UseVisualStyleBackColor = true;
+            this.button4.Click += new System.EventHandler(this.buttonGetConfig_Click);
+            // 
+            // button8
+            // 
+            this.button8.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.button8.Location = new System.Drawing.Point(3, 3);
+            this.button8.Name = "button8";
+            this.button8.Size = new System.Drawing.Size(134, 28);
+            this.button8.TabIndex = 1;
+            this.button8.Tag = "GET_STATE_X2";
+            this.button8.Text = "Get state";
+            this.button8.UseVisualStyleBackColor = true;
+            this.button8.Click += new System.EventHandler(this.buttonGetStatus_Click);
+            // 
+            // button9
+            // 
+            this.button9.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.button9.Location = new System.Drawing.Point(3, 3);
+            this.button9.Name = "button9";
+            this.button9.Size = new System.Drawing.Size(134, 28);
+            this.button9.TabIndex = 2;
+            this.button9.Tag = "SET_CONFIG_X2";
+            this.button9.Text = "Set configuration";
+            this.button9.UseVisualStyleBackColor = true;
+            this.button9.Click += new System.EventHandler(this.buttonSetConfig_Click);
+            // 
+            // tabPagePortX3
+            // 
+            this.tabPagePortX3.Controls.Add(this.tableLayoutPanel20);
+            this.tabPagePortX3.Location = new System.Drawing.Point(4, 22);
+            this.tabPagePortX3.Name = "tabPagePortX3";
+            this.tabPagePortX3.Padding = new System.Windows.Forms.Padding(3);
+            this.tabPagePortX3.Size = new System.Drawing.Size(600, 300);
+            this.tabPagePortX3.TabIndex = 3;
+            this.tabPagePortX3.Text = "X3";
+            this.tabPagePortX3.UseVisualStyleBackColor = true;
+            // 
+            // tableLayoutPanel20
+            // 
+            this.tableLayoutPanel20.ColumnCount = 2;
+            this.tableLayoutPanel20.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPanel20.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPanel20.Controls.Add(this.groupBox9, 0, 0);
+            this.tableLayoutPanel20.Controls.Add(this.groupBox8, 1, 0);
+            this.tableLayoutPanel20.Controls.Add(this.tableLayoutPanel26, 0, 1);
+            this.tableLayoutPanel20.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel20.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutPanel20.Name = "tableLayoutPanel20";
+            this.tableLayoutPanel20.RowCount = 3;
+            this.tableLayoutPanel20.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 90F));
+            this.tableLayoutPanel20.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanel20.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel20.SetColumnSpan(this.tableLayoutPanel26, 2);
+            this.tableLayoutPanel20.Size = new System.Drawing.Size(902, 258);
+            this.tableLayoutPanel20.TabIndex = 0;
+            // 
+            // groupBox9
+            // 
+            this.groupBox9.Controls.Add(this.txtStateX3A);
+            this.groupBox9.Controls.Add(this.label11);
+            this.groupBox9.Controls.Add(this.comboBoxConfigX3A);
+            this.groupBox9.Controls.Add(this.label12);
+            this.groupBox9.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBox9.Location = new System.Drawing.Point(3, 3);
+            this.groupBox9.Name = "groupBox9";
+            this.groupBox9.Size = new System.Drawing.Size(445, 84);
+            this.groupBox9.TabIndex = 0;
+            this.groupBox9.TabStop = false;
+            this.groupBox9.Text = "Channel A (pin 4)";
+            // 
+            // label12
+            // 
+            this.label12.AutoSize = true;
+            this.label12.Location = new System.Drawing.Point(12, 25);
+            this.label12.Name = "label12";
+            this.label12.Size = new System.Drawing.Size(35, 13);
+            this.label12.TabIndex = 0;
+            this.label12.Text = "Mode:";
+            // 
+            // comboBoxConfigX3A
+            // 
+            this.comboBoxConfigX3A.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxConfigX3A.FormattingEnabled = true;
+            this.comboBoxConfigX3A.Items.AddRange(new object[] {
+            "Digital Input",
+            "Digital Output",
+            "IO-Link",
+            "Deactivated"});
+            this.comboBoxConfigX3A.Location = new System.Drawing.Point(80, 22);
+            this.comboBoxConfigX3A.Name = "comboBoxConfigX3A";
+            this.comboBoxConfigX3A.Size = new System.Drawing.Size(200, 21);
+            this.comboBoxConfigX3A.TabIndex = 1;
+            this.comboBoxConfigX3A.Tag = "CONFIG_X3";
+            this.comboBoxConfigX3A.SelectedIndexChanged += new System.EventHandler(this.comboBoxConfig_SelectedIndexChanged);
+            // 
+            // label11
+            // 
+            this.label11.AutoSize = true;
+            this.label11.Location = new System.Drawing.Point(12, 52);
+            this.label11.Name = "label11";
+            this.label11.Size = new System.Drawing.Size(42, 13);
+            this.label11.TabIndex = 2;
+            this.label11.Text = "State:";
+            // 
+            // txtStateX3A
+            // 
+            this.txtStateX3A.Location = new System.Drawing.Point(80, 49);
+            this.txtStateX3A.Name = "txtStateX3A";
+            this.txtStateX3A.ReadOnly = true;
+            this.txtStateX3A.Size = new System.Drawing.Size(200, 20);
+            this.txtStateX3A.TabIndex = 3;
+            // 
+            // groupBox8
+            // 
+            this.groupBox8.Controls.Add(this.txtStateX3B);
+            this.groupBox8.Controls.Add(this.label9);
+            this.groupBox8.Controls.Add(this.comboBoxConfigX3B);
+            this.groupBox8.Controls.Add(this.label10);
+            this.groupBox8.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBox8.Location = new System.Drawing.Point(3, 3);
+            this.groupBox8.Name = "groupBox8";
+            this.groupBox8.Size = new System.Drawing.Size(445, 84);
+            this.groupBox8.TabIndex = 1;
+            this.groupBox8.TabStop = false;
+            this.groupBox8.Text = "Channel B (pin 2)";
+            // 
+            // label10
+            // 
+            this.label10.AutoSize = true;
+            this.label10.Location = new System.Drawing.Point(12, 25);
+            this.label10.Name = "label10";
+            this.label10.Size = new System.Drawing.Size(35, 13);
+            this.label10.TabIndex = 0;
+            this.label10.Text = "Mode:";
+            // 
+            // comboBoxConfigX3B
+            // 
+            this.comboBoxConfigX3B.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxConfigX3B.FormattingEnabled = true;
+            this.comboBoxConfigX3B.Items.AddRange(new object[] {
+            "Digital Input",
+            "Digital Output"});
+            this.comboBoxConfigX3B.Location = new System.Drawing.Point(80, 22);
+            this.comboBoxConfigX3B.Name = "comboBoxConfigX3B";
+            this.comboBoxConfigX3B.Size = new System.Drawing.Size(200, 21);
+            this.comboBoxConfigX3B.TabIndex = 1;
+            this.comboBoxConfigX3B.Tag = "CONFIG_X3";
+            this.comboBoxConfigX3B.SelectedIndexChanged += new System.EventHandler(this.comboBoxConfig_SelectedIndexChanged);
+            // 
+            // label9
+            // 
+            this.label9.AutoSize = true;
+            this.label9.Location = new System.Drawing.Point(12, 52);
+            this.label9.Name = "label9";
+            this.label9.Size = new System.Drawing.Size(42, 13);
+            this.label9.TabIndex = 2;
+            this.label9.Text = "State:";
+            // 
+            // txtStateX3B
+            // 
+            this.txtStateX3B.Location = new System.Drawing.Point(80, 49);
+            this.txtStateX3B.Name = "txtStateX3B";
+            this.txtStateX3B.ReadOnly = true;
+            this.txtStateX3B.Size = new System.Drawing.Size(200, 20);
+            this.txtStateX3B.TabIndex = 3;
+            // 
+            // tableLayoutPanel26
+            // 
+            this.tableLayoutPanel26.ColumnCount = 4;
+            this.tableLayoutPanel26.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutPanel26.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutPanel26.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutPanel26.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel26.Controls.Add(this.button10, 0, 0);
+            this.tableLayoutPanel26.Controls.Add(this.button11, 1, 0);
+            this.tableLayoutPanel26.Controls.Add(this.button12, 2, 0);
+            this.tableLayoutPanel26.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel26.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutPanel26.Name = "tableLayoutPanel26";
+            this.tableLayoutPanel26.RowCount = 1;
+            this.tableLayoutPanel26.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel26.Size = new System.Drawing.Size(896, 34);
+            this.tableLayoutPanel26.TabIndex = 2;
+            // 
+            // button10
+            // 
+            this.button10.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.button10.Location = new System.Drawing.Point(3, 3);
+            this.button10.Name = "button10";
+            this.button10.Size = new System.Drawing.Size(134, 28);
+            this.button10.TabIndex = 0;
+            this.button10.Tag = "GET_CONFIG_X3";
+            this.button10.Text = "Get configuration";
+            this.button10.UseVisualStyleBackColor = true;
+            this.button10.Click += new System.EventHandler(this.buttonGetConfig_Click);
+            // 
+            // button11
+            // 
+            this.button11.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.button11.Location = new System.Drawing.Point(3, 3);
+            this.button11.Name = "button11";
+            this.button11.Size = new System.Drawing.Size(134, 28);
+            this.button11.TabIndex = 1;
+            this.button11.Tag = "GET_STATE_X3";
+            this.button11.Text = "Get state";
+            this.button11.UseVisualStyleBackColor = true;
+            this.button11.Click += new System.EventHandler(this.buttonGetStatus_Click);
+            // 
+            // button12
+            // 
+            this.button12.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.button12.Location = new System.Drawing.Point(3, 3);
+            this.button12.Name = "button12";
+            this.button12.Size = new System.Drawing.Size(134, 28);
+            this.button12.TabIndex = 2;
+            this.button12.Tag = "SET_CONFIG_X3";
+            this.button12.Text = "Set configuration";
+            this.button12.UseVisualStyleBackColor = true;
+            this.button12.Click += new System.EventHandler(this.buttonSetConfig_Click);
+            // 
+            // tabPagePortX4
+            // 
+            this.tabPagePortX4.Controls.Add(this.tableLayoutPanel21);
+            this.tabPagePortX4.Location = new System.Drawing.Point(4, 22);
+            this.tabPagePortX4.Name = "tabPagePortX4";
+            this.tabPagePortX4.Padding = new System.Windows.Forms.Padding(3);
+            this.tabPagePortX4.Size = new System.Drawing.Size(600, 300);
+            this.tabPagePortX4.TabIndex = 4;
+            this.tabPagePortX4.Text = "X4";
+            this.tabPagePortX4.UseVisualStyleBackColor = true;
+            // 
+            // tableLayoutPanel21
+            // 
+            this.tableLayoutPanel21.ColumnCount = 2;
+            this.tableLayoutPanel21.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPanel21.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPanel21.Controls.Add(this.groupBox12, 0, 0);
+            this.tableLayoutPanel21.Controls.Add(this.groupBox11, 1, 0);
+            this.tableLayoutPanel21.Controls.Add(this.tableLayoutPanel28, 0, 1);
+            this.tableLayoutPanel21.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel21.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutPanel21.Name = "tableLayoutPanel21";
+            this.tableLayoutPanel21.RowCount = 3;
+            this.tableLayoutPanel21.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 90F));
+            this.tableLayoutPanel21.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanel21.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel21.SetColumnSpan(this.tableLayoutPanel28, 2);
+            this.tableLayoutPanel21.Size = new System.Drawing.Size(902, 258);
+            this.tableLayoutPanel21.TabIndex = 0;
+            // 
+            // groupBox12
+            // 
+            this.groupBox12.Controls.Add(this.txtStateX4A);
+            this.groupBox12.Controls.Add(this.label15);
+            this.groupBox12.Controls.Add(this.comboBoxConfigX4A);
+            this.groupBox12.Controls.Add(this.label16);
+            this.groupBox12.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBox12.Location = new System.Drawing.Point(3, 3);
+            this.groupBox12.Name = "groupBox12";
+            this.groupBox12.Size = new System.Drawing.Size(445, 84);
+            this.groupBox12.TabIndex = 0;
+            this.groupBox12.TabStop = false;
+            this.groupBox12.Text = "Channel A (pin 4)";
+            // 
+            // label16
+            // 
+            this.label16.AutoSize = true;
+            this.label16.Location = new System.Drawing.Point(12, 25);
+            this.label16.Name = "label16";
+            this.label16.Size = new System.Drawing.Size(35, 13);
+            this.label16.TabIndex = 0;
+            this.label16.Text = "Mode:";
+            // 
+            // comboBoxConfigX4A
+            // 
+            this.comboBoxConfigX4A.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxConfigX4A.FormattingEnabled = true;
+            this.comboBoxConfigX4A.Items.AddRange(new object[] {
+            "Digital Input",
+            "Digital Output",
+            "IO-Link",
+            "Deactivated"});
+            this.comboBoxConfigX4A.Location = new System.Drawing.Point(80, 22);
+            this.comboBoxConfigX4A.Name = "comboBoxConfigX4A";
+            this.comboBoxConfigX4A.Size = new System.Drawing.Size(200, 21);
+            this.comboBoxConfigX4A.TabIndex = 1;
+            this.comboBoxConfigX4A.Tag = "CONFIG_X4";
+            this.comboBoxConfigX4A.SelectedIndexChanged += new System.EventHandler(this.comboBoxConfig_SelectedIndexChanged);
+            // 
+            // label15
+            // 
+            this.label15.AutoSize = true;
+            this.label15.Location = new System.Drawing.Point(12, 52);
+            this.label15.Name = "label15";
+            this.label15.Size = new System.Drawing.Size(42, 13);
+            this.label15.TabIndex = 2;
+            this.label15.Text = "State:";
+            // 
+            // txtStateX4A
+            // 
+            this.txtStateX4A.Location = new System.Drawing.Point(80, 49);
+            this.txtStateX4A.Name = "txtStateX4A";
+            this.txtStateX4A.ReadOnly = true;
+            this.txtStateX4A.Size = new System.Drawing.Size(200, 20);
+            this.txtStateX4A.TabIndex = 3;
+            // 
+            // groupBox11
+            // 
+            this.groupBox11.Controls.Add(this.txtStateX4B);
+            this.groupBox11.Controls.Add(this.label13);
+            this.groupBox11.Controls.Add(this.comboBoxConfigX4B);
+            this.groupBox11.Controls.Add(this.label14);
+            this.groupBox11.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBox11.Location = new System.Drawing.Point(3, 3);
+            this.groupBox11.Name = "groupBox11";
+            this.groupBox11.Size = new System.Drawing.Size(445, 84);
+            this.groupBox11.TabIndex = 1;
+            this.groupBox11.TabStop = false;
+            this.groupBox11.Text = "Channel B (pin 2)";
+            // 
+            // label14
+            // 
+            this.label14.AutoSize = true;
+            this.label14.Location = new System.Drawing.Point(12, 25);
+            this.label14.Name = "label14";
+            this.label14.Size = new System.Drawing.Size(35, 13);
+            this.label14.TabIndex = 0;
+            this.label14.Text = "Mode:";
+            // 
+            // comboBoxConfigX4B
+            // 
+            this.comboBoxConfigX4B.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxConfigX4B.FormattingEnabled = true;
+            this.comboBoxConfigX4B.Items.AddRange(new object[] {
+            "Digital Input",
+            "Digital Output"});
+            this.comboBoxConfigX4B.Location = new System.Drawing.Point(80, 22);
+            this.comboBoxConfigX4B.Name = "comboBoxConfigX4B";
+            this.comboBoxConfigX4B.Size = new System.Drawing.Size(200, 21);
+            this.comboBoxConfigX4B.TabIndex = 1;
+            this.comboBoxConfigX4B.Tag = "CONFIG_X4";
+            this.comboBoxConfigX4B.SelectedIndexChanged += new System.EventHandler(this.comboBoxConfig_SelectedIndexChanged);
+            // 
+            // label13
+            // 
+            this.label13.AutoSize = true;
+            this.label13.Location = new System.Drawing.Point(12, 52);
+            this.label13.Name = "label13";
+            this.label13.Size = new System.Drawing.Size(42, 13);
+            this.label13.TabIndex = 2;
+            this.label13.Text = "State:";
+            // 
+            // txtStateX4B
+            // 
+            this.txtStateX4B.Location = new System.Drawing.Point(80, 49);
+            this.txtStateX4B.Name = "txtStateX4B";
+            this.txtStateX4B.ReadOnly = true;
+            this.txtStateX4B.Size = new System.Drawing.Size(200, 20);
+            this.txtStateX4B.TabIndex = 3;
+            // 
+            // tableLayoutPanel28
+            // 
+            this.tableLayoutPanel28.ColumnCount = 4;
+            this.tableLayoutPanel28.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutPanel28.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutPanel28.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutPanel28.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel28.Controls.Add(this.button13, 0, 0);
+            this.tableLayoutPanel28.Controls.Add(this.button14, 1, 0);
+            this.tableLayoutPanel28.Controls.Add(this.button15, 2, 0);
+            this.tableLayoutPanel28.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel28.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutPanel28.Name = "tableLayoutPanel28";
+            this.tableLayoutPanel28.RowCount = 1;
+            this.tableLayoutPanel28.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel28.Size = new System.Drawing.Size(896, 34);
+            this.tableLayoutPanel28.TabIndex = 2;
+            // 
+            // button13
+            // 
+            this.button13.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.button13.Location = new System.Drawing.Point(3, 3);
+            this.button13.Name = "button13";
+            this.button13.Size = new System.Drawing.Size(134, 28);
+            this.button13.TabIndex = 0;
+            this.button13.Tag = "GET_CONFIG_X4";
+            this.button13.Text = "Get configuration";
+            this.button13.UseVisualStyleBackColor = true;
+            this.button13.Click += new System.EventHandler(this.buttonGetConfig_Click);
+            // 
+            // button14
+            // 
+            this.button14.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.button14.Location = new System.Drawing.Point(3, 3);
+            this.button14.Name = "button14";
+            this.button14.Size = new System.Drawing.Size(134, 28);
+            this.button14.TabIndex = 1;
+            this.button14.Tag = "GET_STATE_X4";
+            this.button14.Text = "Get state";
+            this.button14.UseVisualStyleBackColor = true;
+            this.button14.Click += new System.EventHandler(this.buttonGetStatus_Click);
+            // 
+            // button15
+            // 
+            this.button15.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.button15.Location = new System.Drawing.Point(3, 3);
+            this.button15.Name = "button15";
+            this.button15.Size = new System.Drawing.Size(134, 28);
+            this.button15.TabIndex = 2;
+            this.button15.Tag = "SET_CONFIG_X4";
+            this.button15.Text = "Set configuration";
+            this.button15.UseVisualStyleBackColor = true;
+            this.button15.Click += new System.EventHandler(this.buttonSetConfig_Click);
+            // 
+            // tabPagePortX5
+            // 
+            this.tabPagePortX5.Controls.Add(this.tableLayoutPanel22);
+            this.tabPagePortX5.Location = new System.Drawing.Point(4, 22);
+            this.tabPagePortX5.Name = "tabPagePortX5";
+            this.tabPagePortX5.Padding = new System.Windows.Forms.Padding(3);
+            this.tabPagePortX5.Size = new System.Drawing.Size(600, 300);
+            this.tabPagePortX5.TabIndex = 5;
+            this.tabPagePortX5.Text = "X5";
+            this.tabPagePortX5.UseVisualStyleBackColor = true;
+            // 
+            // tableLayoutPanel22
+            // 
+            this.tableLayoutPanel22.ColumnCount = 2;
+            this.tableLayoutPanel22.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPanel22.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPanel22.Controls.Add(this.groupBox15, 0, 0);
+            this.tableLayoutPanel22.Controls.Add(this.groupBox14, 1, 0);
+            this.tableLayoutPanel22.Controls.Add(this.tableLayoutPanel29, 0, 1);
+            this.tableLayoutPanel22.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel22.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutPanel22.Name = "tableLayoutPanel22";
+            this.tableLayoutPanel22.RowCount = 3;
+            this.tableLayoutPanel22.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 90F));
+            this.tableLayoutPanel22.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanel22.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel22.SetColumnSpan(this.tableLayoutPanel29, 2);
+            this.tableLayoutPanel22.Size = new System.Drawing.Size(902, 258);
+            this.tableLayoutPanel22.TabIndex = 0;
+            // 
+            // groupBox15
+            // 
+            this.groupBox15.Controls.Add(this.txtStateX5A);
+            this.groupBox15.Controls.Add(this.label19);
+            this.groupBox15.Controls.Add(this.comboBoxConfigX5A);
+            this.groupBox15.Controls.Add(this.label20);
+            this.groupBox15.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBox15.Location = new System.Drawing.Point(3, 3);
+            this.groupBox15.Name = "groupBox15";
+            this.groupBox15.Size = new System.Drawing.Size(445, 84);
+            this.groupBox15.TabIndex = 0;
+            this.groupBox15.TabStop = false;
+            this.groupBox15.Text = "Channel A (pin 4)";
+            // 
+            // label20
+            // 
+            this.label20.AutoSize = true;
+            this.label20.Location = new System.Drawing.Point(12, 25);
+            this.label20.Name = "label20";
+            this.label20.Size = new System.Drawing.Size(35, 13);
+            this.label20.TabIndex = 0;
+            this.label20.Text = "Mode:";
+            // 
+            // comboBoxConfigX5A
+            // 
+            this.comboBoxConfigX5A.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxConfigX5A.FormattingEnabled = true;
+            this.comboBoxConfigX5A.Items.AddRange(new object[] {
+            "Digital Input",
+            "Digital Output",
+            "IO-Link",
+            "Deactivated"});
+            this.comboBoxConfigX5A.Location = new System.Drawing.Point(80, 22);
+            this.comboBoxConfigX5A.Name = "comboBoxConfigX5A";
+            this.comboBoxConfigX5A.Size = new System.Drawing.Size(200, 21);
+            this.comboBoxConfigX5A.TabIndex = 1;
+            this.comboBoxConfigX5A.Tag = "CONFIG_X5";
+            this.comboBoxConfigX5A.SelectedIndexChanged += new System.EventHandler(this.comboBoxConfig_SelectedIndexChanged);
+            // 
+            // label19
+            // 
+            this.label19.AutoSize = true;
+            this.label19.Location = new System.Drawing.Point(12, 52);
+            this.label19.Name = "label19";
+            this.label19.Size = new System.Drawing.Size(42, 13);
+            this.label19.TabIndex = 2;
+            this.label19.Text = "State:";
+            // 
+            // txtStateX5A
+            // 
+            this.txtStateX5A.Location = new System.Drawing.Point(80, 49);
+            this.txtStateX5A.Name = "txtStateX5A";
+            this.txtStateX5A.ReadOnly = true;
+            this.txtStateX5A.Size = new System.Drawing.Size(200, 20);
+            this.txtStateX5A.TabIndex = 3;
+            // 
+            // groupBox14
+            // 
+            this.groupBox14.Controls.Add(this.txtStateX5B);
+            this.groupBox14.Controls.Add(this.label17);
+            this.groupBox14.Controls.Add(this.comboBoxConfigX5B);
+            this.groupBox14.Controls.Add(this.label18);
+            this.groupBox14.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBox14.Location = new System.Drawing.Point(3, 3);
+            this.groupBox14.Name = "groupBox14";
+            this.groupBox14.Size = new System.Drawing.Size(445, 84);
+            this.groupBox14.TabIndex = 1;
+            this.groupBox14.TabStop = false;
+            this.groupBox14.Text = "Channel B (pin 2)";
+            // 
+            // label18
+            // 
+            this.label18.AutoSize = true;
+            this.label18.Location = new System.Drawing.Point(12, 25);
+            this.label18.Name = "label18";
+            this.label18.Size = new System.Drawing.Size(35, 13);
+            this.label18.TabIndex = 0;
+            this.label18.Text = "Mode:";
+            // 
+            // comboBoxConfigX5B
+            // 
+            this.comboBoxConfigX5B.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxConfigX5B.FormattingEnabled = true;
+            this.comboBoxConfigX5B.Items.AddRange(new object[] {
+            "Digital Input",
+            "Digital Output"});
+            this.comboBoxConfigX5B.Location = new System.Drawing.Point(80, 22);
+            this.comboBoxConfigX5B.Name = "comboBoxConfigX5B";
+            this.comboBoxConfigX5B.Size = new System.Drawing.Size(200, 21);
+            this.comboBoxConfigX5B.TabIndex = 1;
+            this.comboBoxConfigX5B.Tag = "CONFIG_X5";
+            this.comboBoxConfigX5B.SelectedIndexChanged += new System.EventHandler(this.comboBoxConfig_SelectedIndexChanged);
+            // 
+            // label17
+            // 
+            this.label17.AutoSize = true;
+            this.label17.Location = new System.Drawing.Point(12, 52);
+            this.label17.Name = "label17";
+            this.label17.Size = new System.Drawing.Size(42, 13);
+            this.label17.TabIndex = 2;
+            this.label17.Text = "State:";
+            // 
+            // txtStateX5B
+            // 
+            this.txtStateX5B.Location = new System.Drawing.Point(80, 49);
+            this.txtStateX5B.Name = "txtStateX5B";
+            this.txtStateX5B.ReadOnly = true;
+            this.txtStateX5B.Size = new System.Drawing.Size(200, 20);
+            this.txtStateX5B.TabIndex = 3;
+            // 
+            // tableLayoutPanel29
+            // 
+            this.tableLayoutPanel29.ColumnCount = 4;
+            this.tableLayoutPanel29.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutPanel29.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutPanel29.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutPanel29.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel29.Controls.Add(this.button16, 0, 0);
+            this.tableLayoutPanel29.Controls.Add(this.button17, 1, 0);
+            this.tableLayoutPanel29.Controls.Add(this.button18, 2, 0);
+            this.tableLayoutPanel29.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel29.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutPanel29.Name = "tableLayoutPanel29";
+            this.tableLayoutPanel29.RowCount = 1;
+            this.tableLayoutPanel29.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel29.Size = new System.Drawing.Size(896, 34);
+            this.tableLayoutPanel29.TabIndex = 2;
+            // 
+            // button16
+            // 
+            this.button16.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.button16.Location = new System.Drawing.Point(3, 3);
+            this.button16.Name = "button16";
+            this.button16.Size = new System.Drawing.Size(134, 28);
+            this.button16.TabIndex = 0;
+            this.button16.Tag = "GET_CONFIG_X5";
+            this.button16.Text = "Get configuration";
+            this.button16.UseVisualStyleBackColor = true;
+            this.button16.Click += new System.EventHandler(this.buttonGetConfig_Click);
+            // 
+            // button17
+            // 
+            this.button17.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.button17.Location = new System.Drawing.Point(3, 3);
+            this.button17.Name = "button17";
+            this.button17.Size = new System.Drawing.Size(134, 28);
+            this.button17.TabIndex = 1;
+            this.button17.Tag = "GET_STATE_X5";
+            this.button17.Text = "Get state";
+            this.button17.UseVisualStyleBackColor = true;
+            this.button17.Click += new System.EventHandler(this.buttonGetStatus_Click);
+            // 
+            // button18
+            // 
+            this.button18.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.button18.Location = new System.Drawing.Point(3, 3);
+            this.button18.Name = "button18";
+            this.button18.Size = new System.Drawing.Size(134, 28);
+            this.button18.TabIndex = 2;
+            this.button18.Tag = "SET_CONFIG_X5";
+            this.button18.Text = "Set configuration";
+            this.button18.UseVisualStyleBackColor = true;
+            this.button18.Click += new System.EventHandler(this.buttonSetConfig_Click);
+            // 
+            // tabPagePortX6
+            // 
+            this.tabPagePortX6.Controls.Add(this.tableLayoutPanel23);
+            this.tabPagePortX6.Location = new System.Drawing.Point(4, 22);
+            this.tabPagePortX6.Name = "tabPagePortX6";
+            this.tabPagePortX6.Padding = new System.Windows.Forms.Padding(3);
+            this.tabPagePortX6.Size = new System.Drawing.Size(600, 300);
+            this.tabPagePortX6.TabIndex = 6;
+            this.tabPagePortX6.Text = "X6";
+            this.tabPagePortX6.UseVisualStyleBackColor = true;
+            // 
+            // tableLayoutPanel23
+            // 
+            this.tableLayoutPanel23.ColumnCount = 2;
+            this.tableLayoutPanel23.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPanel23.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPanel23.Controls.Add(this.groupBox18, 0, 0);
+            this.tableLayoutPanel23.Controls.Add(this.groupBox17, 1, 0);
+            this.tableLayoutPanel23.Controls.Add(this.tableLayoutPanel30, 0, 1);
+            this.tableLayoutPanel23.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel23.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutPanel23.Name = "tableLayoutPanel23";
+            this.tableLayoutPanel23.RowCount = 3;
+            this.tableLayoutPanel23.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 90F));
+            this.tableLayoutPanel23.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanel23.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel23.SetColumnSpan(this.tableLayoutPanel30, 2);
+            this.tableLayoutPanel23.Size = new System.Drawing.Size(902, 258);
+            this.tableLayoutPanel23.TabIndex = 0;
+            // 
+            // groupBox18
+            // 
+            this.groupBox18.Controls.Add(this.txtStateX6A);
+            this.groupBox18.Controls.Add(this.label23);
+            this.groupBox18.Controls.Add(this.comboBoxConfigX6A);
+            this.groupBox18.Controls.Add(this.label24);
+            this.groupBox18.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBox18.Location = new System.Drawing.Point(3, 3);
+            this.groupBox18.Name = "groupBox18";
+            this.groupBox18.Size = new System.Drawing.Size(445, 84);
+            this.groupBox18.TabIndex = 0;
+            this.groupBox18.TabStop = false;
+            this.groupBox18.Text = "Channel A (pin 4)";
+            // 
+            // label24
+            // 
+            this.label24.AutoSize = true;
+            this.label24.Location = new System.Drawing.Point(12, 25);
+            this.label24.Name = "label24";
+            this.label24.Size = new System.Drawing.Size(35, 13);
+            this.label24.TabIndex = 0;
+            this.label24.Text = "Mode:";
+            // 
+            // comboBoxConfigX6A
+            // 
+            this.comboBoxConfigX6A.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxConfigX6A.FormattingEnabled = true;
+            this.comboBoxConfigX6A.Items.AddRange(new object[] {
+            "Digital Input",
+            "Digital Output",
+            "IO-Link",
+            "Deactivated"});
+            this.comboBoxConfigX6A.Location = new System.Drawing.Point(80, 22);
+            this.comboBoxConfigX6A.Name = "comboBoxConfigX6A";
+            this.comboBoxConfigX6A.Size = new System.Drawing.Size(200, 21);
+            this.comboBoxConfigX6A.TabIndex = 1;
+            this.comboBoxConfigX6A.Tag = "CONFIG_X6";
+            this.comboBoxConfigX6A.SelectedIndexChanged += new System.EventHandler(this.comboBoxConfig_SelectedIndexChanged);
+            // 
+            // label23
+            // 
+            this.label23.AutoSize = true;
+            this.label23.Location = new System.Drawing.Point(12, 52);
+            this.label23.Name = "label23";
+            this.label23.Size = new System.Drawing.Size(42, 13);
+            this.label23.TabIndex = 2;
+            this.label23.Text = "State:";
+            // 
+            // txtStateX6A
+            // 
+            this.txtStateX6A.Location = new System.Drawing.Point(80, 49);
+            this.txtStateX6A.Name = "txtStateX6A";
+            this.txtStateX6A.ReadOnly = true;
+            this.txtStateX6A.Size = new System.Drawing.Size(200, 20);
+            this.txtStateX6A.TabIndex = 3;
+            // 
+            // groupBox17
+            // 
+            this.groupBox17.Controls.Add(this.txtStateX6B);
+            this.groupBox17.Controls.Add(this.label21);
+            this.groupBox17.Controls.Add(this.comboBoxConfigX6B);
+            this.groupBox17.Controls.Add(this.label22);
+            this.groupBox17.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBox17.Location = new System.Drawing.Point(3, 3);
+            this.groupBox17.Name = "groupBox17";
+            this.groupBox17.Size = new System.Drawing.Size(445, 84);
+            this.groupBox17.TabIndex = 1;
+            this.groupBox17.TabStop = false;
+            this.groupBox17.Text = "Channel B (pin 2)";
+            // 
+            // label22
+            // 
+            this.label22.AutoSize = true;
+            this.label22.Location = new System.Drawing.Point(12, 25);
+            this.label22.Name = "label22";
+            this.label22.Size = new System.Drawing.Size(35, 13);
+            this.label22.TabIndex = 0;
+            this.label22.Text = "Mode:";
+            // 
+            // comboBoxConfigX6B
+            // 
+            this.comboBoxConfigX6B.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxConfigX6B.FormattingEnabled = true;
+            this.comboBoxConfigX6B.Items.AddRange(new object[] {
+            "Digital Input",
+            "Digital Output"});
+            this.comboBoxConfigX6B.Location = new System.Drawing.Point(80, 22);
+            this.comboBoxConfigX6B.Name = "comboBoxConfigX6B";
+            this.comboBoxConfigX6B.Size = new System.Drawing.Size(200, 21);
+            this.comboBoxConfigX6B.TabIndex = 1;
+            this.comboBoxConfigX6B.Tag = "CONFIG_X6";
+            this.comboBoxConfigX6B.SelectedIndexChanged += new System.EventHandler(this.comboBoxConfig_SelectedIndexChanged);
+            // 
+            // label21
+            // 
+            this.label21.AutoSize = true;
+            this.label21.Location = new System.Drawing.Point(12, 52);
+            this.label21.Name = "label21";
+            this.label21.Size = new System.Drawing.Size(42, 13);
+            this.label21.TabIndex = 2;
+            this.label21.Text = "State:";
+            // 
+            // txtStateX6B
+            // 
+            this.txtStateX6B.Location = new System.Drawing.Point(80, 49);
+            this.txtStateX6B.Name = "txtStateX6B";
+            this.txtStateX6B.ReadOnly = true;
+            this.txtStateX6B.Size = new System.Drawing.Size(200, 20);
+            this.txtStateX6B.TabIndex = 3;
+            // 
+            // tableLayoutPanel30
+            // 
+            this.tableLayoutPanel30.ColumnCount = 4;
+            this.tableLayoutPanel30.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutPanel30.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutPanel30.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutPanel30.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel30.Controls.Add(this.button19, 0, 0);
+            this.tableLayoutPanel30.Controls.Add(this.button20, 1, 0);
+            this.tableLayoutPanel30.Controls.Add(this.button21, 2, 0);
+            this.tableLayoutPanel30.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel30.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutPanel30.Name = "tableLayoutPanel30";
+            this.tableLayoutPanel30.RowCount = 1;
+            this.tableLayoutPanel30.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel30.Size = new System.Drawing.Size(896, 34);
+            this.tableLayoutPanel30.TabIndex = 2;
+            // 
+            // button19
+            // 
+            this.button19.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.button19.Location = new System.Drawing.Point(3, 3);
+            this.button19.Name = "button19";
+            this.button19.Size = new System.Drawing.Size(134, 28);
+            this.button19.TabIndex = 0;
+            this.button19.Tag = "GET_CONFIG_X6";
+            this.button19.Text = "Get configuration";
+            this.button19.UseVisualStyleBackColor = true;
+            this.button19.Click += new System.EventHandler(this.buttonGetConfig_Click);
+            // 
+            // button20
+            // 
+            this.button20.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.button20.Location = new System.Drawing.Point(3, 3);
+            this.button20.Name = "button20";
+            this.button20.Size = new System.Drawing.Size(134, 28);
+            this.button20.TabIndex = 1;
+            this.button20.Tag = "GET_STATE_X6";
+            this.button20.Text = "Get state";
+            this.button20.UseVisualStyleBackColor = true;
+            this.button20.Click += new System.EventHandler(this.buttonGetStatus_Click);
+            // 
+            // button21
+            // 
+            this.button21.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.button21.Location = new System.Drawing.Point(3, 3);
+            this.button21.Name = "button21";
+            this.button21.Size = new System.Drawing.Size(134, 28);
+            this.button21.TabIndex = 2;
+            this.button21.Tag = "SET_CONFIG_X6";
+            this.button21.Text = "Set configuration";
+            this.button21.UseVisualStyleBackColor = true;
+            this.button21.Click += new System.EventHandler(this.buttonSetConfig_Click);
+            // 
+            // tabPagePortX7
+            // 
+            this.tabPagePortX7.Controls.Add(this.tableLayoutPanel24);
+            this.tabPagePortX7.Location = new System.Drawing.Point(4, 22);
+            this.tabPagePortX7.Name = "tabPagePortX7";
+            this.tabPagePortX7.Padding = new System.Windows.Forms.Padding(3);
+            this.tabPagePortX7.Size = new System.Drawing.Size(600, 300);
+            this.tabPagePortX7.TabIndex = 7;
+            this.tabPagePortX7.Text = "X7";
+            this.tabPagePortX7.UseVisualStyleBackColor = true;
+            // 
+            // tableLayoutPanel24
+            // 
+            this.tableLayoutPanel24.ColumnCount = 2;
+            this.tableLayoutPanel24.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPanel24.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPanel24.Controls.Add(this.groupBox21, 0, 0);
+            this.tableLayoutPanel24.Controls.Add(this.groupBox20, 1, 0);
+            this.tableLayoutPanel24.Controls.Add(this.tableLayoutPanel31, 0, 1);
+            this.tableLayoutPanel24.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel24.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutPanel24.Name = "tableLayoutPanel24";
+            this.tableLayoutPanel24.RowCount = 3;
+            this.tableLayoutPanel24.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 90F));
+            this.tableLayoutPanel24.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanel24.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel24.SetColumnSpan(this.tableLayoutPanel31, 2);
+            this.tableLayoutPanel24.Size = new System.Drawing.Size(902, 258);
+            this.tableLayoutPanel24.TabIndex = 0;
+            // 
+            // groupBox21
+            // 
+            this.groupBox21.Controls.Add(this.txtStateX7A);
+            this.groupBox21.Controls.Add(this.label27);
+            this.groupBox21.Controls.Add(this.comboBoxConfigX7A);
+            this.groupBox21.Controls.Add(this.label28);
+            this.groupBox21.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBox21.Location = new System.Drawing.Point(3, 3);
+            this.groupBox21.Name = "groupBox21";
+            this.groupBox21.Size = new System.Drawing.Size(445, 84);
+            this.groupBox21.TabIndex = 0;
+            this.groupBox21.TabStop = false;
+            this.groupBox21.Text = "Channel A (pin 4)";
+            // 
+            // label28
+            // 
+            this.label28.AutoSize = true;
+            this.label28.Location = new System.Drawing.Point(12, 25);
+            this.label28.Name = "label28";
+            this.label28.Size = new System.Drawing.Size(35, 13);
+            this.label28.TabIndex = 0;
+            this.label28.Text = "Mode:";
+            // 
+            // comboBoxConfigX7A
+            // 
+            this.comboBoxConfigX7A.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxConfigX7A.FormattingEnabled = true;
+            this.comboBoxConfigX7A.Items.AddRange(new object[] {
+            "Digital Input",
+            "Digital Output",
+            "IO-Link",
+            "Deactivated"});
+            this.comboBoxConfigX7A.Location = new System.Drawing.Point(80, 22);
+            this.comboBoxConfigX7A.Name = "comboBoxConfigX7A";
+            this.comboBoxConfigX7A.Size = new System.Drawing.Size(200, 21);
+            this.comboBoxConfigX7A.TabIndex = 1;
+            this.comboBoxConfigX7A.Tag = "CONFIG_X7";
+            this.comboBoxConfigX7A.SelectedIndexChanged += new System.EventHandler(this.comboBoxConfig_SelectedIndexChanged);
+            // 
+            // label27
+            // 
+            this.label27.AutoSize = true;
+            this.label27.Location = new System.Drawing.Point(12, 52);
+            this.label27.Name = "label27";
+            this.label27.Size = new System.Drawing.Size(42, 13);
+            this.label27.TabIndex = 2;
+            this.label27.Text = "State:";
+            // 
+            // txtStateX7A
+            // 
+            this.txtStateX7A.Location = new System.Drawing.Point(80, 49);
+            this.txtStateX7A.Name = "txtStateX7A";
+            this.txtStateX7A.ReadOnly = true;
+            this.txtStateX7A.Size = new System.Drawing.Size(200, 20);
+            this.txtStateX7A.TabIndex = 3;
+            // 
+            // groupBox20
+            // 
+            this.groupBox20.Controls.Add(this.txtStateX7B);
+            this.groupBox20.Controls.Add(this.label25);
+            this.groupBox20.Controls.Add(this.comboBoxConfigX7B);
+            this.groupBox20.Controls.Add(this.label26);
+            this.groupBox20.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBox20.Location = new System.Drawing.Point(3, 3);
+            this.groupBox20.Name = "groupBox20";
+            this.groupBox20.Size = new System.Drawing.Size(445, 84);
+            this.groupBox20.TabIndex = 1;
+            this.groupBox20.TabStop = false;
+            this.groupBox20.Text = "Channel B (pin 2)";
+            // 
+            // label26
+            // 
+            this.label26.AutoSize = true;
+            this.label26.Location = new System.Drawing.Point(12, 25);
+            this.label26.Name = "label26";
+            this.label26.Size = new System.Drawing.Size(35, 13);
+            this.label26.TabIndex = 0;
+            this.label26.Text = "Mode:";
+            // 
+            // comboBoxConfigX7B
+            // 
+            this.comboBoxConfigX7B.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxConfigX7B.FormattingEnabled = true;
+            this.comboBoxConfigX7B.Items.AddRange(new object[] {
+            "Digital Input",
+            "Digital Output"});
+            this.comboBoxConfigX7B.Location = new System.Drawing.Point(80, 22);
+            this.comboBoxConfigX7B.Name = "comboBoxConfigX7B";
+            this.comboBoxConfigX7B.Size = new System.Drawing.Size(200, 21);
+            this.comboBoxConfigX7B.TabIndex = 1;
+            this.comboBoxConfigX7B.Tag = "CONFIG_X7";
+            this.comboBoxConfigX7B.SelectedIndexChanged += new System.EventHandler(this.comboBoxConfig_SelectedIndexChanged);
+            // 
+            // label25
+            // 
+            this.label25.AutoSize = true;
+            this.label25.Location = new System.Drawing.Point(12, 52);
+            this.label25.Name = "label25";
+            this.label25.Size = new System.Drawing.Size(42, 13);
+            this.label25.TabIndex = 2;
+            this.label25.Text = "State:";
+            // 
+            // txtStateX7B
+            // 
+            this.txtStateX7B.Location = new System.Drawing.Point(80, 49);
+            this.txtStateX7B.Name = "txtStateX7B";
+            this.txtStateX7B.ReadOnly = true;
+            this.txtStateX7B.Size = new System.Drawing.Size(200, 20);
+            this.txtStateX7B.TabIndex = 3;
+            // 
+            // tableLayoutPanel31
+            // 
+            this.tableLayoutPanel31.ColumnCount = 4;
+            this.tableLayoutPanel31.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutPanel31.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutPanel31.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutPanel31.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel31.Controls.Add(this.button22, 0, 0);
+            this.tableLayoutPanel31.Controls.Add(this.button23, 1, 0);
+            this.tableLayoutPanel31.Controls.Add(this.button24, 2, 0);
+            this.tableLayoutPanel31.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel31.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutPanel31.Name = "tableLayoutPanel31";
+            this.tableLayoutPanel31.RowCount = 1;
+            this.tableLayoutPanel31.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel31.Size = new System.Drawing.Size(896, 34);
+            this.tableLayoutPanel31.TabIndex = 2;
+            // 
+            // button22
+            // 
+            this.button22.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.button22.Location = new System.Drawing.Point(3, 3);
+            this.button22.Name = "button22";
+            this.button22.Size = new System.Drawing.Size(134, 28);
+            this.button22.TabIndex = 0;
+            this.button22.Tag = "GET_CONFIG_X7";
+            this.button22.Text = "Get configuration";
+            this.button22.UseVisualStyleBackColor = true;
+            this.button22.Click += new System.EventHandler(this.buttonGetConfig_Click);
+            // 
+            // button23
+            // 
+            this.button23.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.button23.Location = new System.Drawing.Point(3, 3);
+            this.button23.Name = "button23";
+            this.button23.Size = new System.Drawing.Size(134, 28);
+            this.button23.TabIndex = 1;
+            this.button23.Tag = "GET_STATE_X7";
+            this.button23.Text = "Get state";
+            this.button23.UseVisualStyleBackColor = true;
+            this.button23.Click += new System.EventHandler(this.buttonGetStatus_Click);
+            // 
+            // button24
+            // 
+            this.button24.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.button24.Location = new System.Drawing.Point(3, 3);
+            this.button24.Name = "button24";
+            this.button24.Size = new System.Drawing.Size(134, 28);
+            this.button24.TabIndex = 2;
+            this.button24.Tag = "SET_CONFIG_X7";
+            this.button24.Text = "Set configuration";
+            this.button24.UseVisualStyleBackColor = true;
+            this.button24.Click += new System.EventHandler(this.buttonSetConfig_Click);
+            // 
+            // tabPagePortX8
+            // 
+            this.tabPagePortX8.Controls.Add(this.tableLayoutPanel25);
+            this.tabPagePortX8.Location = new System.Drawing.Point(4, 22);
+            this.tabPagePortX8.Name = "tabPagePortX8";
+            this.tabPagePortX8.Padding = new System.Windows.Forms.Padding(3);
+            this.tabPagePortX8.Size = new System.Drawing.Size(600, 300);
+            this.tabPagePortX8.TabIndex = 8;
+            this.tabPagePortX8.Text = "X8";
+            this.tabPagePortX8.UseVisualStyleBackColor = true;
+            // 
+            // tableLayoutPanel25
+            // 
+            this.tableLayoutPanel25.ColumnCount = 2;
+            this.tableLayoutPanel25.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPanel25.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPanel25.Controls.Add(this.groupBox24, 0, 0);
+            this.tableLayoutPanel25.Controls.Add(this.groupBox23, 1, 0);
+            this.tableLayoutPanel25.Controls.Add(this.tableLayoutPanel32, 0, 1);
+            this.tableLayoutPanel25.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel25.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutPanel25.Name = "tableLayoutPanel25";
+            this.tableLayoutPanel25.RowCount = 3;
+            this.tableLayoutPanel25.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 90F));
+            this.tableLayoutPanel25.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanel25.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel25.SetColumnSpan(this.tableLayoutPanel32, 2);
+            this.tableLayoutPanel25.Size = new System.Drawing.Size(902, 258);
+            this.tableLayoutPanel25.TabIndex = 0;
+            // 
+            // groupBox24
+            // 
+            this.groupBox24.Controls.Add(this.txtStateX8A);
+            this.groupBox24.Controls.Add(this.label31);
+            this.groupBox24.Controls.Add(this.comboBoxConfigX8A);
+            this.groupBox24.Controls.Add(this.label32);
+            this.groupBox24.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBox24.Location = new System.Drawing.Point(3, 3);
+            this.groupBox24.Name = "groupBox24";
+            this.groupBox24.Size = new System.Drawing.Size(445, 84);
+            this.groupBox24.TabIndex = 0;
+            this.groupBox24.TabStop = false;
+            this.groupBox24.Text = "Channel A (pin 4)";
+            // 
+            // label32
+            // 
+            this.label32.AutoSize = true;
+            this.label32.Location = new System.Drawing.Point(12, 25);
+            this.label32.Name = "label32";
+            this.label32.Size = new System.Drawing.Size(35, 13);
+            this.label32.TabIndex = 0;
+            this.label32.Text = "Mode:";
+            // 
+            // comboBoxConfigX8A
+            // 
+            this.comboBoxConfigX8A.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxConfigX8A.FormattingEnabled = true;
+            this.comboBoxConfigX8A.Items.AddRange(new object[] {
+            "Digital Input",
+            "Digital Output",
+            "IO-Link",
+            "Deactivated"});
+            this.comboBoxConfigX8A.Location = new System.Drawing.Point(80, 22);
+            this.comboBoxConfigX8A.Name = "comboBoxConfigX8A";
+            this.comboBoxConfigX8A.Size = new System.Drawing.Size(200, 21);
+            this.comboBoxConfigX8A.TabIndex = 1;
+            this.comboBoxConfigX8A.Tag = "CONFIG_X8";
+            this.comboBoxConfigX8A.SelectedIndexChanged += new System.EventHandler(this.comboBoxConfig_SelectedIndexChanged);
+            // 
+            // label31
+            // 
+            this.label31.AutoSize = true;
+            this.label31.Location = new System.Drawing.Point(12, 52);
+            this.label31.Name = "label31";
+            this.label31.Size = new System.Drawing.Size(42, 13);
+            this.label31.TabIndex = 2;
+            this.label31.Text = "State:";
+            // 
+            // txtStateX8A
+            // 
+            this.txtStateX8A.Location = new System.Drawing.Point(80, 49);
+            this.txtStateX8A.Name = "txtStateX8A";
+            this.txtStateX8A.ReadOnly = true;
+            this.txtStateX8A.Size = new System.Drawing.Size(200, 20);
+            this.txtStateX8A.TabIndex = 3;
+            // 
+            // groupBox23
+            // 
+            this.groupBox23.Controls.Add(this.txtStateX8B);
+            this.groupBox23.Controls.Add(this.label29);
+            this.groupBox23.Controls.Add(this.comboBoxConfigX8B);
+            this.groupBox23.Controls.Add(this.label30);
+            this.groupBox23.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBox23.Location = new System.Drawing.Point(3, 3);
+            this.groupBox23.Name = "groupBox23";
+            this.groupBox23.Size = new System.Drawing.Size(445, 84);
+            this.groupBox23.TabIndex = 1;
+            this.groupBox23.TabStop = false;
+            this.groupBox23.Text = "Channel B (pin 2)";
+            // 
+            // label30
+            // 
+            this.label30.AutoSize = true;
+            this.label30.Location = new System.Drawing.Point(12, 25);
+            this.label30.Name = "label30";
+            this.label30.Size = new System.Drawing.Size(35, 13);
+            this.label30.TabIndex = 0;
+            this.label30.Text = "Mode:";
+            // 
+            // comboBoxConfigX8B
+            // 
+            this.comboBoxConfigX8B.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxConfigX8B.FormattingEnabled = true;
+            this.comboBoxConfigX8B.Items.AddRange(new object[] {
+            "Digital Input",
+            "Digital Output"});
+            this.comboBoxConfigX8B.Location = new System.Drawing.Point(80, 22);
+            this.comboBoxConfigX8B.Name = "comboBoxConfigX8B";
+            this.comboBoxConfigX8B.Size = new System.Drawing.Size(200, 21);
+            this.comboBoxConfigX8B.TabIndex = 1;
+            this.comboBoxConfigX8B.Tag = "CONFIG_X8";
+            this.comboBoxConfigX8B.SelectedIndexChanged += new System.EventHandler(this.comboBoxConfig_SelectedIndexChanged);
+            // 
+            // label29
+            // 
+            this.label29.AutoSize = true;
+            this.label29.Location = new System.Drawing.Point(12, 52);
+            this.label29.Name = "label29";
+            this.label29.Size = new System.Drawing.Size(42, 13);
+            this.label29.TabIndex = 2;
+            this.label29.Text = "State:";
+            // 
+            // txtStateX8B
+            // 
+            this.txtStateX8B.Location = new System.Drawing.Point(80, 49);
+            this.txtStateX8B.Name = "txtStateX8B";
+            this.txtStateX8B.ReadOnly = true;
+            this.txtStateX8B.Size = new System.Drawing.Size(200, 20);
+            this.txtStateX8B.TabIndex = 3;
+            // 
+            // tableLayoutPanel32
+            // 
+            this.tableLayoutPanel32.ColumnCount = 4;
+            this.tableLayoutPanel32.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutPanel32.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutPanel32.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutPanel32.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel32.Controls.Add(this.button25, 0, 0);
+            this.tableLayoutPanel32.Controls.Add(this.button26, 1, 0);
+            this.tableLayoutPanel32.Controls.Add(this.button27, 2, 0);
+            this.tableLayoutPanel32.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel32.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutPanel32.Name = "tableLayoutPanel32";
+            this.tableLayoutPanel32.RowCount = 1;
+            this.tableLayoutPanel32.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel32.Size = new System.Drawing.Size(896, 34);
+            this.tableLayoutPanel32.TabIndex = 2;
+            // 
+            // button25
+            // 
+            this.button25.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.button25.Location = new System.Drawing.Point(3, 3);
+            this.button25.Name = "button25";
+            this.button25.Size = new System.Drawing.Size(134, 28);
+            this.button25.TabIndex = 0;
+            this.button25.Tag = "GET_CONFIG_X8";
+            this.button25.Text = "Get configuration";
+            this.button25.UseVisualStyleBackColor = true;
+            this.button25.Click += new System.EventHandler(this.buttonGetConfig_Click);
+            // 
+            // button26
+            // 
+            this.button26.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.button26.Location = new System.Drawing.Point(3, 3);
+            this.button26.Name = "button26";
+            this.button26.Size = new System.Drawing.Size(134, 28);
+            this.button26.TabIndex = 1;
+            this.button26.Tag = "GET_STATE_X8";
+            this.button26.Text = "Get state";
+            this.button26.UseVisualStyleBackColor = true;
+            this.button26.Click += new System.EventHandler(this.buttonGetStatus_Click);
+            // 
+            // button27
+            // 
+            this.button27.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.button27.Location = new System.Drawing.Point(3, 3);
+            this.button27.Name = "button27";
+            this.button27.Size = new System.Drawing.Size(134, 28);
+            this.button27.TabIndex = 2;
+            this.button27.Tag = "SET_CONFIG_X8";
+            this.button27.Text = "Set configuration";
+            this.button27.UseVisualStyleBackColor = true;
+            this.button27.Click += new System.EventHandler(this.buttonSetConfig_Click);
+            // 
+            // tableLayoutIolink
+            // 
+            this.tableLayoutIolink.ColumnCount = 1;
+            this.tableLayoutIolink.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutIolink.Controls.Add(this.tabControl, 0, 0);
+            this.tableLayoutIolink.Controls.Add(this.richTextBoxInformations, 0, 1);
+            this.tableLayoutIolink.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutIolink.Location = new System.Drawing.Point(0, 0);
+            this.tableLayoutIolink.Name = "tableLayoutIolink";
+            this.tableLayoutIolink.RowCount = 2;
+            this.tableLayoutIolink.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutIolink.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 70F));
+            this.tableLayoutIolink.Size = new System.Drawing.Size(916, 363);
+            this.tableLayoutIolink.TabIndex = 0;
+            // 
+            // tabControl
+            // 
+            this.tabControl.Controls.Add(this.tabPageDeviceBasicInfo);
+            this.tabControl.Controls.Add(this.tabPageParameters);
+            this.tabControl.Controls.Add(this.tabPageProcessDataIn);
+            this.tabControl.Controls.Add(this.tabPageProcessDataOut);
+            this.tabControl.Controls.Add(this.tabPageEvents);
+            this.tabControl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tabControl.Location = new System.Drawing.Point(3, 3);
+            this.tabControl.Name = "tabControl";
+            this.tabControl.SelectedIndex = 0;
+            this.tabControl.Size = new System.Drawing.Size(910, 277);
+            this.tabControl.TabIndex = 0;
+            this.tabControl.SelectedIndexChanged += new System.EventHandler(this.tabControl_SelectedIndexChanged);
+            // 
+            // richTextBoxInformations
+            // 
+            this.richTextBoxInformations.BackColor = System.Drawing.SystemColors.Info;
+            this.richTextBoxInformations.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.richTextBoxInformations.Location = new System.Drawing.Point(3, 286);
+            this.richTextBoxInformations.Name = "richTextBoxInformations";
+            this.richTextBoxInformations.ReadOnly = true;
+            this.richTextBoxInformations.Size = new System.Drawing.Size(910, 74);
+            this.richTextBoxInformations.TabIndex = 1;
+            this.richTextBoxInformations.Text = "";
+            // 
+            // tabPageDeviceBasicInfo
+            // 
+            this.tabPageDeviceBasicInfo.Controls.Add(this.tableLayoutPanel8);
+            this.tabPageDeviceBasicInfo.Location = new System.Drawing.Point(4, 22);
+            this.tabPageDeviceBasicInfo.Name = "tabPageDeviceBasicInfo";
+            this.tabPageDeviceBasicInfo.Padding = new System.Windows.Forms.Padding(3);
+            this.tabPageDeviceBasicInfo.Size = new System.Drawing.Size(600, 300);
+            this.tabPageDeviceBasicInfo.TabIndex = 0;
+            this.tabPageDeviceBasicInfo.Text = "Device basic info";
+            this.tabPageDeviceBasicInfo.UseVisualStyleBackColor = true;
+            // 
+            // tableLayoutPanel8
+            // 
+            this.tableLayoutPanel8.ColumnCount = 2;
+            this.tableLayoutPanel8.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPanel8.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPanel8.Controls.Add(this.tableLayoutPanel14, 0, 0);
+            this.tableLayoutPanel8.Controls.Add(this.tableLayoutPanel2, 1, 0);
+            this.tableLayoutPanel8.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel8.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutPanel8.Name = "tableLayoutPanel8";
+            this.tableLayoutPanel8.RowCount = 1;
+            this.tableLayoutPanel8.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel8.Size = new System.Drawing.Size(400, 200);
+            this.tableLayoutPanel8.TabIndex = 0;
+            // 
+            // tableLayoutPanel14
+            // 
+            this.tableLayoutPanel14.ColumnCount = 1;
+            this.tableLayoutPanel14.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel14.Controls.Add(this.tableLayoutPanelDeviceBasicInfo, 0, 0);
+            this.tableLayoutPanel14.Controls.Add(this.groupBoxVendorLogo, 0, 1);
+            this.tableLayoutPanel14.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel14.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutPanel14.Name = "tableLayoutPanel14";
+            this.tableLayoutPanel14.RowCount = 2;
+            this.tableLayoutPanel14.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 214F));
+            this.tableLayoutPanel14.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel14.Size = new System.Drawing.Size(400, 200);
+            this.tableLayoutPanel14.TabIndex = 0;
+            // 
+            // tableLayoutPanelDeviceBasicInfo
+            // 
+            this.tableLayoutPanelDeviceBasicInfo.ColumnCount = 2;
+            this.tableLayoutPanelDeviceBasicInfo.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 150F));
+            this.tableLayoutPanelDeviceBasicInfo.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanelDeviceBasicInfo.Controls.Add(this.labelVendorId, 0, 0);
+            this.tableLayoutPanelDeviceBasicInfo.Controls.Add(this.labelVendorIdStr, 1, 0);
+            this.tableLayoutPanelDeviceBasicInfo.Controls.Add(this.labelVendorName, 0, 1);
+            this.tableLayoutPanelDeviceBasicInfo.Controls.Add(this.labelVendorNameStr, 1, 1);
+            this.tableLayoutPanelDeviceBasicInfo.Controls.Add(this.labelVendorText, 0, 2);
+            this.tableLayoutPanelDeviceBasicInfo.Controls.Add(this.labelVendorTextStr, 1, 2);
+            this.tableLayoutPanelDeviceBasicInfo.Controls.Add(this.labelVendorUrl, 0, 3);
+            this.tableLayoutPanelDeviceBasicInfo.Controls.Add(this.labelVendorUrlStr, 1, 3);
+            this.tableLayoutPanelDeviceBasicInfo.Controls.Add(this.labelDeviceId, 0, 4);
+            this.tableLayoutPanelDeviceBasicInfo.Controls.Add(this.labelDeviceIdStr, 1, 4);
+            this.tableLayoutPanelDeviceBasicInfo.Controls.Add(this.labelDeviceName, 0, 5);
+            this.tableLayoutPanelDeviceBasicInfo.Controls.Add(this.labelDeviceNameStr, 1, 5);
+            this.tableLayoutPanelDeviceBasicInfo.Controls.Add(this.labelDeviceFamily, 0, 6);
+            this.tableLayoutPanelDeviceBasicInfo.Controls.Add(this.labelDeviceFamilyStr, 1, 6);
+            this.tableLayoutPanelDeviceBasicInfo.Controls.Add(this.labelIsduSupported, 0, 7);
+            this.tableLayoutPanelDeviceBasicInfo.Controls.Add(this.labelIsduSupportedStr, 1, 7);
+            this.tableLayoutPanelDeviceBasicInfo.Controls.Add(this.labelPdInLength, 0, 8);
+            this.tableLayoutPanelDeviceBasicInfo.Controls.Add(this.labelPdInLengthStr, 1, 8);
+            this.tableLayoutPanelDeviceBasicInfo.Controls.Add(this.labelPdOutLength, 0, 9);
+            this.tableLayoutPanelDeviceBasicInfo.Controls.Add(this.labelPdOutLengthStr, 1, 9);
+            this.tableLayoutPanelDeviceBasicInfo.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanelDeviceBasicInfo.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutPanelDeviceBasicInfo.Name = "tableLayoutPanelDeviceBasicInfo";
+            this.tableLayoutPanelDeviceBasicInfo.RowCount = 11;
+            this.tableLayoutPanelDeviceBasicInfo.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
+            this.tableLayoutPanelDeviceBasicInfo.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
+            this.tableLayoutPanelDeviceBasicInfo.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
+            this.tableLayoutPanelDeviceBasicInfo.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
+            this.tableLayoutPanelDeviceBasicInfo.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
+            this.tableLayoutPanelDeviceBasicInfo.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
+            this.tableLayoutPanelDeviceBasicInfo.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
+            this.tableLayoutPanelDeviceBasicInfo.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
+            this.tableLayoutPanelDeviceBasicInfo.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
+            this.tableLayoutPanelDeviceBasicInfo.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
+            this.tableLayoutPanelDeviceBasicInfo.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanelDeviceBasicInfo.Size = new System.Drawing.Size(400, 200);
+            this.tableLayoutPanelDeviceBasicInfo.TabIndex = 0;
+            // 
+            // labelVendorId
+            // 
+            this.labelVendorId.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.labelVendorId.AutoSize = true;
+            this.labelVendorId.Location = new System.Drawing.Point(3, 6);
+            this.labelVendorId.Name = "labelVendorId";
+            this.labelVendorId.Size = new System.Drawing.Size(70, 13);
+            this.labelVendorId.TabIndex = 0;
+            this.labelVendorId.Text = "Vendor ID:";
+            // 
+            // labelVendorIdStr
+            // 
+            this.labelVendorIdStr.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.labelVendorIdStr.AutoSize = true;
+            this.labelVendorIdStr.Location = new System.Drawing.Point(3, 6);
+            this.labelVendorIdStr.Name = "labelVendorIdStr";
+            this.labelVendorIdStr.Size = new System.Drawing.Size(13, 13);
+            this.labelVendorIdStr.TabIndex = 1;
+            this.labelVendorIdStr.Text = "-";
+            // 
+            // labelVendorName
+            // 
+            this.labelVendorName.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.labelVendorName.AutoSize = true;
+            this.labelVendorName.Location = new System.Drawing.Point(3, 6);
+            this.labelVendorName.Name = "labelVendorName";
+            this.labelVendorName.Size = new System.Drawing.Size(84, 13);
+            this.labelVendorName.TabIndex = 2;
+            this.labelVendorName.Text = "Vendor name:";
+            // 
+            // labelVendorNameStr
+            // 
+            this.labelVendorNameStr.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.labelVendorNameStr.AutoSize = true;
+            this.labelVendorNameStr.Location = new System.Drawing.Point(3, 6);
+            this.labelVendorNameStr.Name = "labelVendorNameStr";
+            this.labelVendorNameStr.Size = new System.Drawing.Size(13, 13);
+            this.labelVendorNameStr.TabIndex = 3;
+            this.labelVendorNameStr.Text = "-";
+            // 
+            // labelVendorText
+            // 
+            this.labelVendorText.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.labelVendorText.AutoSize = true;
+            this.labelVendorText.Location = new System.Drawing.Point(3, 6);
+            this.labelVendorText.Name = "labelVendorText";
+            this.labelVendorText.Size = new System.Drawing.Size(84, 13);
+            this.labelVendorText.TabIndex = 4;
+            this.labelVendorText.Text = "Vendor text:";
+            // 
+            // labelVendorTextStr
+            // 
+            this.labelVendorTextStr.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.labelVendorTextStr.AutoSize = true;
+            this.labelVendorTextStr.Location = new System.Drawing.Point(3, 6);
+            this.labelVendorTextStr.Name = "labelVendorTextStr";
+            this.labelVendorTextStr.Size = new System.Drawing.Size(13, 13);
+            this.labelVendorTextStr.TabIndex = 5;
+            this.labelVendorTextStr.Text = "-";
+            // 
+            // labelVendorUrl
+            // 
+            this.labelVendorUrl.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.labelVendorUrl.AutoSize = true;
+            this.labelVendorUrl.Location = new System.Drawing.Point(3, 6);
+            this.labelVendorUrl.Name = "labelVendorUrl";
+            this.labelVendorUrl.Size = new System.Drawing.Size(77, 13);
+            this.labelVendorUrl.TabIndex = 6;
+            this.labelVendorUrl.Text = "Vendor URL:";
+            // 
+            // labelVendorUrlStr
+            // 
+            this.labelVendorUrlStr.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.labelVendorUrlStr.AutoSize = true;
+            this.labelVendorUrlStr.Location = new System.Drawing.Point(3, 6);
+            this.labelVendorUrlStr.Name = "labelVendorUrlStr";
+            this.labelVendorUrlStr.Size = new System.Drawing.Size(13, 13);
+            this.labelVendorUrlStr.TabIndex = 7;
+            this.labelVendorUrlStr.Text = "-";
+            // 
+            // labelDeviceId
+            // 
+            this.labelDeviceId.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.labelDeviceId.AutoSize = true;
+            this.labelDeviceId.Location = new System.Drawing.Point(3, 6);
+            this.labelDeviceId.Name = "labelDeviceId";
+            this.labelDeviceId.Size = new System.Drawing.Size(70, 13);
+            this.labelDeviceId.TabIndex = 8;
+            this.labelDeviceId.Text = "Device ID:";
+            // 
+            // labelDeviceIdStr
+            // 
+            this.labelDeviceIdStr.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.labelDeviceIdStr.AutoSize = true;
+            this.labelDeviceIdStr.Location = new System.Drawing.Point(3, 6);
+            this.labelDeviceIdStr.Name = "labelDeviceIdStr";
+            this.labelDeviceIdStr.Size = new System.Drawing.Size(13, 13);
+            this.labelDeviceIdStr.TabIndex = 9;
+            this.labelDeviceIdStr.Text = "-";
+            // 
+            // labelDeviceName
+            // 
+            this.labelDeviceName.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.labelDeviceName.AutoSize = true;
+            this.labelDeviceName.Location = new System.Drawing.Point(3, 6);
+            this.labelDeviceName.Name = "labelDeviceName";
+            this.labelDeviceName.Size = new System.Drawing.Size(84, 13);
+            this.labelDeviceName.TabIndex = 10;
+            this.labelDeviceName.Text = "Device name:";
+            // 
+            // labelDeviceNameStr
+            // 
+            this.labelDeviceNameStr.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.labelDeviceNameStr.AutoSize = true;
+            this.labelDeviceNameStr.Location = new System.Drawing.Point(3, 6);
+            this.labelDeviceNameStr.Name = "labelDeviceNameStr";
+            this.labelDeviceNameStr.Size = new System.Drawing.Size(13, 13);
+            this.labelDeviceNameStr.TabIndex = 11;
+            this.labelDeviceNameStr.Text = "-";
+            // 
+            // labelDeviceFamily
+            // 
+            this.labelDeviceFamily.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.labelDeviceFamily.AutoSize = true;
+            this.labelDeviceFamily.Location = new System.Drawing.Point(3, 6);
+            this.labelDeviceFamily.Name = "labelDeviceFamily";
+            this.labelDeviceFamily.Size = new System.Drawing.Size(98, 13);
+            this.labelDeviceFamily.TabIndex = 12;
+            this.labelDeviceFamily.Text = "Device family:";
+            // 
+            // labelDeviceFamilyStr
+            // 
+            this.labelDeviceFamilyStr.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.labelDeviceFamilyStr.AutoSize = true;
+            this.labelDeviceFamilyStr.Location = new System.Drawing.Point(3, 6);
+            this.labelDeviceFamilyStr.Name = "labelDeviceFamilyStr";
+            this.labelDeviceFamilyStr.Size = new System.Drawing.Size(13, 13);
+            this.labelDeviceFamilyStr.TabIndex = 13;
+            this.labelDeviceFamilyStr.Text = "-";
+            // 
+            // labelIsduSupported
+            // 
+            this.labelIsduSupported.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.labelIsduSupported.AutoSize = true;
+            this.labelIsduSupported.Location = new System.Drawing.Point(3, 6);
+            this.labelIsduSupported.Name = "labelIsduSupported";
+            this.labelIsduSupported.Size = new System.Drawing.Size(105, 13);
+            this.labelIsduSupported.TabIndex = 14;
+            this.labelIsduSupported.Text = "ISDU supported:";
+            // 
+            // labelIsduSupportedStr
+            // 
+            this.labelIsduSupportedStr.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.labelIsduSupportedStr.AutoSize = true;
+            this.labelIsduSupportedStr.Location = new System.Drawing.Point(3, 6);
+            this.labelIsduSupportedStr.Name = "labelIsduSupportedStr";
+            this.labelIsduSupportedStr.Size = new System.Drawing.Size(13, 13);
+            this.labelIsduSupportedStr.TabIndex = 15;
+            this.labelIsduSupportedStr.Text = "-";
+            // 
+            // labelPdInLength
+            // 
+            this.labelPdInLength.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.labelPdInLength.AutoSize = true;
+            this.labelPdInLength.Location = new System.Drawing.Point(3, 6);
+            this.labelPdInLength.Name = "labelPdInLength";
+            this.labelPdInLength.Size = new System.Drawing.Size(161, 13);
+            this.labelPdInLength.TabIndex = 16;
+            this.labelPdInLength.Text = "Process data in length:";
+            // 
+            // labelPdInLengthStr
+            // 
+            this.labelPdInLengthStr.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.labelPdInLengthStr.AutoSize = true;
+            this.labelPdInLengthStr.Location = new System.Drawing.Point(3, 6);
+            this.labelPdInLengthStr.Name = "labelPdInLengthStr";
+            this.labelPdInLengthStr.Size = new System.Drawing.Size(13, 13);
+            this.labelPdInLengthStr.TabIndex = 17;
+            this.labelPdInLengthStr.Text = "-";
+            // 
+            // labelPdOutLength
+            // 
+            this.labelPdOutLength.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.labelPdOutLength.AutoSize = true;
+            this.labelPdOutLength.Location = new System.Drawing.Point(3, 6);
+            this.labelPdOutLength.Name = "labelPdOutLength";
+            this.labelPdOutLength.Size = new System.Drawing.Size(168, 13);
+            this.labelPdOutLength.TabIndex = 18;
+            this.labelPdOutLength.Text = "Process data out length:";
+            // 
+            // labelPdOutLengthStr
+            // 
+            this.labelPdOutLengthStr.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.labelPdOutLengthStr.AutoSize = true;
+            this.labelPdOutLengthStr.Location = new System.Drawing.Point(3, 6);
+            this.labelPdOutLengthStr.Name = "labelPdOutLengthStr";
+            this.labelPdOutLengthStr.Size = new System.Drawing.Size(13, 13);
+            this.labelPdOutLengthStr.TabIndex = 19;
+            this.labelPdOutLengthStr.Text = "-";
+            // 
+            // groupBoxVendorLogo
+            // 
+            this.groupBoxVendorLogo.Controls.Add(this.pictureBoxVendorLogo);
+            this.groupBoxVendorLogo.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBoxVendorLogo.Location = new System.Drawing.Point(3, 3);
+            this.groupBoxVendorLogo.Name = "groupBoxVendorLogo";
+            this.groupBoxVendorLogo.Size = new System.Drawing.Size(300, 100);
+            this.groupBoxVendorLogo.TabIndex = 1;
+            this.groupBoxVendorLogo.TabStop = false;
+            this.groupBoxVendorLogo.Text = "Vendor logo";
+            // 
+            // pictureBoxVendorLogo
+            // 
+            this.pictureBoxVendorLogo.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.pictureBoxVendorLogo.Location = new System.Drawing.Point(3, 16);
+            this.pictureBoxVendorLogo.Name = "pictureBoxVendorLogo";
+            this.pictureBoxVendorLogo.Size = new System.Drawing.Size(200, 150);
+            this.pictureBoxVendorLogo.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
+            this.pictureBoxVendorLogo.TabIndex = 0;
+            this.pictureBoxVendorLogo.TabStop = false;
+            // 
+            // tableLayoutPanel2
+            // 
+            this.tableLayoutPanel2.ColumnCount = 1;
+            this.tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel2.Controls.Add(this.groupBoxDeviceVariants, 0, 0);
+            this.tableLayoutPanel2.Controls.Add(this.tableLayoutPanel13, 0, 1);
+            this.tableLayoutPanel2.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel2.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutPanel2.Name = "tableLayoutPanel2";
+            this.tableLayoutPanel2.RowCount = 2;
+            this.tableLayoutPanel2.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPanel2.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPanel2.Size = new System.Drawing.Size(400, 200);
+            this.tableLayoutPanel2.TabIndex = 1;
+            // 
+            // groupBoxDeviceVariants
+            // 
+            this.groupBoxDeviceVariants.Controls.Add(this.objectListViewDeviceVariants);
+            this.groupBoxDeviceVariants.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBoxDeviceVariants.Location = new System.Drawing.Point(3, 3);
+            this.groupBoxDeviceVariants.Name = "groupBoxDeviceVariants";
+            this.groupBoxDeviceVariants.Size = new System.Drawing.Size(300, 100);
+            this.groupBoxDeviceVariants.TabIndex = 0;
+            this.groupBoxDeviceVariants.TabStop = false;
+            this.groupBoxDeviceVariants.Text = "Device variants";
+            // 
+            // objectListViewDeviceVariants
+            // 
+            this.objectListViewDeviceVariants.AllColumns.Add(this.olvColumnDeviceVariantProductId);
+            this.objectListViewDeviceVariants.AllColumns.Add(this.olvColumnDeviceVariantName);
+            this.objectListViewDeviceVariants.AllColumns.Add(this.olvColumnDeviceVariantDescription);
+            this.objectListViewDeviceVariants.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.olvColumnDeviceVariantProductId,
+            this.olvColumnDeviceVariantName,
+            this.olvColumnDeviceVariantDescription});
+            this.objectListViewDeviceVariants.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.objectListViewDeviceVariants.FullRowSelect = true;
+            this.objectListViewDeviceVariants.HideSelection = false;
+            this.objectListViewDeviceVariants.Location = new System.Drawing.Point(3, 39);
+            this.objectListViewDeviceVariants.MultiSelect = false;
+            this.objectListViewDeviceVariants.Name = "objectListViewDeviceVariants";
+            this.objectListViewDeviceVariants.Size = new System.Drawing.Size(600, 250);
+            this.objectListViewDeviceVariants.TabIndex = 0;
+            this.objectListViewDeviceVariants.UseCompatibleStateImageBehavior = false;
+            this.objectListViewDeviceVariants.View = System.Windows.Forms.View.Details;
+            this.objectListViewDeviceVariants.SelectedIndexChanged += new System.EventHandler(this.objectListViewDeviceVariants_SelectedIndexChanged);
+            // 
+            // olvColumnDeviceVariantProductId
+            // 
+            this.olvColumnDeviceVariantProductId.AspectName = "ProductId";
+            this.olvColumnDeviceVariantProductId.IsEditable = false;
+            this.olvColumnDeviceVariantProductId.Text = "Product ID";
+            this.olvColumnDeviceVariantProductId.Width = 120;
+            // 
+            // olvColumnDeviceVariantName
+            // 
+            this.olvColumnDeviceVariantName.IsEditable = false;
+            this.olvColumnDeviceVariantName.Text = "Name";
+            this.olvColumnDeviceVariantName.Width = 150;
+            // 
+            // olvColumnDeviceVariantDescription
+            // 
+            this.olvColumnDeviceVariantDescription.IsEditable = false;
+            this.olvColumnDeviceVariantDescription.Text = "Description";
+            this.olvColumnDeviceVariantDescription.Width = 250;
+            // 
+            // tableLayoutPanel13
+            // 
+            this.tableLayoutPanel13.ColumnCount = 2;
+            this.tableLayoutPanel13.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPanel13.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPanel13.Controls.Add(this.groupBoxDeviceSymbol, 0, 0);
+            this.tableLayoutPanel13.Controls.Add(this.groupBoxDeviceIcon, 1, 0);
+            this.tableLayoutPanel13.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel13.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutPanel13.Name = "tableLayoutPanel13";
+            this.tableLayoutPanel13.RowCount = 1;
+            this.tableLayoutPanel13.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel13.Size = new System.Drawing.Size(400, 200);
+            this.tableLayoutPanel13.TabIndex = 1;
+            // 
+            // groupBoxDeviceSymbol
+            // 
+            this.groupBoxDeviceSymbol.Controls.Add(this.pictureBoxDeviceVariantSymbol);
+            this.groupBoxDeviceSymbol.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBoxDeviceSymbol.Location = new System.Drawing.Point(3, 3);
+            this.groupBoxDeviceSymbol.Name = "groupBoxDeviceSymbol";
+            this.groupBoxDeviceSymbol.Size = new System.Drawing.Size(300, 100);
+            this.groupBoxDeviceSymbol.TabIndex = 0;
+            this.groupBoxDeviceSymbol.TabStop = false;
+            this.groupBoxDeviceSymbol.Text = "Device symbol";
+            // 
+            // pictureBoxDeviceVariantSymbol
+            // 
+            this.pictureBoxDeviceVariantSymbol.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.pictureBoxDeviceVariantSymbol.Location = new System.Drawing.Point(3, 16);
+            this.pictureBoxDeviceVariantSymbol.Name = "pictureBoxDeviceVariantSymbol";
+            this.pictureBoxDeviceVariantSymbol.Size = new System.Drawing.Size(200, 150);
+            this.pictureBoxDeviceVariantSymbol.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
+            this.pictureBoxDeviceVariantSymbol.TabIndex = 0;
+            this.pictureBoxDeviceVariantSymbol.TabStop = false;
+            // 
+            // groupBoxDeviceIcon
+            // 
+            this.groupBoxDeviceIcon.Controls.Add(this.pictureBoxDeviceVariantIcon);
+            this.groupBoxDeviceIcon.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBoxDeviceIcon.Location = new System.Drawing.Point(3, 3);
+            this.groupBoxDeviceIcon.Name = "groupBoxDeviceIcon";
+            this.groupBoxDeviceIcon.Size = new System.Drawing.Size(300, 100);
+            this.groupBoxDeviceIcon.TabIndex = 1;
+            this.groupBoxDeviceIcon.TabStop = false;
+            this.groupBoxDeviceIcon.Text = "Device icon";
+            // 
+            // pictureBoxDeviceVariantIcon
+            // 
+            this.pictureBoxDeviceVariantIcon.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.pictureBoxDeviceVariantIcon.Location = new System.Drawing.Point(3, 16);
+            this.pictureBoxDeviceVariantIcon.Name = "pictureBoxDeviceVariantIcon";
+            this.pictureBoxDeviceVariantIcon.Size = new System.Drawing.Size(200, 150);
+            this.pictureBoxDeviceVariantIcon.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
+            this.pictureBoxDeviceVariantIcon.TabIndex = 0;
+            this.pictureBoxDeviceVariantIcon.TabStop = false;
+            // 
+            // tabPageParameters
+            // 
+            this.tabPageParameters.Controls.Add(this.groupBoxParameter);
+            this.tabPageParameters.Location = new System.Drawing.Point(4, 22);
+            this.tabPageParameters.Name = "tabPageParameters";
+            this.tabPageParameters.Padding = new System.Windows.Forms.Padding(3);
+            this.tabPageParameters.Size = new System.Drawing.Size(600, 300);
+            this.tabPageParameters.TabIndex = 1;
+            this.tabPageParameters.Text = "Parameters";
+            this.tabPageParameters.UseVisualStyleBackColor = true;
+            // 
+            // groupBoxParameter
+            // 
+            this.groupBoxParameter.Controls.Add(this.tableLayoutPanel12);
+            this.groupBoxParameter.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBoxParameter.Location = new System.Drawing.Point(3, 3);
+            this.groupBoxParameter.Name = "groupBoxParameter";
+            this.groupBoxParameter.Size = new System.Drawing.Size(300, 100);
+            this.groupBoxParameter.TabIndex = 0;
+            this.groupBoxParameter.TabStop = false;
+            this.groupBoxParameter.Text = "Parameters";
+            // 
+            // tableLayoutPanel12
+            // 
+            this.tableLayoutPanel12.ColumnCount = 1;
+            this.tableLayoutPanel12.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel12.Controls.Add(this.tableLayoutPanel17, 0, 0);
+            this.tableLayoutPanel12.Controls.Add(this.treeListViewParameters, 0, 1);
+            this.tableLayoutPanel12.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel12.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutPanel12.Name = "tableLayoutPanel12";
+            this.tableLayoutPanel12.RowCount = 2;
+            this.tableLayoutPanel12.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 36F));
+            this.tableLayoutPanel12.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel12.Size = new System.Drawing.Size(400, 200);
+            this.tableLayoutPanel12.TabIndex = 0;
+            // 
+            // tableLayoutPanel17
+            // 
+            this.tableLayoutPanel17.ColumnCount = 6;
+            this.tableLayoutPanel17.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
+            this.tableLayoutPanel17.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
+            this.tableLayoutPanel17.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
+            this.tableLayoutPanel17.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
+            this.tableLayoutPanel17.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
+            this.tableLayoutPanel17.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel17.Controls.Add(this.buttonReadParameter, 0, 0);
+            this.tableLayoutPanel17.Controls.Add(this.buttonReadParameterAll, 1, 0);
+            this.tableLayoutPanel17.Controls.Add(this.buttonWriteParameter, 2, 0);
+            this.tableLayoutPanel17.Controls.Add(this.buttonFilterCondition, 3, 0);
+            this.tableLayoutPanel17.Controls.Add(this.buttonRemoveFilter, 4, 0);
+            this.tableLayoutPanel17.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel17.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutPanel17.Name = "tableLayoutPanel17";
+            this.tableLayoutPanel17.RowCount = 1;
+            this.tableLayoutPanel17.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel17.Size = new System.Drawing.Size(400, 200);
+            this.tableLayoutPanel17.TabIndex = 0;
+            // 
+            // buttonReadParameter
+            // 
+            this.buttonReadParameter.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonReadParameter.Location = new System.Drawing.Point(3, 3);
+            this.buttonReadParameter.Name = "buttonReadParameter";
+            this.buttonReadParameter.Size = new System.Drawing.Size(124, 27);
+            this.buttonReadParameter.TabIndex = 0;
+            this.buttonReadParameter.Text = "Read parameter";
+            this.buttonReadParameter.UseVisualStyleBackColor = true;
+            this.buttonReadParameter.Click += new System.EventHandler(this.buttonReadParameter_Click);
+            // 
+            // buttonReadParameterAll
+            // 
+            this.buttonReadParameterAll.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonReadParameterAll.Location = new System.Drawing.Point(3, 3);
+            this.buttonReadParameterAll.Name = "buttonReadParameterAll";
+            this.buttonReadParameterAll.Size = new System.Drawing.Size(124, 27);
+            this.buttonReadParameterAll.TabIndex = 1;
+            this.buttonReadParameterAll.Text = "Read all parameters";
+            this.buttonReadParameterAll.UseVisualStyleBackColor = true;
+            this.buttonReadParameterAll.Click += new System.EventHandler(this.buttonReadParameterAll_Click);
+            // 
+            // buttonWriteParameter
+            // 
+            this.buttonWriteParameter.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonWriteParameter.Location = new System.Drawing.Point(3, 3);
+            this.buttonWriteParameter.Name = "buttonWriteParameter";
+            this.buttonWriteParameter.Size = new System.Drawing.Size(124, 27);
+            this.buttonWriteParameter.TabIndex = 2;
+            this.buttonWriteParameter.Text = "Write parameter";
+            this.buttonWriteParameter.UseVisualStyleBackColor = true;
+            this.buttonWriteParameter.Click += new System.EventHandler(this.buttonWriteParameter_Click);
+            // 
+            // buttonFilterCondition
+            // 
+            this.buttonFilterCondition.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonFilterCondition.Location = new System.Drawing.Point(3, 3);
+            this.buttonFilterCondition.Name = "buttonFilterCondition";
+            this.buttonFilterCondition.Size = new System.Drawing.Size(124, 27);
+            this.buttonFilterCondition.TabIndex = 3;
+            this.buttonFilterCondition.Text = "Apply filter";
+            this.buttonFilterCondition.UseVisualStyleBackColor = true;
+            this.buttonFilterCondition.Click += new System.EventHandler(this.buttonFilterCondition_Click_1);
+            // 
+            // buttonRemoveFilter
+            // 
+            this.buttonRemoveFilter.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonRemoveFilter.Location = new System.Drawing.Point(3, 3);
+            this.buttonRemoveFilter.Name = "buttonRemoveFilter";
+            this.buttonRemoveFilter.Size = new System.Drawing.Size(124, 27);
+            this.buttonRemoveFilter.TabIndex = 4;
+            this.buttonRemoveFilter.Text = "Remove filter";
+            this.buttonRemoveFilter.UseVisualStyleBackColor = true;
+            this.buttonRemoveFilter.Click += new System.EventHandler(this.buttonRemoveFilter_Click_1);
+            // 
+            // treeListViewParameters
+            // 
+            this.treeListViewParameters.AllColumns.Add(this.olvColumnParameterName);
+            this.treeListViewParameters.AllColumns.Add(this.olvColumnParameterIndex);
+            this.treeListViewParameters.AllColumns.Add(this.olvColumnParameterSubindex);
+            this.treeListViewParameters.AllColumns.Add(this.olvColumnParameterType);
+            this.treeListViewParameters.AllColumns.Add(this.olvColumnParameterRights);
+            this.treeListViewParameters.AllColumns.Add(this.olvColumnParameterValue);
+            this.treeListViewParameters.AllColumns.Add(this.olvColumnParameterFormattedValue);
+            this.treeListViewParameters.AllColumns.Add(this.olvColumnParameterUnit);
+            this.treeListViewParameters.CellEditActivation = BrightIdeasSoftware.ObjectListView.CellEditActivateMode.DoubleClick;
+            this.treeListViewParameters.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.olvColumnParameterName,
+            this.olvColumnParameterIndex,
+            this.olvColumnParameterSubindex,
+            this.olvColumnParameterType,
+            this.olvColumnParameterRights,
+            this.olvColumnParameterValue,
+            this.olvColumnParameterFormattedValue,
+            this.olvColumnParameterUnit});
+            this.treeListViewParameters.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.treeListViewParameters.FullRowSelect = true;
+            this.treeListViewParameters.HideSelection = false;
+            this.treeListViewParameters.Location = new System.Drawing.Point(3, 39);
+            this.treeListViewParameters.MultiSelect = false;
+            this.treeListViewParameters.Name = "treeListViewParameters";
+            this.treeListViewParameters.Size = new System.Drawing.Size(600, 250);
+            this.treeListViewParameters.TabIndex = 1;
+            this.treeListViewParameters.UseCompatibleStateImageBehavior = false;
+            this.treeListViewParameters.View = System.Windows.Forms.View.Details;
+            // 
+            // olvColumnParameterName
+            // 
+            this.olvColumnParameterName.IsEditable = false;
+            this.olvColumnParameterName.Text = "Name";
+            this.olvColumnParameterName.Width = 220;
+            // 
+            // olvColumnParameterIndex
+            // 
+            this.olvColumnParameterIndex.IsEditable = false;
+            this.olvColumnParameterIndex.Text = "Index";
+            this.olvColumnParameterIndex.Width = 50;
+            // 
+            // olvColumnParameterSubindex
+            // 
+            this.olvColumnParameterSubindex.IsEditable = false;
+            this.olvColumnParameterSubindex.Text = "Subindex";
+            this.olvColumnParameterSubindex.Width = 60;
+            // 
+            // olvColumnParameterType
+            // 
+            this.olvColumnParameterType.IsEditable = false;
+            this.olvColumnParameterType.Text = "Type";
+            this.olvColumnParameterType.Width = 120;
+            // 
+            // olvColumnParameterRights
+            // 
+            this.olvColumnParameterRights.IsEditable = false;
+            this.olvColumnParameterRights.Text = "Access";
+            this.olvColumnParameterRights.Width = 60;
+            // 
+            // olvColumnParameterValue
+            // 
+            this.olvColumnParameterValue.Text = "Value";
+            this.olvColumnParameterValue.Width = 120;
+            // 
+            // olvColumnParameterFormattedValue
+            // 
+            this.olvColumnParameterFormattedValue.Text = "Formatted Value";
+            this.olvColumnParameterFormattedValue.Width = 140;
+            // 
+            // olvColumnParameterUnit
+            // 
+            this.olvColumnParameterUnit.IsEditable = false;
+            this.olvColumnParameterUnit.Text = "Unit";
+            this.olvColumnParameterUnit.Width = 60;
+            // 
+            // tabPageProcessDataIn
+            // 
+            this.tabPageProcessDataIn.Controls.Add(this.groupBoxPDIn);
+            this.tabPageProcessDataIn.Location = new System.Drawing.Point(4, 22);
+            this.tabPageProcessDataIn.Name = "tabPageProcessDataIn";
+            this.tabPageProcessDataIn.Padding = new System.Windows.Forms.Padding(3);
+            this.tabPageProcessDataIn.Size = new System.Drawing.Size(600, 300);
+            this.tabPageProcessDataIn.TabIndex = 2;
+            this.tabPageProcessDataIn.Text = "Process data in";
+            this.tabPageProcessDataIn.UseVisualStyleBackColor = true;
+            // 
+            // groupBoxPDIn
+            // 
+            this.groupBoxPDIn.Controls.Add(this.tableLayoutPanel3);
+            this.groupBoxPDIn.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBoxPDIn.Location = new System.Drawing.Point(3, 3);
+            this.groupBoxPDIn.Name = "groupBoxPDIn";
+            this.groupBoxPDIn.Size = new System.Drawing.Size(300, 100);
+            this.groupBoxPDIn.TabIndex = 0;
+            this.groupBoxPDIn.TabStop = false;
+            this.groupBoxPDIn.Text = "Process data input";
+            // 
+            // tableLayoutPanel3
+            // 
+            this.tableLayoutPanel3.ColumnCount = 1;
+            this.tableLayoutPanel3.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel3.Controls.Add(this.tableLayoutPanel11, 0, 0);
+            this.tableLayoutPanel3.Controls.Add(this.treeListViewProcessData, 0, 1);
+            this.tableLayoutPanel3.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel3.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutPanel3.Name = "tableLayoutPanel3";
+            this.tableLayoutPanel3.RowCount = 2;
+            this.tableLayoutPanel3.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 36F));
+            this.tableLayoutPanel3.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel3.Size = new System.Drawing.Size(400, 200);
+            this.tableLayoutPanel3.TabIndex = 0;
+            // 
+            // tableLayoutPanel11
+            // 
+            this.tableLayoutPanel11.ColumnCount = 4;
+            this.tableLayoutPanel11.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
+            this.tableLayoutPanel11.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
+            this.tableLayoutPanel11.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
+            this.tableLayoutPanel11.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel11.Controls.Add(this.buttonAddPdInFIlter, 0, 0);
+            this.tableLayoutPanel11.Controls.Add(this.buttonRemovePdInFilter, 1, 0);
+            this.tableLayoutPanel11.Controls.Add(this.buttonRefreshPdIn, 2, 0);
+            this.tableLayoutPanel11.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel11.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutPanel11.Name = "tableLayoutPanel11";
+            this.tableLayoutPanel11.RowCount = 1;
+            this.tableLayoutPanel11.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel11.Size = new System.Drawing.Size(400, 200);
+            this.tableLayoutPanel11.TabIndex = 0;
+            // 
+            // buttonAddPdInFIlter
+            // 
+            this.buttonAddPdInFIlter.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonAddPdInFIlter.Location = new System.Drawing.Point(3, 3);
+            this.buttonAddPdInFIlter.Name = "buttonAddPdInFIlter";
+            this.buttonAddPdInFIlter.Size = new System.Drawing.Size(124, 27);
+            this.buttonAddPdInFIlter.TabIndex = 0;
+            this.buttonAddPdInFIlter.Text = "Apply filter";
+            this.buttonAddPdInFIlter.UseVisualStyleBackColor = true;
+            this.buttonAddPdInFIlter.Click += new System.EventHandler(this.buttonProcessDataInFilter_Click);
+            // 
+            // buttonRemovePdInFilter
+            // 
+            this.buttonRemovePdInFilter.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonRemovePdInFilter.Location = new System.Drawing.Point(3, 3);
+            this.buttonRemovePdInFilter.Name = "buttonRemovePdInFilter";
+            this.buttonRemovePdInFilter.Size = new System.Drawing.Size(124, 27);
+            this.buttonRemovePdInFilter.TabIndex = 1;
+            this.buttonRemovePdInFilter.Text = "Remove filter";
+            this.buttonRemovePdInFilter.UseVisualStyleBackColor = true;
+            this.buttonRemovePdInFilter.Click += new System.EventHandler(this.buttonRemovePdInFilter_Click);
+            // 
+            // buttonRefreshPdIn
+            // 
+            this.buttonRefreshPdIn.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonRefreshPdIn.Location = new System.Drawing.Point(3, 3);
+            this.buttonRefreshPdIn.Name = "buttonRefreshPdIn";
+            this.buttonRefreshPdIn.Size = new System.Drawing.Size(124, 27);
+            this.buttonRefreshPdIn.TabIndex = 2;
+            this.buttonRefreshPdIn.Text = "Refresh";
+            this.buttonRefreshPdIn.UseVisualStyleBackColor = true;
+            this.buttonRefreshPdIn.Click += new System.EventHandler(this.buttonRefreshPdIn_Click);
+            // 
+            // treeListViewProcessData
+            // 
+            this.treeListViewProcessData.AllColumns.Add(this.olvColumnProcessDataName);
+            this.treeListViewProcessData.AllColumns.Add(this.olvColumnProcessDataValue);
+            this.treeListViewProcessData.AllColumns.Add(this.olvColumnProcessDataFormattedValue);
+            this.treeListViewProcessData.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.olvColumnProcessDataName,
+            this.olvColumnProcessDataValue,
+            this.olvColumnProcessDataFormattedValue});
+            this.treeListViewProcessData.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.treeListViewProcessData.FullRowSelect = true;
+            this.treeListViewProcessData.HideSelection = false;
+            this.treeListViewProcessData.Location = new System.Drawing.Point(3, 39);
+            this.treeListViewProcessData.MultiSelect = false;
+            this.treeListViewProcessData.Name = "treeListViewProcessData";
+            this.treeListViewProcessData.Size = new System.Drawing.Size(600, 250);
+            this.treeListViewProcessData.TabIndex = 1;
+            this.treeListViewProcessData.UseCompatibleStateImageBehavior = false;
+            this.treeListViewProcessData.View = System.Windows.Forms.View.Details;
+            // 
+            // olvColumnProcessDataName
+            // 
+            this.olvColumnProcessDataName.IsEditable = false;
+            this.olvColumnProcessDataName.Text = "Name";
+            this.olvColumnProcessDataName.Width = 250;
+            // 
+            // olvColumnProcessDataValue
+            // 
+            this.olvColumnProcessDataValue.IsEditable = false;
+            this.olvColumnProcessDataValue.Text = "Value";
+            this.olvColumnProcessDataValue.Width = 150;
+            // 
+            // olvColumnProcessDataFormattedValue
+            // 
+            this.olvColumnProcessDataFormattedValue.IsEditable = false;
+            this.olvColumnProcessDataFormattedValue.Text = "Formatted Value";
+            this.olvColumnProcessDataFormattedValue.Width = 150;
+            // 
+            // tabPageProcessDataOut
+            // 
+            this.tabPageProcessDataOut.Controls.Add(this.groupBoxPDOut);
+            this.tabPageProcessDataOut.Location = new System.Drawing.Point(4, 22);
+            this.tabPageProcessDataOut.Name = "tabPageProcessDataOut";
+            this.tabPageProcessDataOut.Padding = new System.Windows.Forms.Padding(3);
+            this.tabPageProcessDataOut.Size = new System.Drawing.Size(600, 300);
+            this.tabPageProcessDataOut.TabIndex = 3;
+            this.tabPageProcessDataOut.Text = "Process data out";
+            this.tabPageProcessDataOut.UseVisualStyleBackColor = true;
+            // 
+            // groupBoxPDOut
+            // 
+            this.groupBoxPDOut.Controls.Add(this.tableLayoutPanel4);
+            this.groupBoxPDOut.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBoxPDOut.Location = new System.Drawing.Point(3, 3);
+            this.groupBoxPDOut.Name = "groupBoxPDOut";
+            this.groupBoxPDOut.Size = new System.Drawing.Size(300, 100);
+            this.groupBoxPDOut.TabIndex = 0;
+            this.groupBoxPDOut.TabStop = false;
+            this.groupBoxPDOut.Text = "Process data output";
+            // 
+            // tableLayoutPanel4
+            // 
+            this.tableLayoutPanel4.ColumnCount = 1;
+            this.tableLayoutPanel4.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel4.Controls.Add(this.tableLayoutPanel10, 0, 0);
+            this.tableLayoutPanel4.Controls.Add(this.treeListViewProcessDataOut, 0, 1);
+            this.tableLayoutPanel4.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel4.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutPanel4.Name = "tableLayoutPanel4";
+            this.tableLayoutPanel4.RowCount = 2;
+            this.tableLayoutPanel4.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 36F));
+            this.tableLayoutPanel4.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel4.Size = new System.Drawing.Size(400, 200);
+            this.tableLayoutPanel4.TabIndex = 0;
+            // 
+            // tableLayoutPanel10
+            // 
+            this.tableLayoutPanel10.ColumnCount = 2;
+            this.tableLayoutPanel10.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 270F));
+            this.tableLayoutPanel10.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel10.Controls.Add(this.tableLayoutPanel15, 0, 0);
+            this.tableLayoutPanel10.Controls.Add(this.panel1, 1, 0);
+            this.tableLayoutPanel10.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel10.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutPanel10.Margin = new System.Windows.Forms.Padding(0);
+            this.tableLayoutPanel10.Name = "tableLayoutPanel10";
+            this.tableLayoutPanel10.RowCount = 1;
+            this.tableLayoutPanel10.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel10.Size = new System.Drawing.Size(400, 200);
+            this.tableLayoutPanel10.TabIndex = 0;
+            // 
+            // tableLayoutPanel15
+            // 
+            this.tableLayoutPanel15.ColumnCount = 2;
+            this.tableLayoutPanel15.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
+            this.tableLayoutPanel15.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
+            this.tableLayoutPanel15.Controls.Add(this.buttonPdOutAddFilter, 0, 0);
+            this.tableLayoutPanel15.Controls.Add(this.buttonPdOutRemoveFilter, 1, 0);
+            this.tableLayoutPanel15.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel15.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutPanel15.Margin = new System.Windows.Forms.Padding(0);
+            this.tableLayoutPanel15.Name = "tableLayoutPanel15";
+            this.tableLayoutPanel15.RowCount = 1;
+            this.tableLayoutPanel15.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel15.Size = new System.Drawing.Size(400, 200);
+            this.tableLayoutPanel15.TabIndex = 0;
+            // 
+            // buttonPdOutAddFilter
+            // 
+            this.buttonPdOutAddFilter.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonPdOutAddFilter.Location = new System.Drawing.Point(3, 3);
+            this.buttonPdOutAddFilter.Name = "buttonPdOutAddFilter";
+            this.buttonPdOutAddFilter.Size = new System.Drawing.Size(124, 27);
+            this.buttonPdOutAddFilter.TabIndex = 0;
+            this.buttonPdOutAddFilter.Text = "Apply filter";
+            this.buttonPdOutAddFilter.UseVisualStyleBackColor = true;
+            this.buttonPdOutAddFilter.Click += new System.EventHandler(this.buttonPdOutAddFilter_Click);
+            // 
+            // buttonPdOutRemoveFilter
+            // 
+            this.buttonPdOutRemoveFilter.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonPdOutRemoveFilter.Location = new System.Drawing.Point(3, 3);
+            this.buttonPdOutRemoveFilter.Name = "buttonPdOutRemoveFilter";
+            this.buttonPdOutRemoveFilter.Size = new System.Drawing.Size(124, 27);
+            this.buttonPdOutRemoveFilter.TabIndex = 1;
+            this.buttonPdOutRemoveFilter.Text = "Remove filter";
+            this.buttonPdOutRemoveFilter.UseVisualStyleBackColor = true;
+            this.buttonPdOutRemoveFilter.Click += new System.EventHandler(this.buttonPdOutRemoveFilter_Click);
+            // 
+            // panel1
+            // 
+            this.panel1.Controls.Add(this.tableLayoutPanel16);
+            this.panel1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.panel1.Location = new System.Drawing.Point(270, 0);
+            this.panel1.Margin = new System.Windows.Forms.Padding(0);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(600, 30);
+            this.panel1.TabIndex = 1;
+            // 
+            // tableLayoutPanel16
+            // 
+            this.tableLayoutPanel16.ColumnCount = 2;
+            this.tableLayoutPanel16.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
+            this.tableLayoutPanel16.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel16.Controls.Add(this.buttonGetPdOut, 0, 0);
+            this.tableLayoutPanel16.Controls.Add(this.textBoxGetPdOut, 1, 0);
+            this.tableLayoutPanel16.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel16.Location = new System.Drawing.Point(0, 0);
+            this.tableLayoutPanel16.Margin = new System.Windows.Forms.Padding(0);
+            this.tableLayoutPanel16.Name = "tableLayoutPanel16";
+            this.tableLayoutPanel16.RowCount = 1;
+            this.tableLayoutPanel16.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel16.Size = new System.Drawing.Size(600, 36);
+            this.tableLayoutPanel16.TabIndex = 0;
+            // 
+            // buttonGetPdOut
+            // 
+            this.buttonGetPdOut.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonGetPdOut.Location = new System.Drawing.Point(3, 3);
+            this.buttonGetPdOut.Name = "buttonGetPdOut";
+            this.buttonGetPdOut.Size = new System.Drawing.Size(124, 27);
+            this.buttonGetPdOut.TabIndex = 0;
+            this.buttonGetPdOut.Text = "Get PD out";
+            this.buttonGetPdOut.UseVisualStyleBackColor = true;
+            this.buttonGetPdOut.Click += new System.EventHandler(this.buttonGetPdOut_Click);
+            // 
+            // textBoxGetPdOut
+            // 
+            this.textBoxGetPdOut.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.textBoxGetPdOut.Location = new System.Drawing.Point(133, 3);
+            this.textBoxGetPdOut.Name = "textBoxGetPdOut";
+            this.textBoxGetPdOut.ReadOnly = true;
+            this.textBoxGetPdOut.Size = new System.Drawing.Size(464, 20);
+            this.textBoxGetPdOut.TabIndex = 1;
+            // 
+            // treeListViewProcessDataOut
+            // 
+            this.treeListViewProcessDataOut.AllColumns.Add(this.olvColumnProcessDataOutName);
+            this.treeListViewProcessDataOut.AllColumns.Add(this.olvColumnProcessDataOutValue);
+            this.treeListViewProcessDataOut.AllColumns.Add(this.olvColumnProcessDataOutFormattedValue);
+            this.treeListViewProcessDataOut.CellEditActivation = BrightIdeasSoftware.ObjectListView.CellEditActivateMode.DoubleClick;
+            this.treeListViewProcessDataOut.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.olvColumnProcessDataOutName,
+            this.olvColumnProcessDataOutValue,
+            this.olvColumnProcessDataOutFormattedValue});
+            this.treeListViewProcessDataOut.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.treeListViewProcessDataOut.FullRowSelect = true;
+            this.treeListViewProcessDataOut.HideSelection = false;
+            this.treeListViewProcessDataOut.Location = new System.Drawing.Point(3, 39);
+            this.treeListViewProcessDataOut.MultiSelect = false;
+            this.treeListViewProcessDataOut.Name = "treeListViewProcessDataOut";
+            this.treeListViewProcessDataOut.Size = new System.Drawing.Size(600, 250);
+            this.treeListViewProcessDataOut.TabIndex = 1;
+            this.treeListViewProcessDataOut.UseCompatibleStateImageBehavior = false;
+            this.treeListViewProcessDataOut.View = System.Windows.Forms.View.Details;
+            // 
+            // olvColumnProcessDataOutName
+            // 
+            this.olvColumnProcessDataOutName.IsEditable = false;
+            this.olvColumnProcessDataOutName.Text = "Name";
+            this.olvColumnProcessDataOutName.Width = 250;
+            // 
+            // olvColumnProcessDataOutValue
+            // 
+            this.olvColumnProcessDataOutValue.Text = "Value";
+            this.olvColumnProcessDataOutValue.Width = 150;
+            // 
+            // olvColumnProcessDataOutFormattedValue
+            // 
+            this.olvColumnProcessDataOutFormattedValue.Text = "Formatted Value";
+            this.olvColumnProcessDataOutFormattedValue.Width = 150;
+            // 
+            // tabPageEvents
+            // 
+            this.tabPageEvents.Controls.Add(this.groupBoxEvents);
+            this.tabPageEvents.Location = new System.Drawing.Point(4, 22);
+            this.tabPageEvents.Name = "tabPageEvents";
+            this.tabPageEvents.Padding = new System.Windows.Forms.Padding(3);
+            this.tabPageEvents.Size = new System.Drawing.Size(600, 300);
+            this.tabPageEvents.TabIndex = 4;
+            this.tabPageEvents.Text = "Events";
+            this.tabPageEvents.UseVisualStyleBackColor = true;
+            // 
+            // groupBoxEvents
+            // 
+            this.groupBoxEvents.Controls.Add(this.tableLayoutPanel5);
+            this.groupBoxEvents.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBoxEvents.Location = new System.Drawing.Point(3, 3);
+            this.groupBoxEvents.Name = "groupBoxEvents";
+            this.groupBoxEvents.Size = new System.Drawing.Size(300, 100);
+            this.groupBoxEvents.TabIndex = 0;
+            this.groupBoxEvents.TabStop = false;
+            this.groupBoxEvents.Text = "Events";
+            // 
+            // tableLayoutPanel5
+            // 
+            this.tableLayoutPanel5.ColumnCount = 1;
+            this.tableLayoutPanel5.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel5.Controls.Add(this.tableLayoutPanel6, 0, 0);
+            this.tableLayoutPanel5.Controls.Add(this.objectListViewEvents, 0, 1);
+            this.tableLayoutPanel5.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel5.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutPanel5.Name = "tableLayoutPanel5";
+            this.tableLayoutPanel5.RowCount = 2;
+            this.tableLayoutPanel5.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 36F));
+            this.tableLayoutPanel5.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel5.Size = new System.Drawing.Size(400, 200);
+            this.tableLayoutPanel5.TabIndex = 0;
+            // 
+            // tableLayoutPanel6
+            // 
+            this.tableLayoutPanel6.ColumnCount = 3;
+            this.tableLayoutPanel6.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
+            this.tableLayoutPanel6.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
+            this.tableLayoutPanel6.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel6.Controls.Add(this.generateEventButton, 0, 0);
+            this.tableLayoutPanel6.Controls.Add(this.clearEventsButton, 1, 0);
+            this.tableLayoutPanel6.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel6.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutPanel6.Name = "tableLayoutPanel6";
+            this.tableLayoutPanel6.RowCount = 1;
+            this.tableLayoutPanel6.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel6.Size = new System.Drawing.Size(400, 200);
+            this.tableLayoutPanel6.TabIndex = 0;
+            // 
+            // generateEventButton
+            // 
+            this.generateEventButton.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.generateEventButton.Location = new System.Drawing.Point(3, 3);
+            this.generateEventButton.Name = "generateEventButton";
+            this.generateEventButton.Size = new System.Drawing.Size(124, 27);
+            this.generateEventButton.TabIndex = 0;
+            this.generateEventButton.Text = "Generate event";
+            this.generateEventButton.UseVisualStyleBackColor = true;
+            this.generateEventButton.Click += new System.EventHandler(this.generateEventButton_Click_1);
+            // 
+            // clearEventsButton
+            // 
+            this.clearEventsButton.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.clearEventsButton.Location = new System.Drawing.Point(3, 3);
+            this.clearEventsButton.Name = "clearEventsButton";
+            this.clearEventsButton.Size = new System.Drawing.Size(124, 27);
+            this.clearEventsButton.TabIndex = 1;
+            this.clearEventsButton.Text = "Clear events";
+            this.clearEventsButton.UseVisualStyleBackColor = true;
+            this.clearEventsButton.Click += new System.EventHandler(this.clearEventsButton_Click);
+            // 
+            // objectListViewEvents
+            // 
+            this.objectListViewEvents.AllColumns.Add(this.olvColumnEventTime);
+            this.objectListViewEvents.AllColumns.Add(this.olvColumnEventCode);
+            this.objectListViewEvents.AllColumns.Add(this.olvColumnEventMode);
+            this.objectListViewEvents.AllColumns.Add(this.olvColumnEventType);
+            this.objectListViewEvents.AllColumns.Add(this.olvColumnEventOrigin);
+            this.objectListViewEvents.AllColumns.Add(this.olvColumnEventName);
+            this.objectListViewEvents.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.olvColumnEventTime,
+            this.olvColumnEventCode,
+            this.olvColumnEventMode,
+            this.olvColumnEventType,
+            this.olvColumnEventOrigin,
+            this.olvColumnEventName});
+            this.objectListViewEvents.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.objectListViewEvents.FullRowSelect = true;
+            this.objectListViewEvents.HideSelection = false;
+            this.objectListViewEvents.Location = new System.Drawing.Point(3, 39);
+            this.objectListViewEvents.MultiSelect = false;
+            this.objectListViewEvents.Name = "objectListViewEvents";
+            this.objectListViewEvents.Size = new System.Drawing.Size(600, 250);
+            this.objectListViewEvents.TabIndex = 1;
+            this.objectListViewEvents.UseCompatibleStateImageBehavior = false;
+            this.objectListViewEvents.View = System.Windows.Forms.View.Details;
+            // 
+            // olvColumnEventTime
+            // 
+            this.olvColumnEventTime.AspectName = "Time";
+            this.olvColumnEventTime.IsEditable = false;
+            this.olvColumnEventTime.Text = "Time";
+            this.olvColumnEventTime.Width = 90;
+            // 
+            // olvColumnEventCode
+            // 
+            this.olvColumnEventCode.AspectName = "Code";
+            this.olvColumnEventCode.IsEditable = false;
+            this.olvColumnEventCode.Text = "Code";
+            this.olvColumnEventCode.Width = 60;
+            // 
+            // olvColumnEventMode
+            // 
+            this.olvColumnEventMode.AspectName = "Mode";
+            this.olvColumnEventMode.IsEditable = false;
+            this.olvColumnEventMode.Text = "Mode";
+            this.olvColumnEventMode.Width = 90;
+            // 
+            // olvColumnEventType
+            // 
+            this.olvColumnEventType.AspectName = "Type";
+            this.olvColumnEventType.IsEditable = false;
+            this.olvColumnEventType.Text = "Type";
+            this.olvColumnEventType.Width = 90;
+            // 
+            // olvColumnEventOrigin
+            // 
+            this.olvColumnEventOrigin.AspectName = "Source";
+            this.olvColumnEventOrigin.IsEditable = false;
+            this.olvColumnEventOrigin.Text = "Origin";
+            this.olvColumnEventOrigin.Width = 90;
+            // 
+            // olvColumnEventName
+            // 
+            this.olvColumnEventName.AspectName = "Name";
+            this.olvColumnEventName.IsEditable = false;
+            this.olvColumnEventName.Text = "Name";
+            this.olvColumnEventName.Width = 250;
+            // 
+            // bgwIdentification
+            // 
+            this.bgwIdentification.WorkerSupportsCancellation = true;
+            // 
+            // bgwCyclicData
+            // 
+            this.bgwCyclicData.WorkerSupportsCancellation = true;
+            // 
+            // ObrevexIoLinkProjectView
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(1200, 760);
+            this.Controls.Add(this.splitContainer3);
+            this.Controls.Add(this.tableLayoutPanel7);
+            this.Controls.Add(this.toolStrip1);
+            this.Controls.Add(this.menuStrip1);
+            this.Controls.Add(this.statusStrip1);
+            this.Name = "ObrevexIoLinkProjectView";
+            this.Text = "IO-Link project";
+            this.Load += new System.EventHandler(this.ObrevexIoLinkProjectView_Load);
+            this.menuStrip1.ResumeLayout(false);
+            this.menuStrip1.PerformLayout();
+            this.toolStrip1.ResumeLayout(false);
+            this.toolStrip1.PerformLayout();
+            this.statusStrip1.ResumeLayout(false);
+            this.statusStrip1.PerformLayout();
+            this.tableLayoutPanel7.ResumeLayout(false);
+            this.tableLayoutPanel7.PerformLayout();
+            this.splitContainer3.Panel1.ResumeLayout(false);
+            this.splitContainer3.Panel2.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.splitContainer3)).EndInit();
+            this.splitContainer3.ResumeLayout(false);
+            this.tabCatalogue.ResumeLayout(false);
+            this.tabMaster.ResumeLayout(false);
+            this.tabDevice.ResumeLayout(false);
+            this.splitContainer2.Panel1.ResumeLayout(false);
+            this.splitContainer2.Panel2.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.splitContainer2)).EndInit();
+            this.splitContainer2.ResumeLayout(false);
+            this.tabControlPort.ResumeLayout(false);
+            this.tabPageOverview.ResumeLayout(false);
+            this.gpbMaster.ResumeLayout(false);
+            this.gpbMaster.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.picMaster)).EndInit();
+            this.tabPagePortX1.ResumeLayout(false);
+            this.tableLayoutPanel1.ResumeLayout(false);
+            this.tableLayoutPanel1.PerformLayout();
+            this.groupBox1.ResumeLayout(false);
+            this.groupBox1.PerformLayout();
+            this.groupBox2.ResumeLayout(false);
+            this.groupBox2.PerformLayout();
+            this.tableLayoutPanel9.ResumeLayout(false);
+            this.tabPagePortX2.ResumeLayout(false);
+            this.tableLayoutPanel19.ResumeLayout(false);
+            this.tableLayoutPanel19.PerformLayout();
+            this.groupBox6.ResumeLayout(false);
+            this.groupBox6.PerformLayout();
+            this.groupBox5.ResumeLayout(false);
+            this.groupBox5.PerformLayout();
+            this.tableLayoutPanel18.ResumeLayout(false);
+            this.tabPagePortX3.ResumeLayout(false);
+            this.tableLayoutPanel20.ResumeLayout(false);
+            this.tableLayoutPanel20.PerformLayout();
+            this.groupBox9.ResumeLayout(false);
+            this.groupBox9.PerformLayout();
+            this.groupBox8.ResumeLayout(false);
+            this.groupBox8.PerformLayout();
+            this.tableLayoutPanel26.ResumeLayout(false);
+            this.tabPagePortX4.ResumeLayout(false);
+            this.tableLayoutPanel21.ResumeLayout(false);
+            this.tableLayoutPanel21.PerformLayout();
+            this.groupBox12.ResumeLayout(false);
+            this.groupBox12.PerformLayout();
+            this.groupBox11.ResumeLayout(false);
+            this.groupBox11.PerformLayout();
+            this.tableLayoutPanel28.ResumeLayout(false);
+            this.tabPagePortX5.ResumeLayout(false);
+            this.tableLayoutPanel22.ResumeLayout(false);
+            this.tableLayoutPanel22.PerformLayout();
+            this.groupBox15.ResumeLayout(false);
+            this.groupBox15.PerformLayout();
+            this.groupBox14.ResumeLayout(false);
+            this.groupBox14.PerformLayout();
+            this.tableLayoutPanel29.ResumeLayout(false);
+            this.tabPagePortX6.ResumeLayout(false);
+            this.tableLayoutPanel23.ResumeLayout(false);
+            this.tableLayoutPanel23.PerformLayout();
+            this.groupBox18.ResumeLayout(false);
+            this.groupBox18.PerformLayout();
+            this.groupBox17.ResumeLayout(false);
+            this.groupBox17.PerformLayout();
+            this.tableLayoutPanel30.ResumeLayout(false);
+            this.tabPagePortX7.ResumeLayout(false);
+            this.tableLayoutPanel24.ResumeLayout(false);
+            this.tableLayoutPanel24.PerformLayout();
+            this.groupBox21.ResumeLayout(false);
+            this.groupBox21.PerformLayout();
+            this.groupBox20.ResumeLayout(false);
+            this.groupBox20.PerformLayout();
+            this.tableLayoutPanel31.ResumeLayout(false);
+            this.tabPagePortX8.ResumeLayout(false);
+            this.tableLayoutPanel25.ResumeLayout(false);
+            this.tableLayoutPanel25.PerformLayout();
+            this.groupBox24.ResumeLayout(false);
+            this.groupBox24.PerformLayout();
+            this.groupBox23.ResumeLayout(false);
+            this.groupBox23.PerformLayout();
+            this.tableLayoutPanel32.ResumeLayout(false);
+            this.tableLayoutIolink.ResumeLayout(false);
+            this.tabControl.ResumeLayout(false);
+            this.tabPageDeviceBasicInfo.ResumeLayout(false);
+            this.tableLayoutPanel8.ResumeLayout(false);
+            this.tableLayoutPanel14.ResumeLayout(false);
+            this.tableLayoutPanelDeviceBasicInfo.ResumeLayout(false);
+            this.tableLayoutPanelDeviceBasicInfo.PerformLayout();
+            this.groupBoxVendorLogo.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxVendorLogo)).EndInit();
+            this.tableLayoutPanel2.ResumeLayout(false);
+            this.groupBoxDeviceVariants.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.objectListViewDeviceVariants)).EndInit();
+            this.tableLayoutPanel13.ResumeLayout(false);
+            this.groupBoxDeviceSymbol.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxDeviceVariantSymbol)).EndInit();
+            this.groupBoxDeviceIcon.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxDeviceVariantIcon)).EndInit();
+            this.tabPageParameters.ResumeLayout(false);
+            this.groupBoxParameter.ResumeLayout(false);
+            this.tableLayoutPanel12.ResumeLayout(false);
+            this.tableLayoutPanel17.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.treeListViewParameters)).EndInit();
+            this.tabPageProcessDataIn.ResumeLayout(false);
+            this.groupBoxPDIn.ResumeLayout(false);
+            this.tableLayoutPanel3.ResumeLayout(false);
+            this.tableLayoutPanel11.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.treeListViewProcessData)).EndInit();
+            this.tabPageProcessDataOut.ResumeLayout(false);
+            this.groupBoxPDOut.ResumeLayout(false);
+            this.tableLayoutPanel4.ResumeLayout(false);
+            this.tableLayoutPanel10.ResumeLayout(false);
+            this.tableLayoutPanel15.ResumeLayout(false);
+            this.panel1.ResumeLayout(false);
+            this.tableLayoutPanel16.ResumeLayout(false);
+            this.tableLayoutPanel16.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.treeListViewProcessDataOut)).EndInit();
+            this.tabPageEvents.ResumeLayout(false);
+            this.groupBoxEvents.ResumeLayout(false);
+            this.tableLayoutPanel5.ResumeLayout(false);
+            this.tableLayoutPanel6.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.objectListViewEvents)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
+    }
+}

@@ -25,7 +25,7 @@ namespace obrevex.protocol
             {
                 try
                 {
-                    var uri = "https://ioddfinder.io-link.com/api/drivers?size=200";
+                    var uri = obrevex.app.Properties.Settings.Default.IoddFinderUrl + "drivers?size=200";
 
                     // Parameters are appended without URL encoding, so values must already be
                     // query-safe.
@@ -72,7 +72,7 @@ namespace obrevex.protocol
             {
                 try
                 {
-                    var originalUri = "https://ioddfinder.io-link.com/api/drivers?size=200";
+                    var originalUri = obrevex.app.Properties.Settings.Default.IoddFinderUrl + "drivers?size=200";
                     // A non-empty pattern overrides vendorId and deviceID; those filters apply
                     // only when the pattern is null or empty.
                     if (searchPattern != string.Empty && searchPattern != null)
@@ -140,7 +140,7 @@ namespace obrevex.protocol
             {
                 try
                 {
-                    var originalUri = "https://ioddfinder.io-link.com/api/drivers?size=200";
+                    var originalUri = obrevex.app.Properties.Settings.Default.IoddFinderUrl + "drivers?size=200";
                     // The pattern goes into the query without URL encoding; spaces or ampersands
                     // change the request.
                     originalUri += "&productName=" + searchPattern;
@@ -158,7 +158,7 @@ namespace obrevex.protocol
                     var arrayContent = json.First.First;
                     var byProductName = arrayContent.ToObject<List<IODDFinderObject>>();
 
-                    originalUri = "https://ioddfinder.io-link.com/api/drivers?size=200";
+                    originalUri = obrevex.app.Properties.Settings.Default.IoddFinderUrl + "drivers?size=200";
                     originalUri += "&vendorName=" + searchPattern;
                     originalUri += "&allVersions=false";
                     using (var request = new HttpRequestMessage(new HttpMethod("GET"), originalUri))
@@ -174,7 +174,7 @@ namespace obrevex.protocol
                     var byVendortName = arrayContent.ToObject<List<IODDFinderObject>>();
 
 
-                    originalUri = "https://ioddfinder.io-link.com/api/drivers?size=200";
+                    originalUri = obrevex.app.Properties.Settings.Default.IoddFinderUrl + "drivers?size=200";
                     originalUri += "&deviceIdString=" + searchPattern;
                     originalUri += "&allVersions=false";
                     using (var request = new HttpRequestMessage(new HttpMethod("GET"), originalUri))
@@ -214,7 +214,7 @@ namespace obrevex.protocol
         public Image GetImageToDevice(string productVariantId)
         {
 
-            var uriFolderString = "https://ioddfinder.io-link.com/api/productvariants/";  
+            var uriFolderString = obrevex.app.Properties.Settings.Default.IoddFinderUrl + "productvariants/";  
             using (var httpClient = new HttpClient() )
             {
                 // An empty id leaves the base folder URL, which returns no icon; a null id is not
@@ -250,7 +250,7 @@ namespace obrevex.protocol
                 {
                     // Needs vendorId and ioddId from the driver entry; a null driverObject ends in
                     // the catch block.
-                    string filePath = "https://ioddfinder.io-link.com/api/vendors/" + driverObject.vendorId.ToString() + "/iodds/" + driverObject.ioddId.ToString() + "/files/zip";
+                    string filePath = obrevex.app.Properties.Settings.Default.IoddFinderUrl + "vendors/" + driverObject.vendorId.ToString() + "/iodds/" + driverObject.ioddId.ToString() + "/files/zip";
                     using (var request = new HttpRequestMessage(new HttpMethod("GET"), filePath))
                     {
                         request.Headers.TryAddWithoutValidation("X-API-KEY", "YOUR_IODDFINDER_API_KEY");

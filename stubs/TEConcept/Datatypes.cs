@@ -11,26 +11,26 @@ namespace TEConcept.IOLink.IODD.Datatypes
     public abstract class Datatype_t
     {
         /// <summary>The IODD type name, e.g. "UIntegerT" or "RecordT".</summary>
-        public string TypeName { get; internal set; }
+        internal string TypeName { get; set; }
 
         /// <summary>Bits the value takes inside a record or process data block.</summary>
-        public int BitLength { get; internal set; }
+        internal int BitLength { get; set; }
 
-        public abstract string GetTypeInfo();
+        internal abstract string GetTypeInfo();
     }
 
-    public class SingleValue_t
+    internal class SingleValue_t
     {
-        public string Value { get; internal set; }
-        public TextRef_t Name { get; internal set; }
+        public string Value { get; set; }
+        public TextRef_t Name { get; set; }
         internal object Parsed { get; set; }
     }
 
-    public class ValueRange_t
+    internal class ValueRange_t
     {
-        public string LowerValue { get; internal set; }
-        public string UpperValue { get; internal set; }
-        public TextRef_t Name { get; internal set; }
+        public string LowerValue { get; set; }
+        public string UpperValue { get; set; }
+        public TextRef_t Name { get; set; }
         internal object Lower { get; set; }
         internal object Upper { get; set; }
     }
@@ -57,21 +57,21 @@ namespace TEConcept.IOLink.IODD.Datatypes
         }
 
         /// <summary>Octets of StringT and OctetStringT.</summary>
-        public int FixedLength { get; private set; }
+        internal int FixedLength { get; private set; }
 
         /// <summary>Encoding of StringT: UTF-8 or US-ASCII.</summary>
-        public string Encoding { get; private set; }
+        internal string Encoding { get; private set; }
 
-        public List<SingleValue_t> SingleValues { get; private set; }
+        internal List<SingleValue_t> SingleValues { get; private set; }
 
-        public List<ValueRange_t> ValueRanges { get; private set; }
+        internal List<ValueRange_t> ValueRanges { get; private set; }
 
         internal bool IsNumeric
         {
             get { return TypeName == "UIntegerT" || TypeName == "IntegerT" || TypeName == "Float32T"; }
         }
 
-        public override string GetTypeInfo()
+        internal override string GetTypeInfo()
         {
             switch (TypeName)
             {
@@ -362,16 +362,16 @@ namespace TEConcept.IOLink.IODD.Datatypes
         }
     }
 
-    public class RecordItem_t
+    internal class RecordItem_t
     {
-        public byte Subindex { get; internal set; }
-        public int BitOffset { get; internal set; }
-        public SimpleDatatype_t Datatype { get; internal set; }
-        public TextRef_t Name { get; internal set; }
-        public TextRef_t Description { get; internal set; }
+        public byte Subindex { get; set; }
+        public int BitOffset { get; set; }
+        public SimpleDatatype_t Datatype { get; set; }
+        public TextRef_t Name { get; set; }
+        public TextRef_t Description { get; set; }
     }
 
-    public class RecordT_t : Datatype_t
+    internal class RecordT_t : Datatype_t
     {
         internal RecordT_t(int bitLength, bool subindexAccessSupported)
         {
@@ -385,13 +385,13 @@ namespace TEConcept.IOLink.IODD.Datatypes
 
         public List<RecordItem_t> Items { get; private set; }
 
-        public override string GetTypeInfo()
+        internal override string GetTypeInfo()
         {
             return string.Format("RecordT ({0} bit)", BitLength);
         }
     }
 
-    public class ArrayT_t : Datatype_t
+    internal class ArrayT_t : Datatype_t
     {
         internal ArrayT_t(int count, SimpleDatatype_t elementType, bool subindexAccessSupported)
         {
@@ -408,7 +408,7 @@ namespace TEConcept.IOLink.IODD.Datatypes
 
         public bool SubindexAccessSupported { get; private set; }
 
-        public override string GetTypeInfo()
+        internal override string GetTypeInfo()
         {
             return string.Format("ArrayT ({0} x {1})", Count, ElementType.GetTypeInfo());
         }

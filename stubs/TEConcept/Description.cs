@@ -28,7 +28,7 @@ namespace TEConcept.IOLink.IODD.Types
 
     public class DeviceVariantCollection_t
     {
-        public DeviceVariantCollection_t()
+        internal DeviceVariantCollection_t()
         {
             DeviceVariants = new List<DeviceVariant_t>();
         }
@@ -39,7 +39,7 @@ namespace TEConcept.IOLink.IODD.Types
     /// <summary>DeviceIdentity of the IODD; process data lengths in bits.</summary>
     public class DeviceBasicInfo_t
     {
-        public DeviceBasicInfo_t()
+        internal DeviceBasicInfo_t()
         {
             VendorName = string.Empty;
             VendorText = new TextRef_t();
@@ -47,7 +47,6 @@ namespace TEConcept.IOLink.IODD.Types
             DeviceName = new TextRef_t();
             DeviceFamily = new TextRef_t();
             VendorLogo = string.Empty;
-            IOLinkRevision = string.Empty;
             DeviceVariantCollection = new DeviceVariantCollection_t();
         }
 
@@ -59,7 +58,6 @@ namespace TEConcept.IOLink.IODD.Types
         public TextRef_t DeviceName { get; internal set; }
         public TextRef_t DeviceFamily { get; internal set; }
         public string VendorLogo { get; internal set; }
-        public string IOLinkRevision { get; internal set; }
         public bool IsduSupported { get; internal set; }
         public ushort ProcessDataInLength { get; internal set; }
         public ushort ProcessDataOutLength { get; internal set; }
@@ -68,7 +66,7 @@ namespace TEConcept.IOLink.IODD.Types
 
     /// <summary>One process data set; with a condition it is the active set only while the
     /// condition holds.</summary>
-    public class ProcessData_t
+    internal class ProcessData_t
     {
         public string Id { get; internal set; }
         public Condition_t Condition { get; internal set; }
@@ -78,12 +76,12 @@ namespace TEConcept.IOLink.IODD.Types
 
     public class ProcessDataCollection_t
     {
-        public ProcessDataCollection_t()
+        internal ProcessDataCollection_t()
         {
             ProcessData = new List<ProcessData_t>();
         }
 
-        public List<ProcessData_t> ProcessData { get; private set; }
+        internal List<ProcessData_t> ProcessData { get; private set; }
 
         internal ProcessDataInOut_t GetActive(bool input)
         {
@@ -114,12 +112,12 @@ namespace TEConcept.IOLink.IODD.Types
         public ushort Code { get; internal set; }
         public EventType EventType { get; internal set; }
         public TextRef_t Name { get; internal set; }
-        public TextRef_t Description { get; internal set; }
+        internal TextRef_t Description { get; set; }
     }
 
     public class EventCollection_t
     {
-        public EventCollection_t()
+        internal EventCollection_t()
         {
             Events = new List<Event_t>();
         }
@@ -127,7 +125,7 @@ namespace TEConcept.IOLink.IODD.Types
         public List<Event_t> Events { get; private set; }
     }
 
-    public class Menu_t
+    internal class Menu_t
     {
         internal Menu_t()
         {
@@ -142,14 +140,14 @@ namespace TEConcept.IOLink.IODD.Types
         public List<object> Items { get; private set; }
     }
 
-    public class MenuRef_t
+    internal class MenuRef_t
     {
         public Menu_t Menu { get; internal set; }
         public Condition_t Condition { get; internal set; }
     }
 
     /// <summary>The identification, parameter, observation and diagnosis menus of one role.</summary>
-    public class RoleMenuSet_t
+    internal class RoleMenuSet_t
     {
         public Menu_t IdentificationMenu { get; internal set; }
         public Menu_t ParameterMenu { get; internal set; }
@@ -159,13 +157,13 @@ namespace TEConcept.IOLink.IODD.Types
 
     public class UserInterface_t
     {
-        public UserInterface_t()
+        internal UserInterface_t()
         {
             RoleMenuSets = new Dictionary<UserRole, RoleMenuSet_t>();
         }
 
         /// <summary>By Observer, Maintenance and Specialist.</summary>
-        public Dictionary<UserRole, RoleMenuSet_t> RoleMenuSets { get; private set; }
+        internal Dictionary<UserRole, RoleMenuSet_t> RoleMenuSets { get; private set; }
 
         /// <summary>The role's menus as the roots of a tree.</summary>
         public List<ITreeElement> BuildMenuRole(UserRole role)
@@ -235,7 +233,7 @@ namespace TEConcept.IOLink.IODD.Types
         public UserInterface_t UserInterface { get; private set; }
         public ProcessDataCollection_t ProcessDataCollection { get; private set; }
         public EventCollection_t EventCollection { get; private set; }
-        public List<Variable_t> Variables { get; private set; }
+        internal List<Variable_t> Variables { get; private set; }
 
         /// <summary>This description's own texts.</summary>
         internal ExternalTextCollection_t Texts { get; set; }
@@ -284,7 +282,7 @@ namespace TEConcept.IOLink.IODD.Types
                 ProcessDataConditionChanged(this, EventArgs.Empty);
         }
 
-        public Variable_t GetVariable(ushort index)
+        internal Variable_t GetVariable(ushort index)
         {
             return Variables.Find(v => v.Index == index);
         }

@@ -290,7 +290,6 @@ namespace TEConcept.IOLink.IODD
                 }
 
                 XElement profile = Child(root, "CommNetworkProfile");
-                info.IOLinkRevision = Attr(profile, "iolinkRevision") ?? string.Empty;
                 // Bit 0 of the M-sequence capability says whether the device supports ISDU.
                 XElement physicalLayer = Child(Child(profile, "TransportLayers"), "PhysicalLayer");
                 info.IsduSupported = (ToInt(Attr(physicalLayer, "mSequenceCapability")) & 1) != 0;

@@ -9,7 +9,7 @@ namespace TEConcept.IOLink
     /// by its bit offset, counted from the least significant bit of the whole block (the last bit
     /// of the last octet).
     /// </summary>
-    public static class IOLinkCoding
+    internal static class IOLinkCoding
     {
         /// <summary>Reads bitLength bits (at most 64) starting at bitOffset.</summary>
         public static ulong ReadBits(byte[] data, int bitOffset, int bitLength)

@@ -146,7 +146,7 @@ namespace TEConcept.IOLink.IODD.Models
             get { return 0; }
         }
 
-        public string ButtonValue
+        internal string ButtonValue
         {
             get { return button.ButtonValue; }
         }
@@ -548,11 +548,6 @@ namespace TEConcept.IOLink.IODD.Models
         {
         }
 
-        public byte Subindex
-        {
-            get { return Item.Subindex; }
-        }
-
         public override string GetName()
         {
             return Item.Name.Value;
@@ -566,11 +561,6 @@ namespace TEConcept.IOLink.IODD.Models
         {
         }
 
-        public byte Subindex
-        {
-            get { return Item.Subindex; }
-        }
-
         public override string GetName()
         {
             return string.Format("{0} [{1}]", Container.Name.Value, Item.Subindex);
@@ -582,15 +572,15 @@ namespace TEConcept.IOLink.IODD.Models
     {
         private readonly bool formatted;
 
-        public SingleValueModel_t(string value, string name, bool formatted)
+        internal SingleValueModel_t(string value, string name, bool formatted)
         {
             Value = value;
             Name = name;
             this.formatted = formatted;
         }
 
-        public string Value { get; private set; }
-        public string Name { get; private set; }
+        internal string Value { get; private set; }
+        internal string Name { get; private set; }
 
         public override string ToString()
         {
@@ -600,7 +590,7 @@ namespace TEConcept.IOLink.IODD.Models
 
     public class ValueRangeModel_t
     {
-        public ValueRangeModel_t(string lowerValue, string upperValue, string name, string unit)
+        internal ValueRangeModel_t(string lowerValue, string upperValue, string name, string unit)
         {
             LowerValue = lowerValue;
             UpperValue = upperValue;
@@ -608,10 +598,10 @@ namespace TEConcept.IOLink.IODD.Models
             Unit = unit ?? string.Empty;
         }
 
-        public string LowerValue { get; private set; }
-        public string UpperValue { get; private set; }
-        public string Name { get; private set; }
-        public string Unit { get; private set; }
+        internal string LowerValue { get; private set; }
+        internal string UpperValue { get; private set; }
+        internal string Name { get; private set; }
+        internal string Unit { get; private set; }
 
         public override string ToString()
         {
@@ -643,7 +633,7 @@ namespace TEConcept.IOLink.IODD.Models
         public string Mode { get; private set; }
         public string Type { get; private set; }
         public string Source { get; private set; }
-        public string Device { get; private set; }
+        internal string Device { get; private set; }
         public string Name { get; private set; }
     }
 }

@@ -9,7 +9,7 @@ using TEConcept.IOLink.IODD.Types;
 namespace TEConcept.IOLink.IODD.Parameters
 {
     /// <summary>One value: a simple variable, one record item or one array element.</summary>
-    public class DataValue_t
+    internal class DataValue_t
     {
         internal DataValue_t(ValueContainer_t container, byte subindex, int bitOffset, SimpleDatatype_t datatype, TextRef_t name)
         {
@@ -42,11 +42,11 @@ namespace TEConcept.IOLink.IODD.Parameters
     /// <summary>A variable or a process data block: its datatype and its values.</summary>
     public abstract class ValueContainer_t
     {
-        public string Id { get; internal set; }
+        internal string Id { get; set; }
         public Datatype_t Datatype { get; internal set; }
-        public TextRef_t Name { get; internal set; }
-        public Access AccessRights { get; internal set; }
-        public List<DataValue_t> Values { get; private set; }
+        internal TextRef_t Name { get; set; }
+        internal Access AccessRights { get; set; }
+        internal List<DataValue_t> Values { get; private set; }
 
         /// <summary>Raised after a value changed (read from the device or set by the user).</summary>
         internal Action<ValueContainer_t> Changed;
@@ -57,7 +57,7 @@ namespace TEConcept.IOLink.IODD.Parameters
         /// <summary>Bits of the block for records, arrays and process data.</summary>
         internal abstract int BlockBits { get; }
 
-        public bool IsComplex
+        internal bool IsComplex
         {
             get { return !(Datatype is SimpleDatatype_t); }
         }
@@ -125,9 +125,9 @@ namespace TEConcept.IOLink.IODD.Parameters
 
     public class Variable_t : ValueContainer_t
     {
-        public ushort Index { get; internal set; }
-        public TextRef_t Description { get; internal set; }
-        public string DefaultValue { get; internal set; }
+        internal ushort Index { get; set; }
+        internal TextRef_t Description { get; set; }
+        internal string DefaultValue { get; set; }
 
         internal override bool Packed
         {
@@ -142,7 +142,7 @@ namespace TEConcept.IOLink.IODD.Parameters
 
     public class ProcessDataInOut_t : ValueContainer_t
     {
-        public ushort BitLength { get; internal set; }
+        internal ushort BitLength { get; set; }
 
         internal override bool Packed
         {
@@ -157,7 +157,7 @@ namespace TEConcept.IOLink.IODD.Parameters
 
     /// <summary>How a menu shows a value: value * Gradient + Offset in DisplayFormat (Dec, Dec.n,
     /// Hex, Bin), with the unit of UnitCode.</summary>
-    public class DisplayFormat_t
+    internal class DisplayFormat_t
     {
         public DisplayFormat_t()
         {
@@ -174,7 +174,7 @@ namespace TEConcept.IOLink.IODD.Parameters
         public string DisplayFormat { get; internal set; }
     }
 
-    public class Button_t
+    internal class Button_t
     {
         public string ButtonValue { get; internal set; }
         public TextRef_t Description { get; internal set; }
@@ -190,13 +190,13 @@ namespace TEConcept.IOLink.IODD.Parameters
         }
 
         public Variable_t Variable { get; internal set; }
-        public DisplayFormat_t Format { get; internal set; }
-        public Access? AccessRightRestriction { get; internal set; }
-        public List<Button_t> Buttons { get; private set; }
+        internal DisplayFormat_t Format { get; set; }
+        internal Access? AccessRightRestriction { get; set; }
+        internal List<Button_t> Buttons { get; private set; }
     }
 
     /// <summary>A menu entry that shows one item of a record variable.</summary>
-    public class RecordItemRef_t
+    internal class RecordItemRef_t
     {
         internal RecordItemRef_t()
         {
@@ -210,7 +210,7 @@ namespace TEConcept.IOLink.IODD.Parameters
     }
 
     /// <summary>A condition on a variable's value (of a menu reference or of a process data set).</summary>
-    public class Condition_t
+    internal class Condition_t
     {
         public Variable_t Variable { get; internal set; }
         public byte Subindex { get; internal set; }

@@ -11,7 +11,7 @@ namespace TEConcept.IOLink.IODD.Types
     {
         private string value;
 
-        public TextRef_t()
+        internal TextRef_t()
         {
         }
 
@@ -21,7 +21,7 @@ namespace TEConcept.IOLink.IODD.Types
             Texts = texts;
         }
 
-        public string TextId { get; private set; }
+        internal string TextId { get; private set; }
 
         internal ExternalTextCollection_t Texts { get; private set; }
 
@@ -79,7 +79,7 @@ namespace TEConcept.IOLink.IODD.Types
         /// <summary>All languages, the primary one first.</summary>
         public List<Language_t> Languages { get; private set; }
 
-        public Languages CurrentLanguage { get; internal set; }
+        internal Languages CurrentLanguage { get; set; }
 
         internal ExternalTextCollection_t Fallback { get; set; }
 

@@ -23,5 +23,17 @@ namespace obrevex.app.Properties {
                 this["LastSelectedInterface"] = value;
             }
         }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://ioddfinder.io-link.com/api/")]
+        public string IoddFinderUrl {
+            get {
+                return ((string)(this["IoddFinderUrl"]));
+            }
+            set {
+                this["IoddFinderUrl"] = value;
+            }
+        }
     }
 }

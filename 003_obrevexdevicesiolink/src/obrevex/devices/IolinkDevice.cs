@@ -37,10 +37,14 @@ namespace obrevex.devices
         public string ApplicationSpecificTag { get; set; }
         public string LocationTag { get; set; }
         public string FunctionTag { get; set; }
+        [JsonIgnore]
         public TreeListView treeListViewParameters { get; set; }
+        [JsonIgnore]
         public TreeListView treeListViewProcessData { get; set; }
+        [JsonIgnore]
         public TreeListView treeListViewProcessDataOut { get; set; }
 
+        [JsonIgnore]
         public IOLinkDeviceDescription_t IOLinkDeviceDescription { get; set; }
         
 

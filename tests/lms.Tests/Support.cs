@@ -184,6 +184,48 @@ namespace lms.Tests
         }
     }
 
+    /// <summary>
+    /// The IODDfinder stand-in (stubs/IoddFinder) on a free loopback port, serving stubs/devices;
+    /// the program's IoddFinderUrl setting points at it while it runs.
+    /// </summary>
+    public sealed class IoddFinderService : IDisposable
+    {
+        public readonly string Url;
+        private readonly string oldUrl = Setting;
+        private readonly Process finder;
+
+        public IoddFinderService()
+        {
+            var free = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            finder = Process.Start(new ProcessStartInfo("mono", Paths.Stub("IoddFinder") + " --iodds " + Path.Combine(Paths.Repo, "stubs", "devices") + " --prefix http://127.0.0.1:" + port + "/")
+                { UseShellExecute = false, RedirectStandardOutput = true });
+            string line;
+            while ((line = finder.StandardOutput.ReadLine()) != null && !line.StartsWith("Serving ")) { }
+            Assert.True(line != null, "the IODDfinder stand-in did not start");
+            Url = line.Substring("Serving ".Length);
+            new Thread(() => finder.StandardOutput.ReadToEnd()) { IsBackground = true }.Start();
+            Setting = Url;
+        }
+
+        /// <summary>The program's (internal) IoddFinderUrl setting.</summary>
+        public static string Setting
+        {
+            get => (string)Property.GetValue(Property.DeclaringType.GetProperty("Default").GetValue(null));
+            set => Property.SetValue(Property.DeclaringType.GetProperty("Default").GetValue(null), value);
+        }
+
+        private static System.Reflection.PropertyInfo Property => typeof(obrevex.app.ObrevexIoLinkProjectView).Assembly.GetType("obrevex.app.Properties.Settings").GetProperty("IoddFinderUrl");
+
+        public void Dispose()
+        {
+            Setting = oldUrl;
+            try { finder.Kill(); finder.WaitForExit(5000); } catch (Exception) { }
+        }
+    }
+
     [CollectionDefinition("master")]
     public class MasterCollection : ICollectionFixture<MasterNetwork> { }
 }

@@ -26,11 +26,13 @@ namespace obrevex.devices.iolink
         /// if you want to set an icon for an device, this has to be done by integrating the icon.png into the folder where the iodd is located
         /// </summary>
 
+        [JsonIgnore]
         public ImageList ImageList { get => imageList; set => imageList = value; }
         /// <summary>
         /// Not used by the loading code in this class.
         /// </summary>
         public int IOLinkDevice { get; set; }
+        [JsonIgnore]
         public System.Windows.Forms.TreeNode IolinkDeviceTreeNode { get; set; }
 
         /// <summary>
@@ -49,12 +51,12 @@ namespace obrevex.devices.iolink
             IolinkDeviceTreeNode.ImageKey = emptyImageKey;
 
             // Each subfolder of devicecat is taken to be a vendor folder named "<id>_<name>".
-            string path = Application.StartupPath + "\\devicecat\\";
+            string path = Path.Combine(Application.StartupPath, "devicecat");
             string[] directories = Directory.GetDirectories(path);
             for (int i=0;i<directories.Length;i++)
             {
                 TreeNode vendorDevices = new TreeNode();
-                string[] vendorNameSplit = directories[i].Substring(directories[i].LastIndexOf('\\') + 1).Split('_');
+                string[] vendorNameSplit = Path.GetFileName(directories[i]).Split('_');
                 // The text after the first underscore is the vendor name; a folder without an
                 // underscore throws IndexOutOfRangeException here, and a name with more
                 // underscores keeps only the second part.

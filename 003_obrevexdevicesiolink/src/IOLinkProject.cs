@@ -80,7 +80,7 @@ namespace obrevex.devices.iolink
         public void SaveAsProject(string path)
         {
             if (path.EndsWith(".lmp"))
-                ProjectName = Path.GetFileName(path).Replace(".lmp", "");
+                RenameProject(this, Path.GetFileName(path).Replace(".lmp", ""));
 
             ProjectPath = Path.GetDirectoryName(path);
 

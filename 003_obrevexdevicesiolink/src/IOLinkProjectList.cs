@@ -75,6 +75,7 @@ namespace obrevex.devices.iolink
                         }
                         listOfIolinkProjects.RemoveAt(i);
                         project.IolinkProjectDeletedEvent(deletedProject, EventArgs.Empty);
+                        IolinkProjectRemovedFromProjectListEvent(deletedProject, EventArgs.Empty);
                         break;
                     }
                 }
@@ -153,7 +154,7 @@ namespace obrevex.devices.iolink
                 {
                     if (listOfIolinkProjects[i].UniqueId == projectIdentifier)
                     {
-                        string path = Path.Combine(listOfIolinkProjects[i].ProjectPath, listOfIolinkProjects[i].ProjectName);
+                        string path = Path.Combine(listOfIolinkProjects[i].ProjectPath, listOfIolinkProjects[i].ProjectName + listOfIolinkProjects[i].ProjectExtension);
                         if (System.IO.File.Exists(path))
                         {
                             System.IO.File.Delete(path);

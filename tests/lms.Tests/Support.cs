@@ -66,18 +66,41 @@ namespace lms.Tests
         /// <summary>
         /// Answers the next modal dialog of type T that opens while the returned timer runs.
         /// </summary>
-        public static Timer Answer<T>(Action<T> answer) where T : Form
+        public static Timer Answer<T>(Action<T> answer, Func<T, bool> which = null) where T : Form
         {
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                var dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                var dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (which == null || which(f)));
                 if (dialog == null) return;
                 timer.Stop();
                 answer(dialog);
             };
             timer.Start();
             return timer;
+        }
+
+        /// <summary>
+        /// Answers the next file or folder dialog: Mono shows a CommonDialog in an internal
+        /// DialogForm; the path is typed into its file name box (or set as the folder) and OK clicked.
+        /// </summary>
+        public static Timer AnswerFileDialog(string path) => Answer<Form>(form =>
+        {
+            var dialog = Field<CommonDialog>(form, "owner");
+            if (dialog is FolderBrowserDialog folder) folder.SelectedPath = path;
+            else Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
+            Field<Button>(dialog, dialog is FolderBrowserDialog ? "okButton" : "openSaveButton").PerformClick();
+        }, form => form.GetType().Name == "DialogForm");
+
+        /// <summary>
+        /// Empties the program's static project list and drops the subscribers that earlier tests'
+        /// windows left on its events.
+        /// </summary>
+        public static void ResetProjectList()
+        {
+            foreach (string name in new[] { "OnIolinkProjectAddedToProjectList", "OnIolinkProjectRemovedFromProjectList" })
+                typeof(obrevex.devices.iolink.IOLinkProjectList).GetField(name, System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
+            obrevex.devices.iolink.IOLinkProjectList.listOfIolinkProjects.Clear();
         }
 
         public static object Call(object target, string method, params object[] args)

@@ -662,15 +662,15 @@ namespace obrevex.app
             //Fill the user interface of the parameter grid
             if (this.comboBoxRoleSelector.SelectedIndex == 0)
             {
-                treeListViewParameters.Roots = ((ioddModel as IOLinkDeviceDescriptionBase_t).UserInterface.BuildMenuRole(UserRole.Customer));
+                treeListViewParameters.Roots = ((ioddModel as IOLinkDeviceDescriptionBase_t).UserInterface.BuildMenuRole(UserRole.Observer));
             }
             else if (this.comboBoxRoleSelector.SelectedIndex == 1)
             {
-                treeListViewParameters.Roots = ((ioddModel as IOLinkDeviceDescriptionBase_t).UserInterface.BuildMenuRole(UserRole.Observer));
+                treeListViewParameters.Roots = ((ioddModel as IOLinkDeviceDescriptionBase_t).UserInterface.BuildMenuRole(UserRole.Maintenance));
             }
             else if (this.comboBoxRoleSelector.SelectedIndex == 2)
             {
-                treeListViewParameters.Roots = ((ioddModel as IOLinkDeviceDescriptionBase_t).UserInterface.BuildMenuRole(UserRole.Maintenance));
+                treeListViewParameters.Roots = ((ioddModel as IOLinkDeviceDescriptionBase_t).UserInterface.BuildMenuRole(UserRole.Specialist));
             }
 
             //Fill the user interface of the process data grid

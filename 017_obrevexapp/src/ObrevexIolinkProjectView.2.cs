@@ -716,8 +716,8 @@ namespace obrevex.app
                 {
                     // Icon and symbol are loaded from the description folder; a missing file is
                     // logged to the system log rather than shown to the user.
-                    pictureBoxDeviceVariantIcon.Image = System.Drawing.Image.FromFile(this.directoryName + ((TEConcept.IOLink.IODD.Types.DeviceVariant_t)(objectListViewDeviceVariants.SelectedObject)).DeviceIcon.ToString());
-                    pictureBoxDeviceVariantSymbol.Image = System.Drawing.Image.FromFile(this.directoryName + ((TEConcept.IOLink.IODD.Types.DeviceVariant_t)(objectListViewDeviceVariants.SelectedObject)).DeviceSymbol.ToString());
+                    pictureBoxDeviceVariantIcon.Image = System.Drawing.Image.FromFile((this.directoryName + ((TEConcept.IOLink.IODD.Types.DeviceVariant_t)(objectListViewDeviceVariants.SelectedObject)).DeviceIcon.ToString()).Replace('\\', Path.DirectorySeparatorChar));
+                    pictureBoxDeviceVariantSymbol.Image = System.Drawing.Image.FromFile((this.directoryName + ((TEConcept.IOLink.IODD.Types.DeviceVariant_t)(objectListViewDeviceVariants.SelectedObject)).DeviceSymbol.ToString()).Replace('\\', Path.DirectorySeparatorChar));
                 }
             }
             catch (Exception exc)

@@ -4,9 +4,9 @@
 namespace TEConcept.IOLink.IODD.Types
 {
     /// <summary>
-    /// The three role menu sets of an IODD. 017 names them in three sets of names for the same
-    /// role selector: Observer/Maintenance/Specialist, supplier/planner/operat (in the order of the
-    /// selector's items 0, 1, 2) and Customer; the other names are aliases of the first three.
+    /// The three role menu sets of an IODD. 017 names them in two sets of names for the same
+    /// role selector: Observer/Maintenance/Specialist and supplier/planner/operat (in the order of
+    /// the selector's items 0, 1, 2); the other names are aliases of the first three.
     /// </summary>
     public enum UserRole
     {
@@ -15,8 +15,7 @@ namespace TEConcept.IOLink.IODD.Types
         Specialist = 2,
         supplier = Observer,
         planner = Maintenance,
-        operat = Specialist,
-        Customer = Observer
+        operat = Specialist
     }
 
     /// <summary>Access rights of an IODD variable; R is another name of ro (declared first so

@@ -80,6 +80,24 @@ namespace lms.Tests
             return timer;
         }
 
+        /// <summary>
+        /// Answers the next modal dialog whose type is named typeName: Mono's own dialogs are internal
+        /// types (MessageBox: MessageBoxForm, its text in the field msgbox_text; file dialogs: DialogForm).
+        /// </summary>
+        public static Timer Answer(string typeName, Action<Form> answer)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == typeName);
+                if (dialog == null) return;
+                timer.Stop();
+                answer(dialog);
+            };
+            timer.Start();
+            return timer;
+        }
+
         public static object Call(object target, string method, params object[] args)
         {
             var info = target.GetType().GetMethods(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public)

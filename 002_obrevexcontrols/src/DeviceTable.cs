@@ -46,41 +46,39 @@ namespace obrevex.controls
             device.Update = (int)devRow["Update"];
             device.PowerCycle = (int)devRow["PowerCycle"];
             device.nidTelegram = (obrevex.protocol.NetIdentDefines.NID_TELEGRAM_Ttag)devRow["nidTelegram"];
-            // DataRow returns DBNull.Value, not null, for empty cells, so this check never matches
-            // and the cast below throws on an empty cell.
-            if (devRow["IP"] == null)
+            if (devRow.IsNull("IP"))
                 device.IP = "";
             else
                 device.IP = (string)devRow["IP"];
-            if (devRow["Mac"] == null)
+            if (devRow.IsNull("Mac"))
                 device.MAC = "";
             else
                 device.MAC = (string)devRow["Mac"];
-            if (devRow["Name"] == null)
+            if (devRow.IsNull("Name"))
                 device.Name = "";
             else
                 device.Name = (string)devRow["Name"];
-            if (devRow["Pn station name"] == null)
+            if (devRow.IsNull("Pn station name"))
                 device.StationName = "";
             else
                 device.StationName = (string)devRow["Pn station name"];
-            if (devRow["Serial No."] == null)
+            if (devRow.IsNull("Serial No."))
                 device.SerialNumber = "";
             else
                 device.SerialNumber = (string)devRow["Serial No."];
-            if (devRow["Production Date"] == null)
+            if (devRow.IsNull("Production Date"))
                 device.ProdDate = "";
             else
                 device.ProdDate = (string)devRow["Production Date"];
-            if (devRow["Fw No."] == null)
+            if (devRow.IsNull("Fw No."))
                 device.F_Number = "";
             else
                 device.F_Number = (string)devRow["Fw No."];
-            if (devRow["IOC FW"] == null)
+            if (devRow.IsNull("IOC FW"))
                 device.IOC_Version = "";
             else
                 device.IOC_Version = (string)devRow["IOC FW"];
-            if (devRow["Update Status"] == null)
+            if (devRow.IsNull("Update Status"))
                 device.UpdateState = "";
             else
                 device.UpdateState = (string)devRow["Update Status"];

@@ -164,6 +164,31 @@ namespace lms.Tests
         }
 
         [Fact]
+        public void DeviceTablesKeepADeviceAndGiveEmptyTextsForEmptyCells()
+        {
+            var telegram = new NetIdentDefines.NID_TELEGRAM_Ttag { ulIpAddress = 42 };
+
+            DataTable table = DeviceTable.CreateDeviceTable();
+            var device = new obrevex.controls.DeviceData { Index = 3, IP = "192.168.1.5", Name = "LioN-X", SerialNumber = "SN1", Update = 1, PowerCycle = 2, nidTelegram = telegram };
+            DeviceTable.AddDeviceClassToTable(ref table, ref device);
+            DataRow row = table.Rows[0];
+            var back = new obrevex.controls.DeviceData();
+            DeviceTable.AddTableDataToDeviceClass(ref row, ref back);
+            Assert.Equal((3, "192.168.1.5", "LioN-X", "SN1", 1, 2, 42u), (back.Index, back.IP, back.Name, back.SerialNumber, back.Update, back.PowerCycle, back.nidTelegram.ulIpAddress));
+            Assert.Equal(("", ""), (back.MAC, back.StationName));
+            Assert.True(row.IsNull("Credentials"));
+
+            DataTable table19 = fentavo.shared.controls.DeviceTable.CreateDeviceTable();
+            var device19 = new fentavo.shared.controls.DeviceData { Index = 4, IP = "192.168.1.6", Name = "LioN-P", Update = 1, PowerCycle = 2, nidTelegram = telegram };
+            fentavo.shared.controls.DeviceTable.AddDeviceClassToTable(ref table19, ref device19);
+            row = table19.Rows[0];
+            var back19 = new fentavo.shared.controls.DeviceData();
+            fentavo.shared.controls.DeviceTable.AddTableDataToDeviceClass(ref row, ref back19);
+            Assert.Equal((4, "192.168.1.6", "LioN-P", 1, 2, 42u), (back19.Index, back19.IP, back19.Name, back19.Update, back19.PowerCycle, back19.nidTelegram.ulIpAddress));
+            Assert.Equal(("", ""), (back19.MAC, back19.SerialNumber));
+        }
+
+        [Fact]
         public void TestlibCollectionShowsOneGridRowPerElement()
         {
             var collection = new TestlibTemplateCollection();

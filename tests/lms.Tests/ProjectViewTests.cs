@@ -95,17 +95,20 @@ namespace lms.Tests
                     Ui.Field<ToolStripButton>(view, "buttonReloadInterfaces").PerformClick();
                     Assert.Contains(extra, cards.Items.Cast<string>());
                     Assert.Equal(net.NicName, cards.SelectedItem);
+                    Close(view);
+
+                    // A view opened later starts on the kept card.
+                    view = Show();
+                    Assert.Equal(net.NicName, Ui.Field<ToolStripComboBox>(view, "cmbInterFaceList").SelectedItem);
+                    Close(view);
                 }
                 finally
                 {
                     MasterNetwork.Sh("ip link del " + extra + " 2>/dev/null; true");
+                    // The settings file is the test host's, shared by every run: no card stays chosen for later tests.
+                    settings["LastSelectedInterface"] = "";
+                    settings.Save();
                 }
-                Close(view);
-
-                // A view opened later starts on the kept card.
-                view = Show();
-                Assert.Equal(net.NicName, Ui.Field<ToolStripComboBox>(view, "cmbInterFaceList").SelectedItem);
-                Close(view);
             });
         }
 

@@ -103,6 +103,12 @@ namespace lms.Tests
             obrevex.devices.iolink.IOLinkProjectList.listOfIolinkProjects.Clear();
         }
 
+        /// <summary>
+        /// Answers the next modal dialog whose type is named typeName: Mono's own dialogs are internal
+        /// types (MessageBox: MessageBoxForm, its text in the field msgbox_text; file dialogs: DialogForm).
+        /// </summary>
+        public static Timer Answer(string typeName, Action<Form> answer) => Answer<Form>(answer, f => f.GetType().Name == typeName);
+
         public static object Call(object target, string method, params object[] args)
         {
             var info = target.GetType().GetMethods(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public)

@@ -41,17 +41,10 @@ namespace lms.Tests
         /// <summary>Clicks "Open IODD..." and answers Mono's file dialog with the file.</summary>
         private static void OpenIodd(ObrevexIoLinkProjectView view, string file)
         {
-            var answer = Ui.Answer("DialogForm", dialog =>
-            {
-                var controls = All(dialog).ToList();
-                controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-                controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
-            });
+            var answer = Ui.AnswerFileDialog(file);
             Ui.Field<Button>(view, "buttonOpenIODD").PerformClick();
             GC.KeepAlive(answer);
         }
-
-        private static IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 
         private static void Click(ObrevexIoLinkProjectView view, string handler, string button) => Ui.Call(view, handler, Ui.Field<Button>(view, button), EventArgs.Empty);
 

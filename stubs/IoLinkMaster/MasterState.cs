@@ -99,6 +99,12 @@ namespace IoLinkMaster
             AddString(21, 16, "SN000123", false);
             AddString(23, 64, "1.0.0", false);
             AddString(24, 32, "***", true);
+            // process data in (V_ProcessDataInput): distance 500 in bits 2..15, switch 1 (bit 0) on, switch 2 (bit 1) off
+            Parameter processDataIn = new Parameter { Index = 40, Writable = false, Length = 2, Default = new byte[] { 0x07, 0xD1 } };
+            processDataIn.Items.Add(new SubItem { Subindex = 1, BitOffset = 2, BitLength = 14 });
+            processDataIn.Items.Add(new SubItem { Subindex = 2, BitOffset = 0, BitLength = 1, IsBoolean = true });
+            processDataIn.Items.Add(new SubItem { Subindex = 3, BitOffset = 1, BitLength = 1, IsBoolean = true });
+            Add(processDataIn);
             Add(new Parameter { Index = 64, Length = 2, Min = 0, Max = 1000, Default = new byte[] { 1, 244 } });
             Add(new Parameter { Index = 65, Length = 1, Min = 0, Max = 2, Default = new byte[] { 2 } });
             Add(new Parameter { Index = 66, Length = 2, Signed = true, Min = -100, Max = 100, Default = new byte[] { 0, 0 } });

@@ -649,6 +649,8 @@ namespace obrevex.app
             // The master data is fetched for the given IP. The port list is then replaced with an
             // empty one, so ports must be added after this call.
             IolinkMaster master = new IolinkMaster().GetMasterData(ip);
+            if (master == null)
+                return null;
             master.MasterDevicePorts = new List<MasterDevicePorts>();
             // A new Guid is made on every call, so the same device found in two searches gets a
             // different UniqueId each time.

@@ -299,8 +299,8 @@ namespace obrevex.app
         /// <summary>
         /// Rebuilds the whole project tree on the UI thread through Invoke, so it can also be
         /// called from worker threads. UpdateProjectTree is true only while the rebuild runs. The
-        /// tree keeps actualPort selected, a node taken from the old tree; after Clear that node no
-        /// longer belongs to this tree.
+        /// tree keeps actualPort selected only while it belongs to this tree; a node taken from the
+        /// old tree is not selected again (Mono would raise AfterSelect for it).
         /// </summary>
         void CreateProjectTree()
         {
@@ -316,7 +316,8 @@ namespace obrevex.app
                 parent = AddMasterToNode(parent);
 
                 this.tvProject.Nodes.Add(parent);
-                this.tvProject.SelectedNode = this.actualPort;
+                if (this.actualPort.TreeView == this.tvProject)
+                    this.tvProject.SelectedNode = this.actualPort;
                 this.tvProject.ExpandAll();
                 this.tvProject.EndUpdate();
                 this.UpdateProjectTree = false;

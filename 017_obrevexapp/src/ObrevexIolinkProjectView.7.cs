@@ -857,7 +857,11 @@ namespace obrevex.app
                 // rebuilt tree. The tab handler then runs last so the port panel reflects the
                 // newly read configuration.
                 CreateProjectTree();
+                // The selectors are set from the configuration just read, so comboBoxConfig's
+                // change handler must not send them back to the master as a new configuration.
+                UpdateProjectTree = true;
                 InitGraphicalMasterViewWithData();
+                UpdateProjectTree = false;
                 tabControlPort_SelectedIndexChanged(tabControlPort, EventArgs.Empty);
 
 

@@ -90,7 +90,7 @@ namespace lms.Tests
                 {
                     d.UserName = MasterNetwork.User;
                     d.Password = "wrong";
-                    box = Ui.Answer<Form>(f => { message = Ui.Field<string>(f, "msgbox_text"); f.Close(); });
+                    box = Ui.AnswerMessageBox(m => message = m);
                     d.DialogResult = DialogResult.OK;
                 });
                 Assert.False(master.SetMasterCredentials());

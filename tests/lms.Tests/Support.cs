@@ -64,14 +64,14 @@ namespace lms.Tests
         }
 
         /// <summary>
-        /// Answers the next modal dialog of type T that opens while the returned timer runs.
+        /// Answers the next modal dialog of type T (and which, if given) that opens while the returned timer runs.
         /// </summary>
-        public static Timer Answer<T>(Action<T> answer) where T : Form
+        public static Timer Answer<T>(Action<T> answer, Func<T, bool> which = null) where T : Form
         {
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                var dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                var dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (which == null || which(f)));
                 if (dialog == null) return;
                 timer.Stop();
                 answer(dialog);
@@ -79,6 +79,10 @@ namespace lms.Tests
             timer.Start();
             return timer;
         }
+
+        /// <summary>Answers the next MessageBox (under Mono a MessageBoxForm): hands on its text and closes it.</summary>
+        public static Timer AnswerMessageBox(Action<string> text) =>
+            Answer<Form>(f => { text(Field<string>(f, "msgbox_text")); f.Close(); }, f => f.GetType().Name == "MessageBoxForm");
 
         public static object Call(object target, string method, params object[] args)
         {

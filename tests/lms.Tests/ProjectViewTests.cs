@@ -67,8 +67,7 @@ namespace lms.Tests
         [Fact]
         public void NetworkCardChoiceIsKeptAndReloadListsNewCardsKeepingIt()
         {
-            var settings = (System.Configuration.ApplicationSettingsBase)typeof(ObrevexIoLinkProjectView).Assembly
-                .GetType("obrevex.app.Properties.Settings").GetProperty("Default").GetValue(null);
+            var settings = IoddFinderService.Settings;
             string extra = "lms" + MasterNetwork.Net + "c";
             Ui.Run(() =>
             {

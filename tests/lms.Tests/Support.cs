@@ -64,7 +64,7 @@ namespace lms.Tests
         }
 
         /// <summary>
-        /// Answers the next modal dialog of type T that opens while the returned timer runs.
+        /// Answers the next modal dialog of type T (and which, if given) that opens while the returned timer runs.
         /// </summary>
         public static Timer Answer<T>(Action<T> answer, Func<T, bool> which = null) where T : Form
         {
@@ -108,6 +108,10 @@ namespace lms.Tests
         /// types (MessageBox: MessageBoxForm, its text in the field msgbox_text; file dialogs: DialogForm).
         /// </summary>
         public static Timer Answer(string typeName, Action<Form> answer) => Answer<Form>(answer, f => f.GetType().Name == typeName);
+
+        /// <summary>Answers the next MessageBox (under Mono a MessageBoxForm): hands on its text and closes it.</summary>
+        public static Timer AnswerMessageBox(Action<string> text) =>
+            Answer<Form>(f => { text(Field<string>(f, "msgbox_text")); f.Close(); }, f => f.GetType().Name == "MessageBoxForm");
 
         public static object Call(object target, string method, params object[] args)
         {
@@ -239,14 +243,16 @@ namespace lms.Tests
             Setting = Url;
         }
 
-        /// <summary>The program's (internal) IoddFinderUrl setting.</summary>
+        /// <summary>The program's settings (an internal class of lms).</summary>
+        public static System.Configuration.ApplicationSettingsBase Settings =>
+            (System.Configuration.ApplicationSettingsBase)typeof(obrevex.app.ObrevexIoLinkProjectView).Assembly.GetType("obrevex.app.Properties.Settings").GetProperty("Default").GetValue(null);
+
+        /// <summary>The program's IoddFinderUrl setting.</summary>
         public static string Setting
         {
-            get => (string)Property.GetValue(Property.DeclaringType.GetProperty("Default").GetValue(null));
-            set => Property.SetValue(Property.DeclaringType.GetProperty("Default").GetValue(null), value);
+            get => (string)Settings["IoddFinderUrl"];
+            set => Settings["IoddFinderUrl"] = value;
         }
-
-        private static System.Reflection.PropertyInfo Property => typeof(obrevex.app.ObrevexIoLinkProjectView).Assembly.GetType("obrevex.app.Properties.Settings").GetProperty("IoddFinderUrl");
 
         public void Dispose()
         {

@@ -24,15 +24,12 @@ namespace obrevex.app.Properties {
             }
         }
         
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("https://ioddfinder.io-link.com/api/")]
         public string IoddFinderUrl {
             get {
                 return ((string)(this["IoddFinderUrl"]));
-            }
-            set {
-                this["IoddFinderUrl"] = value;
             }
         }
     }

@@ -84,13 +84,18 @@ namespace lms.Tests
         /// Answers the next file or folder dialog: Mono shows a CommonDialog in an internal
         /// DialogForm; the path is typed into its file name box (or set as the folder) and OK clicked.
         /// </summary>
-        public static Timer AnswerFileDialog(string path) => Answer<Form>(form =>
+        public static Timer AnswerFileDialog(string path)
         {
-            var dialog = Field<CommonDialog>(form, "owner");
-            if (dialog is FolderBrowserDialog folder) folder.SelectedPath = path;
-            else Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
-            Field<Button>(dialog, dialog is FolderBrowserDialog ? "okButton" : "openSaveButton").PerformClick();
-        }, form => form.GetType().Name == "DialogForm");
+            // Mono's file dialog opens on the desktop folder and stops with a message box where it is missing.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
+            return Answer<Form>(form =>
+            {
+                var dialog = Field<CommonDialog>(form, "owner");
+                if (dialog is FolderBrowserDialog folder) folder.SelectedPath = path;
+                else Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
+                Field<Button>(dialog, dialog is FolderBrowserDialog ? "okButton" : "openSaveButton").PerformClick();
+            }, form => form.GetType().Name == "DialogForm");
+        }
 
         /// <summary>
         /// Empties the program's static project list and drops the subscribers that earlier tests'

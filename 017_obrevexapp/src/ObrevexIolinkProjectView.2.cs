@@ -183,11 +183,10 @@ namespace obrevex.app
 
                                         masterPorts.PortConfig.IoLinkDevice.MasterUniqueId = ioLinkMaster.UniqueId;
                                         masterPorts.PortConfig.IoLinkDevice.PortUniqueId = masterPorts.PortConfig.UniqueId;
-                                        // GetIoddOnline returns null on any failed lookup, and the
-                                        // next line then dereferences the result, so a sensor
-                                        // missing from the catalogue ends the scan with an
-                                        // exception on this thread.
-                                        masterPorts.PortConfig.IoLinkDevice = GetIoddOnline(masterPorts.PortConfig.IoLinkDevice);
+                                        // GetIoddOnline returns null on any failed lookup; the
+                                        // device then keeps its identification without a
+                                        // description, and the scan goes on.
+                                        masterPorts.PortConfig.IoLinkDevice = GetIoddOnline(masterPorts.PortConfig.IoLinkDevice) ?? masterPorts.PortConfig.IoLinkDevice;
                                         masterPorts.PortConfig.IoLinkDevice.treeListViewParameters = new TreeListView();
                                         masterPorts.PortConfig.IoLinkDevice.treeListViewProcessData = new TreeListView();
                                         masterPorts.PortConfig.IoLinkDevice.treeListViewProcessDataOut = new TreeListView();

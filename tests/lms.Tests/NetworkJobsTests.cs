@@ -118,6 +118,13 @@ namespace lms.Tests
                 Assert.Equal("EXM-800", tree.Nodes[0].Nodes[0].Text);
                 Assert.Equal(net.MasterIp, Ui.Field<TextBox>(view, "txtIp").Text);
                 Assert.Equal("IO-Link", Ui.Field<ComboBox>(view, "comboBoxConfigX1A").SelectedItem);
+
+                // With the IODDfinder out of reach the master is still found, its device without a description.
+                string url = IoddFinderService.Setting;
+                IoddFinderService.Setting = "http://127.0.0.1:1/api/";
+                try { Search(view, net.NicName); }
+                finally { IoddFinderService.Setting = url; }
+                Assert.Equal("EXD-100", view.IOLinkProject.ProjectMasterList.Single().MasterDevicePorts[0].PortConfig.IoLinkDevice.ProductId);
                 Close(view);
             });
         }

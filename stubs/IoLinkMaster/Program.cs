@@ -2,11 +2,11 @@
 // the netIdent search that 006 NetIdentFunction sends and serves the REST paths under
 // http://{ip}/iolink/v1/ that 003, 006 and 017 call. It keeps what is written until it ends.
 //
-//   mono IoLinkMaster.exe --ip ADDRESS [--http-port 80] [--mac 02:4C:4D:53:00:01]
-//                         [--name EXM-800] [--user admin] [--password private]
+//   mono IoLinkMaster.exe --ip ADDRESS
 //
-// --ip is the only address it binds to (HTTP on --http-port, netIdent UDP on port 25383 of the
-// same address and of its subnet's broadcast address). Use a loopback address or the address of a
+// --ip is the only address it binds to (HTTP on port 80, netIdent UDP on port 25383 of the same
+// address and of its subnet's broadcast address). MAC 02:4C:4D:53:00:01, name EXM-800, login
+// admin / private. Use a loopback address or the address of a
 // veth card in a network namespace made for the run, never the machine's own network card.
 //
 // netIdent (UDP port 25383), the request the program sends to the subnet broadcast address:
@@ -17,7 +17,6 @@
 namespace IoLinkMaster
 {
     using System;
-    using System.Globalization;
     using System.Net;
     using System.Net.NetworkInformation;
     using System.Net.Sockets;
@@ -30,36 +29,16 @@ namespace IoLinkMaster
 
         public static int Main(string[] args)
         {
-            string ip = null;
-            int httpPort = 80;
-            string mac = "02:4C:4D:53:00:01";
-            string name = "EXM-800";
-            string user = "admin";
-            string password = "private";
+            const int httpPort = 80;
+            byte[] macBytes = { 0x02, 0x4C, 0x4D, 0x53, 0x00, 0x01 };
+            const string name = "EXM-800";
+            const string user = "admin";
+            const string password = "private";
 
-            for (int i = 0; i < args.Length; i++)
-            {
-                string value = i + 1 < args.Length ? args[i + 1] : null;
-                switch (args[i])
-                {
-                    case "--ip": ip = value; i++; break;
-                    case "--http-port": httpPort = int.Parse(value, CultureInfo.InvariantCulture); i++; break;
-                    case "--mac": mac = value; i++; break;
-                    case "--name": name = value; i++; break;
-                    case "--user": user = value; i++; break;
-                    case "--password": password = value; i++; break;
-                    default:
-                        Console.Error.WriteLine("unknown option " + args[i]);
-                        return Usage();
-                }
-            }
+            string ip = args.Length == 2 && args[0] == "--ip" ? args[1] : null;
 
             IPAddress address;
             if (ip == null || !IPAddress.TryParse(ip, out address) || address.AddressFamily != AddressFamily.InterNetwork)
-                return Usage();
-
-            byte[] macBytes = ParseMac(mac);
-            if (macBytes == null)
                 return Usage();
 
             MasterState state = new MasterState();
@@ -78,27 +57,8 @@ namespace IoLinkMaster
 
         static int Usage()
         {
-            Console.Error.WriteLine("usage: mono IoLinkMaster.exe --ip ADDRESS [--http-port 80] [--mac 02:4C:4D:53:00:01] [--name EXM-800] [--user admin] [--password private]");
+            Console.Error.WriteLine("usage: mono IoLinkMaster.exe --ip ADDRESS");
             return 2;
-        }
-
-        /// <summary>
-        /// "02:4C:4D:53:00:01", "02-4C-4D-53-00-01" or "024C4D530001"; null when not a MAC.
-        /// </summary>
-        static byte[] ParseMac(string text)
-        {
-            if (text == null)
-                return null;
-            string hex = text.Replace(":", "").Replace("-", "");
-            if (hex.Length != 12)
-                return null;
-            byte[] bytes = new byte[6];
-            for (int i = 0; i < 6; i++)
-            {
-                if (!byte.TryParse(hex.Substring(i * 2, 2), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out bytes[i]))
-                    return null;
-            }
-            return bytes;
         }
 
         /// <summary>

@@ -1,6 +1,6 @@
 // Stand-in for the BrightIdeasSoftware ObjectListView library: only the members this program calls
 // (017 project view, 003 IolinkDevice) and the usual designer surface, built on WinForms ListView.
-// Rows are plain ListView items (VirtualMode is only remembered), one per model object; the cell
+// Rows are plain ListView items, one per model object; the cell
 // texts come from each column's AspectGetter or AspectName.
 using System;
 using System.Collections;
@@ -35,8 +35,6 @@ namespace BrightIdeasSoftware
         public AspectGetterDelegate AspectGetter { get; set; }
         public AspectPutterDelegate AspectPutter { get; set; }
         public bool IsEditable { get; set; }
-        /// <summary>The column takes the width the other columns leave free.</summary>
-        public bool FillsFreeSpace { get; set; }
 
         internal bool CanPut
         {
@@ -137,7 +135,7 @@ namespace BrightIdeasSoftware
 
     /// <summary>
     /// Raised when a cell edit starts (the handler may replace Control or set Cancel) and when it
-    /// ends (the handler may read Control or NewValue and set Cancel to stop the AspectPutter).
+    /// ends (the handler may read Control and set Cancel to stop the AspectPutter).
     /// </summary>
     public class CellEditEventArgs : EventArgs
     {
@@ -155,8 +153,6 @@ namespace BrightIdeasSoftware
         public object RowObject { get { return ListViewItem.RowObject; } }
         /// <summary>The cell value when the edit started.</summary>
         public object Value { get; private set; }
-        /// <summary>The edited value (the editor's text) when the edit ends.</summary>
-        public object NewValue { get; set; }
         public Rectangle CellBounds { get; private set; }
         public Control Control { get; set; }
         public bool Cancel { get; set; }
@@ -194,10 +190,6 @@ namespace BrightIdeasSoftware
 
         public List<OLVColumn> AllColumns { get; private set; }
         public CellEditActivateMode CellEditActivation { get; set; }
-        /// <summary>Only remembered: the rows are always real ListView items.</summary>
-        public new bool VirtualMode { get; set; }
-        /// <summary>Only remembered: the ListView draws the rows itself.</summary>
-        public new bool OwnerDraw { get; set; }
         public bool UseCellFormatEvents { get; set; }
         public CellToolTipGetterDelegate CellToolTipGetter { get; set; }
 
@@ -302,7 +294,6 @@ namespace BrightIdeasSoftware
                 if (selected.Contains(item.RowObject))
                     item.Selected = true;
             EndUpdate();
-            ResizeFreeSpaceColumns();
         }
 
         /// <summary>Shows the current values of the row's model again.</summary>
@@ -404,12 +395,11 @@ namespace BrightIdeasSoftware
             // Moving the focus first lets the editor's own LostFocus handlers run before the end.
             if (editor.ContainsFocus)
                 Focus();
-            e.NewValue = editor.Text;
             e.Cancel = cancel;
             if (CellEditFinished != null)
                 CellEditFinished(this, e);
             if (!e.Cancel)
-                e.Column.PutValue(e.RowObject, e.NewValue);
+                e.Column.PutValue(e.RowObject, editor.Text);
             editor.KeyDown -= Editor_KeyDown;
             editor.LostFocus -= Editor_LostFocus;
             Controls.Remove(editor);
@@ -557,42 +547,12 @@ namespace BrightIdeasSoftware
                 toolTip.Hide(this);
         }
 
-        protected override void OnResize(EventArgs e)
-        {
-            base.OnResize(e);
-            ResizeFreeSpaceColumns();
-        }
-
-        private void ResizeFreeSpaceColumns()
-        {
-            int fixedWidth = 0;
-            int fillers = 0;
-            foreach (ColumnHeader column in Columns)
-            {
-                OLVColumn olvColumn = column as OLVColumn;
-                if (olvColumn != null && olvColumn.FillsFreeSpace)
-                    fillers++;
-                else
-                    fixedWidth += column.Width;
-            }
-            if (fillers == 0)
-                return;
-            int width = Math.Max(30, (ClientSize.Width - fixedWidth - 4) / fillers);
-            foreach (ColumnHeader column in Columns)
-            {
-                OLVColumn olvColumn = column as OLVColumn;
-                if (olvColumn != null && olvColumn.FillsFreeSpace && column.Width != width)
-                    column.Width = width;
-            }
-        }
-
         void ISupportInitialize.BeginInit()
         {
         }
 
         void ISupportInitialize.EndInit()
         {
-            ResizeFreeSpaceColumns();
         }
 
         protected override void Dispose(bool disposing)

@@ -460,11 +460,12 @@ namespace TEConcept.IOLink.IODD.Models
         }
     }
 
-    public class RecordItemModel_t : AbstractParameterBase_t
+    /// <summary>One item (subindex) of a record or array variable.</summary>
+    public abstract class ItemModelBase_t : AbstractParameterBase_t
     {
-        private readonly Variable_t variable;
+        protected readonly Variable_t variable;
 
-        internal RecordItemModel_t(Variable_t variable, DataValue_t item, DisplayFormat_t format, Access access)
+        internal ItemModelBase_t(Variable_t variable, DataValue_t item, DisplayFormat_t format, Access access)
             : base(variable, item, format, access)
         {
             this.variable = variable;
@@ -478,6 +479,14 @@ namespace TEConcept.IOLink.IODD.Models
         public byte Subindex
         {
             get { return Item.Subindex; }
+        }
+    }
+
+    public class RecordItemModel_t : ItemModelBase_t
+    {
+        internal RecordItemModel_t(Variable_t variable, DataValue_t item, DisplayFormat_t format, Access access)
+            : base(variable, item, format, access)
+        {
         }
 
         public override string GetName()
@@ -486,24 +495,11 @@ namespace TEConcept.IOLink.IODD.Models
         }
     }
 
-    public class ArrayItemModel_t : AbstractParameterBase_t
+    public class ArrayItemModel_t : ItemModelBase_t
     {
-        private readonly Variable_t variable;
-
         internal ArrayItemModel_t(Variable_t variable, DataValue_t item, DisplayFormat_t format, Access access)
             : base(variable, item, format, access)
         {
-            this.variable = variable;
-        }
-
-        public ushort Index
-        {
-            get { return variable.Index; }
-        }
-
-        public byte Subindex
-        {
-            get { return Item.Subindex; }
         }
 
         public override string GetName()

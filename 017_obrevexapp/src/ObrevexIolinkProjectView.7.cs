@@ -823,8 +823,11 @@ namespace obrevex.app
                         this.Cursor = Cursors.Default;
                         return;
                     }
-                    ioLinkProject.ProjectMasterList[SelectedMasterIndex].MasterDevicePorts[portIndex].PortConfig.IoLinkDevice =
-                        GetIoddOnline(ioLinkProject.ProjectMasterList[SelectedMasterIndex].MasterDevicePorts[portIndex].PortConfig.IoLinkDevice);
+                    // A port with nothing plugged in has no identification, so there is no
+                    // device to look up.
+                    if (ioLinkProject.ProjectMasterList[SelectedMasterIndex].MasterDevicePorts[portIndex].PortConfig.IoLinkDevice != null)
+                        ioLinkProject.ProjectMasterList[SelectedMasterIndex].MasterDevicePorts[portIndex].PortConfig.IoLinkDevice =
+                            GetIoddOnline(ioLinkProject.ProjectMasterList[SelectedMasterIndex].MasterDevicePorts[portIndex].PortConfig.IoLinkDevice);
 
                     // Process IODD data
                     if

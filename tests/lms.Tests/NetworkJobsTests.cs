@@ -169,6 +169,19 @@ namespace lms.Tests
                 }
                 finally { WritePort(3, "DIGITAL_INPUT", "DIGITAL_INPUT"); }
 
+                // An IO-Link port with nothing plugged in: the master has no identification for it.
+                Select(view, "portnode_2");
+                WritePort(2, "IOLINK_AUTOSTART", "DIGITAL_INPUT");
+                try
+                {
+                    Click(view, "button4");
+                    Assert.Equal("IO-Link", Ui.Field<ComboBox>(view, "comboBoxConfigX2A").SelectedItem);
+                    Assert.Equal("Get configuration finished...", log.Last().Item1);
+                    Select(view, "portnode_2");
+                    Assert.Equal(2, Ui.Field<TabControl>(view, "tabControlPort").SelectedIndex);
+                }
+                finally { WritePort(2, "DIGITAL_INPUT", "DIGITAL_INPUT"); }
+
                 Select(view, "portnode_1");
                 Click(view, "button2");
                 Assert.Equal("DEVICE_ONLINE", Ui.Field<TextBox>(view, "txtStateX1A").Text);

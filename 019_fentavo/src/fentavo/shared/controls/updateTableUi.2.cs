@@ -307,10 +307,9 @@ namespace fentavo.shared.controls
                     MyDevices[row].FwVersionWanted = JsonGlobalInfo.Versions.Where(x => x.EthernetIp == version).First();
                 else
                     MyDevices[row].FwVersionWanted = JsonGlobalInfo.Versions.Where(x => x.Ethercat == version).First();
-                // CompareTo runs before the null check on CurrentSwVersion below, so that check
-                // can never reach its NoUpdate branch with a null version; the comparison has
-                // already been made.
-                var result = MyDevices[row].CurrentSwVersion.CompareTo(MyDevices[row].FwVersionWanted);
+                // A device with no current version gets no comparison result; the null check below
+                // then gives it NoUpdate.
+                var result = MyDevices[row].CurrentSwVersion?.CompareTo(MyDevices[row].FwVersionWanted);
 
                 var updateAction = MyDevices[row].UpdateAction;
                 if (MyDevices[row].CurrentSwVersion != null)

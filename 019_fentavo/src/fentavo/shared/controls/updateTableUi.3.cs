@@ -359,8 +359,8 @@ namespace fentavo.shared.controls
                 var result = HttpFunction.HttpRequest(ref httpSystemInfo);
 
                 // On a non-zero result the same GET is rebuilt and sent once more. The row is
-                // dropped only when the second attempt does not return 401, so an Unauthorized
-                // answer still falls through to read whatever response the retry left.
+                // dropped only when the second attempt neither succeeds nor returns 401, so an
+                // Unauthorized answer still falls through to read whatever response the retry left.
                 if (result != 0)
                 {
                     httpSystemInfo = new HttpSendDataReq
@@ -372,7 +372,7 @@ namespace fentavo.shared.controls
                     };
 
                     uint s = HttpFunction.HttpRequest(ref httpSystemInfo);
-                    if (s != (uint) System.Net.HttpStatusCode.Unauthorized)
+                    if (s != 0 && s != (uint) System.Net.HttpStatusCode.Unauthorized)
                     {
                         MyDevices[i].UpdateAction = UpdateActions.NoUpdate;
                         continue;

@@ -615,14 +615,17 @@ namespace fentavo.shared.controls
             {
                 DataGridViewCellStyle style = new DataGridViewCellStyle();
                 rtfDescription.Text = rm.GetString("26");
-                this.dgDeviceData.Rows[idx].Cells["Update action"].Value = rm.GetString("92");
-                // The IOC path marks the row at 90% and always flags a restart, even when no
-                // "iofw" entry was uploaded.
-                deviceTable.Rows[idx]["Update Status"] = "90%";
-                MyDevices[idx].RestartRequired = true;
-                style.BackColor = Color.Orange;
-                this.dgDeviceData.Rows[idx].Cells["Update Status"].Style = style;
-                this.dgDeviceData.Rows[idx].Cells["Update Status"].Style = style;
+                // A row whose IOC update finished marks itself at 90% and always flags a restart,
+                // even when no "iofw" entry was uploaded. A failed row keeps its error status.
+                if (MyDevices[idx].UpdateAction == UpdateActions.UpdateDone)
+                {
+                    this.dgDeviceData.Rows[idx].Cells["Update action"].Value = rm.GetString("92");
+                    deviceTable.Rows[idx]["Update Status"] = "90%";
+                    MyDevices[idx].RestartRequired = true;
+                    style.BackColor = Color.Orange;
+                    this.dgDeviceData.Rows[idx].Cells["Update Status"].Style = style;
+                    this.dgDeviceData.Rows[idx].Cells["Update Status"].Style = style;
+                }
                 lock (dataGridUiLock)
                 {
                     this.dgDeviceData.DataSource = this.deviceTable;

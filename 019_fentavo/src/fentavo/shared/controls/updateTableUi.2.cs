@@ -687,19 +687,20 @@ namespace fentavo.shared.controls
 
             var startTokens = startIp.Split('.').Select(x => int.Parse(x)).ToArray();
             var endTokens = endIp.Split('.').Select(x => int.Parse(x)).ToArray();
+            long startValue = ((long)startTokens[0] << 24) + (startTokens[1] << 16) + (startTokens[2] << 8) + startTokens[3];
+            long endValue = ((long)endTokens[0] << 24) + (endTokens[1] << 16) + (endTokens[2] << 8) + endTokens[3];
 
-            for (int firstToken = startTokens[0]; firstToken <= endTokens[0]; firstToken++)
-                for (int secondToken = startTokens[1]; secondToken <= endTokens[1]; secondToken++)
-                    for (int thirdToken = startTokens[2]; thirdToken <= endTokens[2]; thirdToken++)
-                        for (int fourthToken = startTokens[3]; fourthToken <= endTokens[3]; fourthToken++)
-                        {
-                            var ip = string.Format("{0}.{1}.{2}.{3}", firstToken, secondToken, thirdToken, fourthToken);
-                            uint val = BitConverter.ToUInt32(IPAddress.Parse(ip).GetAddressBytes(), 0);
-                            // Forbidden entries may be given either as dotted text or as the same
-                            // integer rendered as a decimal string; both forms are checked.
-                            if (!forbiddenIpList.Contains(ip) && !forbiddenIpList.Contains(val.ToString()))
-                                list.Add(val);
-                        }
+            // The address is counted as one number, so a later octet carries into the one before
+            // it and a range across a subnet boundary (10.0.0.250 to 10.0.1.5) lists every address.
+            for (long value = startValue; value <= endValue; value++)
+            {
+                var ip = string.Format("{0}.{1}.{2}.{3}", value >> 24, (value >> 16) & 255, (value >> 8) & 255, value & 255);
+                uint val = BitConverter.ToUInt32(IPAddress.Parse(ip).GetAddressBytes(), 0);
+                // Forbidden entries may be given either as dotted text or as the same
+                // integer rendered as a decimal string; both forms are checked.
+                if (!forbiddenIpList.Contains(ip) && !forbiddenIpList.Contains(val.ToString()))
+                    list.Add(val);
+            }
 
             return list;
         }

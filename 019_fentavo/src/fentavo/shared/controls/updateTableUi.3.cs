@@ -307,9 +307,9 @@ namespace fentavo.shared.controls
 
                     string findme = "C_FWUP_TARGET";
                     // The value is taken to start two characters after the marker and run to the
-                    // next double quote; if the marker is missing, IndexOf gives -1 and the start
-                    // lands at the marker length plus one, so the result is unrelated text or an
-                    // exception.
+                    // next double quote; a page without the marker gives no device type.
+                    if (content.IndexOf(findme) < 0)
+                        return null;
                     var startPos = content.IndexOf(findme) + findme.Length + 2;
                     var lenToEnd = content.Substring(startPos).IndexOf('"');
                     var searchResult = content.Substring(startPos, lenToEnd);

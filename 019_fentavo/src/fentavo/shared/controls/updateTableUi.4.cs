@@ -285,7 +285,8 @@ namespace fentavo.shared.controls
         {
             FolderBrowserDialog fbd = new FolderBrowserDialog();
             fbd.Description = rm.GetString("45");
-            fbd.ShowDialog();
+            if (fbd.ShowDialog() != DialogResult.OK)
+                return;
 
             // The log box lives outside this control, so the search starts two levels up and
             // matches by the name "richTextBox1".

@@ -53,6 +53,7 @@ namespace obrevex.shared.controls.udt
                 else
                 {
                     MessageBox.Show(updateTableUi.rm.GetString("69"));
+                    return;
                 }
             }
             m_device.OnDcpMessage += m_device_OnDcpMessage;
@@ -72,9 +73,9 @@ namespace obrevex.shared.controls.udt
             {
                 string src = sender.Source.ToString();
 
-                // Only devices in the given list are recorded. The MAC text must match the form
-                // produced by sender.Source.ToString().
-                if (macs.Contains(src))
+                // Only devices in the given list are recorded; with no list, none is. The MAC text
+                // must match the form produced by sender.Source.ToString().
+                if (macs != null && macs.Contains(src))
                 {
                     if (m_device_infos.ContainsKey(src))
                         m_device_infos.Remove(src);

@@ -39,6 +39,9 @@ namespace fentavo.shared.controls
             dgDeviceData.Columns["nidTelegram"].Visible = false;
             dgDeviceData.Columns["PowerCycle"].Visible = false;
             dgDeviceData.Columns["Update"].Visible = false;
+            // The hidden bound column gives up the name, so "Update" finds the checkbox column
+            // added below; it stays bound to the table's "Update" field.
+            dgDeviceData.Columns["Update"].Name = "Update value";
             dgDeviceData.Columns["Pn station name"].Visible = protocol == Protocol.IndustrialProtocol.Profinet;
 
             var col8 = new DataGridViewTextBoxColumn()

@@ -397,8 +397,8 @@ namespace fentavo.shared.controls
 
                     // A first byte below the ASCII digit '0' is treated as a leading non-digit
                     // prefix and dropped, so the version compares as bare digits. An empty trimmed
-                    // value makes asciiValues empty and this index throws.
-                    if (asciiValues[0] < '0')
+                    // value has no first byte and is kept as it is.
+                    if (asciiValues.Length > 0 && asciiValues[0] < '0')
                     {
                         var notoft = new byte[asciiValues.Length - 1];
                         Array.Copy(asciiValues, 1, notoft, 0, notoft.Length);

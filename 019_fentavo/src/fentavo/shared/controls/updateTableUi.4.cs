@@ -371,8 +371,10 @@ namespace fentavo.shared.controls
                         Directory.CreateDirectory(pathZip);
 
                     // ExtractToDirectory throws if a file it extracts already exists in the target
-                    // folder. The folder is deleted at the end so the next import starts with it
-                    // empty.
+                    // folder. The folder is deleted at the end, and one left by an import that
+                    // failed part way is deleted here, so every import starts with it empty.
+                    if (Directory.Exists(unzip))
+                        Directory.Delete(unzip, true);
                     ZipFile.ExtractToDirectory(zip, unzip);
                     string file;
                     var files = Directory.GetFiles(unzip);

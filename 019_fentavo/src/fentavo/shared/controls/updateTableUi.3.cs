@@ -219,8 +219,8 @@ namespace fentavo.shared.controls
 
         private void btnSearch_Click(object sender, EventArgs e)
         {
-            // The cursor is hidden for the whole scan and shown again only in
-            // HttpReadSystemInfo_RunWorkerCompleted.
+            // The cursor is hidden for the whole scan and shown again in
+            // HttpReadSystemInfo_RunWorkerCompleted, or by an early return of SearchDevices.
             Cursor.Hide();
             SearchDevices();
         }
@@ -243,12 +243,15 @@ namespace fentavo.shared.controls
 
             dgDeviceData.Columns["Update Status"].HeaderText = rm.GetString("16");
 
-            // The early returns re-enable the tool strip, but the other controls disabled above
-            // stay disabled.
+            // The early returns re-enable the tool strip and the controls disabled above, and show
+            // the cursor that the Search click hid.
             if (protocol == UpdateToolJsonFileUtils.Protocol.IndustrialProtocol.unknown)
             {
                 MessageBox.Show(rm.GetString("72"));
                 toolStrip1.Enabled = true;
+                profinet.Enabled = ethernetip.Enabled = ethercat.Enabled = btnExport.Enabled = btnDownload.Enabled =
+                    cmbInterface.Enabled = cmbIpSelection.Enabled = true;
+                Cursor.Show();
                 return;
             }
 
@@ -256,6 +259,9 @@ namespace fentavo.shared.controls
             {
                 MessageBox.Show(rm.GetString("73"));
                 toolStrip1.Enabled = true;
+                profinet.Enabled = ethernetip.Enabled = ethercat.Enabled = btnExport.Enabled = btnDownload.Enabled =
+                    cmbInterface.Enabled = cmbIpSelection.Enabled = true;
+                Cursor.Show();
                 return;
             }
 

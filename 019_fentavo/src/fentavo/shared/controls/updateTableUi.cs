@@ -197,9 +197,12 @@ namespace fentavo.shared.controls
                         MsgColor = Color.Red
                     };
                     FentavoEventHandler.UpdateToolLogEntryEvent(logData, new EventArgs());
-                    DataGridViewCellStyle style = new DataGridViewCellStyle { BackColor = Color.Red };
-                    this.dgDeviceData.Rows[idx].Cells["Update Status"].Style = style;
-                    this.deviceTable.Rows[idx]["Update Status"] = rm.GetString("87");
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        DataGridViewCellStyle style = new DataGridViewCellStyle { BackColor = Color.Red };
+                        this.dgDeviceData.Rows[idx].Cells["Update Status"].Style = style;
+                        this.deviceTable.Rows[idx]["Update Status"] = rm.GetString("87");
+                    });
                 }
                 else
                 {
@@ -220,9 +223,12 @@ namespace fentavo.shared.controls
                             MsgColor = Color.Red
                         };
                         FentavoEventHandler.UpdateToolLogEntryEvent(logData, new EventArgs());
-                        DataGridViewCellStyle style = new DataGridViewCellStyle { BackColor = Color.Red };
-                        this.dgDeviceData.Rows[idx].Cells["Update Status"].Style = style;
-                        this.deviceTable.Rows[idx]["Update Status"] = rm.GetString("87");
+                        this.Invoke((MethodInvoker)delegate
+                        {
+                            DataGridViewCellStyle style = new DataGridViewCellStyle { BackColor = Color.Red };
+                            this.dgDeviceData.Rows[idx].Cells["Update Status"].Style = style;
+                            this.deviceTable.Rows[idx]["Update Status"] = rm.GetString("87");
+                        });
                     }
                     else
                     {
@@ -255,9 +261,12 @@ namespace fentavo.shared.controls
                                     MsgColor = Color.OrangeRed
                                 };
                                 FentavoEventHandler.UpdateToolLogEntryEvent(logData, new EventArgs());
-                                DataGridViewCellStyle style = new DataGridViewCellStyle { BackColor = Color.PaleVioletRed };
-                                this.dgDeviceData.Rows[idx].Cells["Update Status"].Style = style;
-                                this.deviceTable.Rows[idx]["Update Status"] = "Update refused";
+                                this.Invoke((MethodInvoker)delegate
+                                {
+                                    DataGridViewCellStyle style = new DataGridViewCellStyle { BackColor = Color.PaleVioletRed };
+                                    this.dgDeviceData.Rows[idx].Cells["Update Status"].Style = style;
+                                    this.deviceTable.Rows[idx]["Update Status"] = "Update refused";
+                                });
                             }
                         }
 
@@ -332,9 +341,12 @@ namespace fentavo.shared.controls
                     MsgColor = Color.Red
                 };
                 FentavoEventHandler.UpdateToolLogEntryEvent(logData, new EventArgs());
-                DataGridViewCellStyle style = new DataGridViewCellStyle { BackColor = Color.Red };
-                this.dgDeviceData.Rows[idx].Cells["Update Status"].Style = style;
-                this.deviceTable.Rows[idx]["Update Status"] = rm.GetString("90");
+                this.Invoke((MethodInvoker)delegate
+                {
+                    DataGridViewCellStyle style = new DataGridViewCellStyle { BackColor = Color.Red };
+                    this.dgDeviceData.Rows[idx].Cells["Update Status"].Style = style;
+                    this.deviceTable.Rows[idx]["Update Status"] = rm.GetString("90");
+                });
             }
 
             // The index is returned even after a caught exception, so the completion handler still
@@ -489,9 +501,12 @@ namespace fentavo.shared.controls
                         MsgColor = Color.Red
                     };
                     FentavoEventHandler.UpdateToolLogEntryEvent(logData, new EventArgs());
-                    DataGridViewCellStyle style = new DataGridViewCellStyle { BackColor = Color.Red };
-                    this.dgDeviceData.Rows[idx].Cells["Update Status"].Style = style;
-                    this.deviceTable.Rows[idx]["Update Status"] = rm.GetString("87");
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        DataGridViewCellStyle style = new DataGridViewCellStyle { BackColor = Color.Red };
+                        this.dgDeviceData.Rows[idx].Cells["Update Status"].Style = style;
+                        this.deviceTable.Rows[idx]["Update Status"] = rm.GetString("87");
+                    });
                 }
                 else
                 {
@@ -510,9 +525,12 @@ namespace fentavo.shared.controls
                             MsgColor = Color.Red
                         };
                         FentavoEventHandler.UpdateToolLogEntryEvent(logData, new EventArgs());
-                        DataGridViewCellStyle style = new DataGridViewCellStyle { BackColor = Color.Red };
-                        this.dgDeviceData.Rows[idx].Cells["Update Status"].Style = style;
-                        this.deviceTable.Rows[idx]["Update Status"] = rm.GetString("87");
+                        this.Invoke((MethodInvoker)delegate
+                        {
+                            DataGridViewCellStyle style = new DataGridViewCellStyle { BackColor = Color.Red };
+                            this.dgDeviceData.Rows[idx].Cells["Update Status"].Style = style;
+                            this.deviceTable.Rows[idx]["Update Status"] = rm.GetString("87");
+                        });
                     }
                     else
                     {
@@ -559,9 +577,12 @@ namespace fentavo.shared.controls
                     MsgColor = Color.Red
                 };
                 FentavoEventHandler.UpdateToolLogEntryEvent(logData, new EventArgs());
-                DataGridViewCellStyle style = new DataGridViewCellStyle { BackColor = Color.Red };
-                this.dgDeviceData.Rows[idx].Cells["Update Status"].Style = style;
-                this.deviceTable.Rows[idx]["Update Status"] = rm.GetString("90");
+                this.Invoke((MethodInvoker)delegate
+                {
+                    DataGridViewCellStyle style = new DataGridViewCellStyle { BackColor = Color.Red };
+                    this.dgDeviceData.Rows[idx].Cells["Update Status"].Style = style;
+                    this.deviceTable.Rows[idx]["Update Status"] = rm.GetString("90");
+                });
             }
 
             e.Result = idx;

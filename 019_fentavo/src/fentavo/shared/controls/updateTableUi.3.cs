@@ -332,7 +332,8 @@ namespace fentavo.shared.controls
 
         /// <summary>
         /// Runs on a worker thread for each table row, in the same order as MyDevices and the grid
-        /// rows, so the index i must match in all three.
+        /// rows, so the index i must match in all three. Its writes to the grid and to the bound
+        /// table are made on the UI thread through Invoke.
         /// </summary>
         private void HttpReadSystemInfo_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -344,11 +345,14 @@ namespace fentavo.shared.controls
                 {
                     MyDevices[i].UpdateAction = UpdateActions.NoUpdate;
 
-                    deviceTable.Rows[i]["Update Status"] = "scan failed";
-                    var cellStyle = new DataGridViewCellStyle();
-                    cellStyle.BackColor = Color.Red;
-                    dgDeviceData.Rows[i].Cells["Update action"].Style = cellStyle;
-                    dgDeviceData.Rows[i].Cells["Update action"].Value = UpdateActions.NoUpdate;
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        deviceTable.Rows[i]["Update Status"] = "scan failed";
+                        var cellStyle = new DataGridViewCellStyle();
+                        cellStyle.BackColor = Color.Red;
+                        dgDeviceData.Rows[i].Cells["Update action"].Style = cellStyle;
+                        dgDeviceData.Rows[i].Cells["Update action"].Value = UpdateActions.NoUpdate;
+                    });
                     continue;
                 }
 
@@ -396,7 +400,7 @@ namespace fentavo.shared.controls
                         content = srString.Split('\r');
                     }
 
-                    shared.htmlFentavo.ProceedHtmlNew(content, ref row, rowhttp);
+                    this.Invoke((MethodInvoker)delegate { shared.htmlFentavo.ProceedHtmlNew(content, ref row, rowhttp); });
 
                     string xc = row.ItemArray[6].ToString().Trim();
                     byte[] asciiValues = Encoding.ASCII.GetBytes(xc); /*Test, First symbol oft*/
@@ -434,15 +438,18 @@ namespace fentavo.shared.controls
                     }
                     catch
                     {
-                        deviceTable.Rows[i]["Fw No."] = netxV + "(invalid)";
-                        deviceTable.Rows[i]["IOC FW"] = "couldn't find";
-                        MyDevices[i].UpdateAction = UpdateActions.NoUpdate;
+                        this.Invoke((MethodInvoker)delegate
+                        {
+                            deviceTable.Rows[i]["Fw No."] = netxV + "(invalid)";
+                            deviceTable.Rows[i]["IOC FW"] = "couldn't find";
+                            MyDevices[i].UpdateAction = UpdateActions.NoUpdate;
                         
-                        deviceTable.Rows[i]["Update Status"] = "scan failed";
-                        var cellStyle = new DataGridViewCellStyle();
-                        cellStyle.BackColor = Color.Red;
-                        dgDeviceData.Rows[i].Cells["Update action"].Style = cellStyle;
-                        dgDeviceData.Rows[i].Cells["Update action"].Value = UpdateActions.NoUpdate;
+                            deviceTable.Rows[i]["Update Status"] = "scan failed";
+                            var cellStyle = new DataGridViewCellStyle();
+                            cellStyle.BackColor = Color.Red;
+                            dgDeviceData.Rows[i].Cells["Update action"].Style = cellStyle;
+                            dgDeviceData.Rows[i].Cells["Update action"].Value = UpdateActions.NoUpdate;
+                        });
                         continue;
                     }
 
@@ -451,21 +458,27 @@ namespace fentavo.shared.controls
                     if (isIoLink == null)
                     {
                         MyDevices[i].UpdateAction = UpdateActions.NoUpdate;
-                        deviceTable.Rows[i]["Update Status"] = "scan failed";
-                        var cellStyle = new DataGridViewCellStyle();
-                        cellStyle.BackColor = Color.Red;
-                        dgDeviceData.Rows[i].Cells["Update action"].Style = cellStyle;
-                        dgDeviceData.Rows[i].Cells["Update action"].Value = UpdateActions.NoUpdate;
+                        this.Invoke((MethodInvoker)delegate
+                        {
+                            deviceTable.Rows[i]["Update Status"] = "scan failed";
+                            var cellStyle = new DataGridViewCellStyle();
+                            cellStyle.BackColor = Color.Red;
+                            dgDeviceData.Rows[i].Cells["Update action"].Style = cellStyle;
+                            dgDeviceData.Rows[i].Cells["Update action"].Value = UpdateActions.NoUpdate;
+                        });
                         continue;
                     }
 
                     MyDevices[i].IsIoLink = isIoLink.Value;
                     if (MyDevices[i].CurrentSwVersion != null)
                     {
-                        if (MyDevices[i].IsIoLink == true)
-                            deviceTable.Rows[i]["IOC FW"] = "N.A.";
-                        else
-                            deviceTable.Rows[i]["IOC FW"] = MyDevices[i].CurrentSwVersion.Ioc;
+                        this.Invoke((MethodInvoker)delegate
+                        {
+                            if (MyDevices[i].IsIoLink == true)
+                                deviceTable.Rows[i]["IOC FW"] = "N.A.";
+                            else
+                                deviceTable.Rows[i]["IOC FW"] = MyDevices[i].CurrentSwVersion.Ioc;
+                        });
 
                         // A device absent from the previous scan always starts with the first
                         // update step.
@@ -521,9 +534,12 @@ namespace fentavo.shared.controls
                         obrevex.shared.controls.udt.Properties.Resources.Info.ConvertBitmapToByteArray(ref xImgArray);
                         // The row was filled in place by ProceedHtmlNew; copying ItemArray back
                         // writes those values into the shared table row.
-                        deviceTable.Rows[i].ItemArray = row.ItemArray;
+                        this.Invoke((MethodInvoker)delegate
+                        {
+                            deviceTable.Rows[i].ItemArray = row.ItemArray;
 
-                        deviceTable.Rows[i]["Update Status"] = "scan success";
+                            deviceTable.Rows[i]["Update Status"] = "scan success";
+                        });
                         MyDevices[i].UpdateState = "scan success";
                         UpdateProgress(i, 100);
                     }
@@ -532,94 +548,100 @@ namespace fentavo.shared.controls
                 {
                     MyDevices[i].UpdateAction = UpdateActions.NoUpdate;
 
-                    var cellStyle = new DataGridViewCellStyle();
-                    cellStyle.BackColor = Color.Red;
-                    dgDeviceData.Rows[i].Cells["Update action"].Style = cellStyle;
-                    dgDeviceData.Rows[i].Cells["Update action"].Value = UpdateActions.NoUpdate;
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        var cellStyle = new DataGridViewCellStyle();
+                        cellStyle.BackColor = Color.Red;
+                        dgDeviceData.Rows[i].Cells["Update action"].Style = cellStyle;
+                        dgDeviceData.Rows[i].Cells["Update action"].Value = UpdateActions.NoUpdate;
+                    });
                 }
             }
 
             // The second pass fills the version column from the action each device was given
             // above.
-            for (int i = 0; i < dgDeviceData.RowCount; i++)
+            this.Invoke((MethodInvoker)delegate
             {
-                // A fresh first step always suggests the highest catalogue version, shown in the
-                // column for the active protocol.
-                if (MyDevices[i].UpdateAction == UpdateActions.NetXUpdate)
+                for (int i = 0; i < dgDeviceData.RowCount; i++)
                 {
-                    string suggested = string.Empty;
-                    var swVersion = JsonGlobalInfo.Versions.Max();
-                    if (protocol == UpdateToolJsonFileUtils.Protocol.IndustrialProtocol.profinet)
-                        suggested = swVersion.Profinet;
-                    else if (protocol == UpdateToolJsonFileUtils.Protocol.IndustrialProtocol.ethercat)
-                        suggested = swVersion.Ethercat;
-                    else if (protocol == UpdateToolJsonFileUtils.Protocol.IndustrialProtocol.ethernetIp)
-                        suggested = swVersion.EthernetIp;
-
-                    ((DataGridViewComboBoxCell) dgDeviceData.Rows[i].Cells["Select version"]).Value = suggested;
-                    MyDevices[i].FwVersionWanted = swVersion;
-                }
-                else if (MyDevices[i].UpdateAction == UpdateActions.NoUpdate)
-                {
-                    DataGridViewComboBoxCell cmb = (DataGridViewComboBoxCell) dgDeviceData.Rows[i].Cells["Select version"];
-                    DataGridViewCheckBoxCell updateCell =
-                        (DataGridViewCheckBoxCell) dgDeviceData.Rows[i].Cells["Update"];
-                    cmb.DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
-                    cmb.ReadOnly = true;
-                    updateCell.ReadOnly = true;
-                    MyDevices[i].FwVersionWanted = null;
-                }
-                else
-                {
-                    // Every other action exists only for devices in the previous scan, so the
-                    // wanted version is carried over from that entry.
-                    SwVersion fwVer =
-                        OldDevices.Where(p => p.IP == MyDevices[i].IP).First()
-                            .FwVersionWanted;
-
-                    if (fwVer != null)
+                    // A fresh first step always suggests the highest catalogue version, shown in the
+                    // column for the active protocol.
+                    if (MyDevices[i].UpdateAction == UpdateActions.NetXUpdate)
                     {
-                        MyDevices[i].FwVersionWanted = fwVer;
-                        // A retry or finished update shows the carried-over version and stays
-                        // editable; the IOC steps lock the row with Update ticked so the same
-                        // version is sent again.
-                        if (MyDevices[i].UpdateAction == UpdateActions.NetXUpdateRetry ||
-                            MyDevices[i].UpdateAction == UpdateActions.UpdateDone)
-                        {
-                            if (protocol == UpdateToolJsonFileUtils.Protocol.IndustrialProtocol.profinet)
-                                ((DataGridViewComboBoxCell) dgDeviceData.Rows[i].Cells["Select version"]).Value =
-                                    fwVer.Profinet;
-                            else if (protocol == UpdateToolJsonFileUtils.Protocol.IndustrialProtocol.ethercat)
-                                ((DataGridViewComboBoxCell) dgDeviceData.Rows[i].Cells["Select version"]).Value =
-                                    fwVer.Ethercat;
-                            else if (protocol == UpdateToolJsonFileUtils.Protocol.IndustrialProtocol.ethernetIp)
-                                ((DataGridViewComboBoxCell) dgDeviceData.Rows[i].Cells["Select version"]).Value =
-                                    fwVer.EthernetIp;
-                        }
-                        else
-                        {
-                            DataGridViewComboBoxCell cmb = (DataGridViewComboBoxCell) dgDeviceData.Rows[i].Cells["Select version"];
-                            DataGridViewCheckBoxCell updateCell =
-                                (DataGridViewCheckBoxCell) dgDeviceData.Rows[i].Cells["Update"];
-                            if (protocol == UpdateToolJsonFileUtils.Protocol.IndustrialProtocol.profinet)
-                                cmb.Value = fwVer.Profinet;
-                            else if (protocol == UpdateToolJsonFileUtils.Protocol.IndustrialProtocol.ethercat)
-                                cmb.Value = fwVer.Ethercat;
-                            else if (protocol == UpdateToolJsonFileUtils.Protocol.IndustrialProtocol.ethernetIp)
-                                cmb.Value = fwVer.EthernetIp;
+                        string suggested = string.Empty;
+                        var swVersion = JsonGlobalInfo.Versions.Max();
+                        if (protocol == UpdateToolJsonFileUtils.Protocol.IndustrialProtocol.profinet)
+                            suggested = swVersion.Profinet;
+                        else if (protocol == UpdateToolJsonFileUtils.Protocol.IndustrialProtocol.ethercat)
+                            suggested = swVersion.Ethercat;
+                        else if (protocol == UpdateToolJsonFileUtils.Protocol.IndustrialProtocol.ethernetIp)
+                            suggested = swVersion.EthernetIp;
 
-                            updateCell.Value = true;
-                            cmb.DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
-                            cmb.ReadOnly = true;
-                            updateCell.ReadOnly = true;
-                        }
+                        ((DataGridViewComboBoxCell) dgDeviceData.Rows[i].Cells["Select version"]).Value = suggested;
+                        MyDevices[i].FwVersionWanted = swVersion;
+                    }
+                    else if (MyDevices[i].UpdateAction == UpdateActions.NoUpdate)
+                    {
+                        DataGridViewComboBoxCell cmb = (DataGridViewComboBoxCell) dgDeviceData.Rows[i].Cells["Select version"];
+                        DataGridViewCheckBoxCell updateCell =
+                            (DataGridViewCheckBoxCell) dgDeviceData.Rows[i].Cells["Update"];
+                        cmb.DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
+                        cmb.ReadOnly = true;
+                        updateCell.ReadOnly = true;
+                        MyDevices[i].FwVersionWanted = null;
                     }
                     else
                     {
-                        MessageBox.Show(rm.GetString("74"));
+                        // Every other action exists only for devices in the previous scan, so the
+                        // wanted version is carried over from that entry.
+                        SwVersion fwVer =
+                            OldDevices.Where(p => p.IP == MyDevices[i].IP).First()
+                                .FwVersionWanted;
+
+                        if (fwVer != null)
+                        {
+                            MyDevices[i].FwVersionWanted = fwVer;
+                            // A retry or finished update shows the carried-over version and stays
+                            // editable; the IOC steps lock the row with Update ticked so the same
+                            // version is sent again.
+                            if (MyDevices[i].UpdateAction == UpdateActions.NetXUpdateRetry ||
+                                MyDevices[i].UpdateAction == UpdateActions.UpdateDone)
+                            {
+                                if (protocol == UpdateToolJsonFileUtils.Protocol.IndustrialProtocol.profinet)
+                                    ((DataGridViewComboBoxCell) dgDeviceData.Rows[i].Cells["Select version"]).Value =
+                                        fwVer.Profinet;
+                                else if (protocol == UpdateToolJsonFileUtils.Protocol.IndustrialProtocol.ethercat)
+                                    ((DataGridViewComboBoxCell) dgDeviceData.Rows[i].Cells["Select version"]).Value =
+                                        fwVer.Ethercat;
+                                else if (protocol == UpdateToolJsonFileUtils.Protocol.IndustrialProtocol.ethernetIp)
+                                    ((DataGridViewComboBoxCell) dgDeviceData.Rows[i].Cells["Select version"]).Value =
+                                        fwVer.EthernetIp;
+                            }
+                            else
+                            {
+                                DataGridViewComboBoxCell cmb = (DataGridViewComboBoxCell) dgDeviceData.Rows[i].Cells["Select version"];
+                                DataGridViewCheckBoxCell updateCell =
+                                    (DataGridViewCheckBoxCell) dgDeviceData.Rows[i].Cells["Update"];
+                                if (protocol == UpdateToolJsonFileUtils.Protocol.IndustrialProtocol.profinet)
+                                    cmb.Value = fwVer.Profinet;
+                                else if (protocol == UpdateToolJsonFileUtils.Protocol.IndustrialProtocol.ethercat)
+                                    cmb.Value = fwVer.Ethercat;
+                                else if (protocol == UpdateToolJsonFileUtils.Protocol.IndustrialProtocol.ethernetIp)
+                                    cmb.Value = fwVer.EthernetIp;
+
+                                updateCell.Value = true;
+                                cmb.DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
+                                cmb.ReadOnly = true;
+                                updateCell.ReadOnly = true;
+                            }
+                        }
+                        else
+                        {
+                            MessageBox.Show(rm.GetString("74"));
+                        }
                     }
                 }
-            }
+            });
         }
 
         private void HttpReadSystemInfo_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)

@@ -189,6 +189,30 @@ namespace lms.Tests
         }
 
         [Fact]
+        public void GitExceptionsCarryTheirMessageToCatcherAndLog()
+        {
+            var logged = new List<string>();
+            var handler = new fentavo.shared.FentavoEventHandler();
+            handler.OnNewSystemLogEntry += (sender, e) => logged.Add(((EventLogEntry)sender).Text);
+            Assert.Equal("path", new fentavo.shared.GitRepositoryPathNotFound(handler, EventArgs.Empty, "path").Message);
+            Assert.Equal("repo", new fentavo.shared.GitRepositoryNotFound(handler, "repo").Message);
+            Assert.Equal("login", new fentavo.shared.GitLoginFailed(handler, "login").Message);
+            Assert.Equal(new[] { "path", "repo", "login" }, logged);
+
+            logged.Clear();
+            obrevex.shared.FentavoEventHandler.OnNewSystemLogEntryEvent log = (sender, e) => logged.Add(((EventLogEntry)sender).Text);
+            obrevex.shared.FentavoEventHandler.OnNewSystemLogEntry += log;
+            try
+            {
+                Assert.Equal("path", new obrevex.shared.GitRepositoryPathNotFound(EventArgs.Empty, "path").Message);
+                Assert.Equal("repo", new obrevex.shared.GitRepositoryNotFound("repo").Message);
+                Assert.Equal("login", new obrevex.shared.GitLoginFailed("login").Message);
+            }
+            finally { obrevex.shared.FentavoEventHandler.OnNewSystemLogEntry -= log; }
+            Assert.Equal(new[] { "path", "repo", "login" }, logged);
+        }
+
+        [Fact]
         public void TestlibCollectionShowsOneGridRowPerElement()
         {
             var collection = new TestlibTemplateCollection();

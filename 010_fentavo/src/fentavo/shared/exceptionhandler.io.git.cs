@@ -20,7 +20,7 @@ namespace fentavo.shared
         /// <param name="eventHandler">event handler receiving the system log entry</param>
         /// <param name="e">event arguments passed along with the log entry</param>
         /// <param name="message">message to be written to the system log</param>
-        public GitRepositoryPathNotFound(FentavoEventHandler eventHandler, EventArgs e, string message = "")
+        public GitRepositoryPathNotFound(FentavoEventHandler eventHandler, EventArgs e, string message = "") : base(message)
         {
             if ("" == message)
             {
@@ -49,7 +49,7 @@ namespace fentavo.shared
         {
             // The entry is posted as soon as the exception object is created, whether or not it is
             // thrown, and a null eventHandler fails here.
-            EventLogEntry logEntry = new EventLogEntry() { Text = "", Color = Color.Red };
+            EventLogEntry logEntry = new EventLogEntry() { Text = message, Color = Color.Red };
             eventHandler.NewSystemLogEntryEvent(logEntry, new EventArgs());
         }
     }
@@ -67,7 +67,7 @@ namespace fentavo.shared
         /// <param name="message">message to be attached to the exception</param>
         public GitLoginFailed(FentavoEventHandler eventHandler, string message = "") : base(message)
         {
-            EventLogEntry logEntry = new EventLogEntry() { Text = "", Color = Color.Red };
+            EventLogEntry logEntry = new EventLogEntry() { Text = message, Color = Color.Red };
             // Same rule as GitRepositoryNotFound: the log entry goes out during construction, and
             // eventHandler must not be null.
             eventHandler.NewSystemLogEntryEvent(logEntry, new EventArgs());

@@ -9,7 +9,7 @@ namespace obrevex.shared
         /// Building this exception writes a red entry to the system log straight away, even if it
         /// is never thrown, using the caller's event args.
         /// </summary>
-        public GitRepositoryPathNotFound(System.EventArgs e, string message = "")
+        public GitRepositoryPathNotFound(System.EventArgs e, string message = "") : base(message)
         {
             if ("" == message)
                 message = "";
@@ -25,12 +25,12 @@ namespace obrevex.shared
     public class GitRepositoryNotFound : System.Runtime.InteropServices.ExternalException
     {
         /// <summary>
-        /// The message goes only to the base exception; the log entry is raised with fresh empty
-        /// event args as soon as the object is built.
+        /// The message goes to the base exception and to the log entry, which is raised with fresh
+        /// empty event args as soon as the object is built.
         /// </summary>
         public GitRepositoryNotFound(string message = "") : base(message)
         {
-            EventLogEntry log = new EventLogEntry() { Text = "", Color = System.Drawing.Color.Red };
+            EventLogEntry log = new EventLogEntry() { Text = message, Color = System.Drawing.Color.Red };
 
             FentavoEventHandler.NewSystemLogEntryEvent(log, new System.EventArgs());
         }
@@ -44,7 +44,7 @@ namespace obrevex.shared
         /// </summary>
         public GitLoginFailed(string message = "") : base(message)
         {
-            EventLogEntry log = new EventLogEntry() { Text = "", Color = System.Drawing.Color.Red };
+            EventLogEntry log = new EventLogEntry() { Text = message, Color = System.Drawing.Color.Red };
 
             FentavoEventHandler.NewSystemLogEntryEvent(log, new System.EventArgs());
         }

@@ -217,8 +217,13 @@ namespace obrevex.controls
                     FentavoEventHandler.UpdateToolLogEntryEvent(ULog, new EventArgs());
                     DataGridViewCellStyle myStyle = new DataGridViewCellStyle();
                     myStyle.BackColor = System.Drawing.Color.Red;
-                    dgDeviceData.Rows[idx].Cells["Update Status"].Style = myStyle;
-                    deviceTable.Rows[idx]["Update Status"] = rm.GetString("87");
+                    // The grid and its bound table belong to the UI thread, so this worker changes
+                    // them through Invoke, as UpdateProgress does.
+                    this.Invoke(new MethodInvoker(() =>
+                    {
+                        dgDeviceData.Rows[idx].Cells["Update Status"].Style = myStyle;
+                        deviceTable.Rows[idx]["Update Status"] = rm.GetString("87");
+                    }));
                     // Every exit path sets e.Result to the row index, because RunWorkerCompleted
                     // casts e.Result to int to find the row.
                     e.Result = idx;
@@ -246,8 +251,11 @@ namespace obrevex.controls
                     FentavoEventHandler.UpdateToolLogEntryEvent(ULog, new EventArgs());
                     DataGridViewCellStyle myStyle = new DataGridViewCellStyle();
                     myStyle.BackColor = System.Drawing.Color.Red;
-                    dgDeviceData.Rows[idx].Cells["Update Status"].Style = myStyle;
-                    deviceTable.Rows[idx]["Update Status"] = rm.GetString("87");
+                    this.Invoke(new MethodInvoker(() =>
+                    {
+                        dgDeviceData.Rows[idx].Cells["Update Status"].Style = myStyle;
+                        deviceTable.Rows[idx]["Update Status"] = rm.GetString("87");
+                    }));
                     e.Result = idx;
                     return;
                 }
@@ -286,8 +294,11 @@ namespace obrevex.controls
                         FentavoEventHandler.UpdateToolLogEntryEvent(ULog, new EventArgs());
                         DataGridViewCellStyle myStyle = new DataGridViewCellStyle();
                         myStyle.BackColor = System.Drawing.Color.PaleVioletRed;
-                        dgDeviceData.Rows[idx].Cells["Update Status"].Style = myStyle;
-                        deviceTable.Rows[idx]["Update Status"] = rm.GetString("124");
+                        this.Invoke(new MethodInvoker(() =>
+                        {
+                            dgDeviceData.Rows[idx].Cells["Update Status"].Style = myStyle;
+                            deviceTable.Rows[idx]["Update Status"] = rm.GetString("124");
+                        }));
                     }
                 }
 
@@ -377,8 +388,11 @@ namespace obrevex.controls
                 {
                     DataGridViewCellStyle myStyle = new DataGridViewCellStyle();
                     myStyle.BackColor = System.Drawing.Color.Red;
-                    dgDeviceData.Rows[idx].Cells["Credentials"].Style = myStyle;
-                    deviceTable.Rows[idx]["Credentials"] = "Change!";
+                    this.Invoke(new MethodInvoker(() =>
+                    {
+                        dgDeviceData.Rows[idx].Cells["Credentials"].Style = myStyle;
+                        deviceTable.Rows[idx]["Credentials"] = "Change!";
+                    }));
                 }
 
                 UpdateLog Log = new UpdateLog()
@@ -392,8 +406,11 @@ namespace obrevex.controls
                 FentavoEventHandler.UpdateToolLogEntryEvent(Log, new EventArgs());
                 DataGridViewCellStyle myStyle1 = new DataGridViewCellStyle();
                 myStyle1.BackColor = System.Drawing.Color.Red;
-                dgDeviceData.Rows[idx].Cells["Update Status"].Style = myStyle1;
-                deviceTable.Rows[idx]["Update Status"] = rm.GetString("90");
+                this.Invoke(new MethodInvoker(() =>
+                {
+                    dgDeviceData.Rows[idx].Cells["Update Status"].Style = myStyle1;
+                    deviceTable.Rows[idx]["Update Status"] = rm.GetString("90");
+                }));
                 lock (_updateLock)
                 {
                     // The device's bytes come back out of the overall total so a failed device no
@@ -563,8 +580,11 @@ namespace obrevex.controls
                     FentavoEventHandler.UpdateToolLogEntryEvent(ULog, new System.EventArgs());
                     DataGridViewCellStyle myStyle = new DataGridViewCellStyle();
                     myStyle.BackColor = System.Drawing.Color.Red;
-                    dgDeviceData.Rows[idx].Cells["Update Status"].Style = myStyle;
-                    deviceTable.Rows[idx]["Update Status"] = rm.GetString("87");
+                    this.Invoke(new MethodInvoker(() =>
+                    {
+                        dgDeviceData.Rows[idx].Cells["Update Status"].Style = myStyle;
+                        deviceTable.Rows[idx]["Update Status"] = rm.GetString("87");
+                    }));
                     e.Result = idx;
                     return;
                 }
@@ -586,8 +606,11 @@ namespace obrevex.controls
                     FentavoEventHandler.UpdateToolLogEntryEvent(ULog, new System.EventArgs());
                     DataGridViewCellStyle myStyle = new DataGridViewCellStyle();
                     myStyle.BackColor = System.Drawing.Color.Red;
-                    dgDeviceData.Rows[idx].Cells["Update Status"].Style = myStyle;
-                    deviceTable.Rows[idx]["Update Status"] = rm.GetString("87");
+                    this.Invoke(new MethodInvoker(() =>
+                    {
+                        dgDeviceData.Rows[idx].Cells["Update Status"].Style = myStyle;
+                        deviceTable.Rows[idx]["Update Status"] = rm.GetString("87");
+                    }));
                     e.Result = idx;
                     return;
                 }
@@ -639,8 +662,11 @@ namespace obrevex.controls
                 FentavoEventHandler.UpdateToolLogEntryEvent(Log, new System.EventArgs());
                 DataGridViewCellStyle myStyle = new DataGridViewCellStyle();
                 myStyle.BackColor = System.Drawing.Color.Red;
-                dgDeviceData.Rows[idx].Cells["Update Status"].Style = myStyle;
-                deviceTable.Rows[idx]["Update Status"] = rm.GetString("90");
+                this.Invoke(new MethodInvoker(() =>
+                {
+                    dgDeviceData.Rows[idx].Cells["Update Status"].Style = myStyle;
+                    deviceTable.Rows[idx]["Update Status"] = rm.GetString("90");
+                }));
             }
 
             e.Result = idx;
@@ -698,16 +724,21 @@ namespace obrevex.controls
             {
                 DataGridViewCellStyle myStyle = new DataGridViewCellStyle();
 
-                rtfDescription.Text = rm.GetString("26");
-                dgDeviceData.Rows[idx].Cells["Update action"].Value = rm.GetString("92");
-                // The IOC path shows 90% at completion, unlike the 80% of the main path. The
-                // restart is still pending.
-                deviceTable.Rows[idx]["Update Status"] = "90%";
-                MyDevices[idx].RestartRequired = true;
+                // Only a finished IOC update is marked; a failed or refused one keeps the status
+                // its worker set.
+                if (MyDevices[idx].UpdateAction == UpdateActions.UpdateDone)
+                {
+                    rtfDescription.Text = rm.GetString("26");
+                    dgDeviceData.Rows[idx].Cells["Update action"].Value = rm.GetString("92");
+                    // The IOC path shows 90% at completion, unlike the 80% of the main path. The
+                    // restart is still pending.
+                    deviceTable.Rows[idx]["Update Status"] = "90%";
+                    MyDevices[idx].RestartRequired = true;
 
-                myStyle.BackColor = Color.Orange;
-                dgDeviceData.Rows[idx].Cells["Update Status"].Style = myStyle;
-                dgDeviceData.Rows[idx].Cells["Update Status"].Style = myStyle;
+                    myStyle.BackColor = Color.Orange;
+                    dgDeviceData.Rows[idx].Cells["Update Status"].Style = myStyle;
+                    dgDeviceData.Rows[idx].Cells["Update Status"].Style = myStyle;
+                }
 
                 lock (dataGridUiLock)
                 {

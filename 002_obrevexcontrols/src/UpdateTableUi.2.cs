@@ -91,8 +91,7 @@ namespace obrevex.controls
             Path = System.IO.Path.Combine(Path, Properties.Resources.JsonPath);
 
             // Exactly one JSON version file is expected in the JSON folder. With none, update
-            // files are imported, but Jsonfiles was read before the import, so indexing its first
-            // entry still requires a file to have been there.
+            // files are imported and the folder is read again.
             var Jsonfiles = Directory.GetFiles(Path, "*.json");
             if (Jsonfiles.Count() > 1)
             {
@@ -101,10 +100,12 @@ namespace obrevex.controls
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
                 this.Dispose();
                 Application.Exit();
+                return;
             }
             else if (Jsonfiles.Count() == 0)
             {
                 ImportUpdateFiles();
+                Jsonfiles = Directory.GetFiles(Path, "*.json");
             }
             string JsonFile = System.IO.Path.Combine(Path, Jsonfiles[0]);
             JsonGlobalInfo = new JsonGlobalInfo(JsonFile);

@@ -91,7 +91,8 @@ namespace obrevex.controls
         {
             FolderBrowserDialog fd = new FolderBrowserDialog();
             fd.Description = rm.GetString("45");
-            fd.ShowDialog();
+            if (fd.ShowDialog() != DialogResult.OK)
+                return;
             string[] lines;
 
             // Searches the whole control tree under the grandparent, so this control must sit two
@@ -173,6 +174,11 @@ namespace obrevex.controls
                     if (!Directory.Exists(udtPath))
                         Directory.CreateDirectory(udtPath);
 
+                    // A folder left by an earlier import that failed midway would make the
+                    // extraction throw, so it is removed first.
+                    if (Directory.Exists(extractPath))
+                        Directory.Delete(extractPath, true);
+
                     // Set file path and extract to directory
                     ZipFile.ExtractToDirectory(zipFilePath, extractPath);
 
@@ -235,8 +241,9 @@ namespace obrevex.controls
             // Check whether enter is pressed 
             if (e.KeyChar == (char)Keys.Return)
             {
-                // IPAddress.Parse throws FormatException if the text is not a valid address.
-                SettingsData.Subnetmask = IPAddress.Parse(ipSubnetMask.Text);
+                // Text that is not a valid address keeps the previous mask.
+                if (IPAddress.TryParse(ipSubnetMask.Text, out IPAddress mask))
+                    SettingsData.Subnetmask = mask;
                 CheckIpValues();
                 toolStrip1.Focus();
             }

@@ -37,10 +37,12 @@ namespace obrevex.controls
 
                 Versions = new List<SwVersion>();
 
-                // Each "main" entry is read but never added, so Versions always stays empty.
+                // Each entry gives the main version and one version per protocol, keyed like
+                // the "ports" section.
                 foreach (var vrsns in ojsonrawData.SelectToken("versions"))
                 {
                     var sVersion = vrsns["main"].ToString();
+                    Versions.Add(new SwVersion(sVersion, vrsns["profinet"].ToString(), vrsns["ethercat"].ToString(), vrsns["ethernetip"].ToString(), vrsns["ioc"].ToString()));
                 }
 
                 HtmlPatterns = new List<HtmlPattern>();

@@ -52,8 +52,8 @@ namespace obrevex.controls
                 else
                 {
                     MessageBox.Show(string.Format(updateTableUi.rm.GetString("69"), intf.Name));
-                    // With no capture device, m_device stays null, so later Read or SetStationName
-                    // calls will throw.
+                    // With no capture device, m_device stays null, and later Read or
+                    // SetStationName calls send nothing.
                     return;
                 }
             }
@@ -65,7 +65,7 @@ namespace obrevex.controls
 
         public void Read()
         {
-            m_device.SendIdentifyBroadcast();
+            m_device?.SendIdentifyBroadcast();
         }
 
         private void M_device_OnDcpMessage(ConnectionInfoEthernet sender, DCP.ServiceIds service_id, uint xid, ushort response_delay_factor, Dictionary<DCP.BlockOptions, object> blocks)
@@ -92,7 +92,7 @@ namespace obrevex.controls
             // send set DCP-name request
             PhysicalAddress dst = PhysicalAddress.Parse(mac);
             // The name request is sent to the single device MAC, not broadcast.
-            m_device.SendSetNameRequest(dst, 10000, 3, name);
+            m_device?.SendSetNameRequest(dst, 10000, 3, name);
         }
     }
 }

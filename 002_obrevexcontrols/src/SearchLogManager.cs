@@ -62,7 +62,7 @@ namespace obrevex.controls
                 // On any read or parse failure the user sees a dialog, and the names collected
                 // before the failure are returned.
                 string str = updateTableUi.rm.GetString("112") + ex.Message;
-                System.Windows.Forms.MessageBox.Show(updateTableUi.rm.GetString("95"), str, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+                System.Windows.Forms.MessageBox.Show(str, updateTableUi.rm.GetString("95"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
             }
             return result;
         }

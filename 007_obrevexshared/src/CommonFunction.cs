@@ -62,7 +62,9 @@ namespace obrevex.shared
 			if (subTypes != null && subTypes.Length >= 0)
 			{
 				for (int i = 0; i < subTypes.Length; i++)
-					Output += GetNestedPropertyValues(subTypes[i]);
+					foreach (FieldInfo F in type.GetFields())
+						if (F.FieldType == subTypes[i] && F.GetValue(o) != null)
+							Output += GetNestedPropertyValues(F.GetValue(o));
 			}
 			return Output;
         }
@@ -168,9 +170,9 @@ namespace obrevex.shared
                 byte[] temp             =   new byte[size];
 
                 IntPtr temppointer      =   Marshal.AllocHGlobal(size);
-                // The third argument (fDeleteOld = true) asks to release old content at the
-                // target, but the block comes straight from AllocHGlobal and is not initialized.
-                Marshal.StructureToPtr(obj, temppointer, true);
+                // fDeleteOld is false: the block comes straight from AllocHGlobal, so there is no
+                // old content at the target to release.
+                Marshal.StructureToPtr(obj, temppointer, false);
                 Marshal.Copy(temppointer, temp, 0, size);
                 // If StructureToPtr or Copy throws, this line is skipped and the unmanaged block
                 // stays allocated.
@@ -199,7 +201,7 @@ namespace obrevex.shared
                 byte[] temp =   new byte[size];
 
                 IntPtr temppointer      =   Marshal.AllocHGlobal(size);
-                Marshal.StructureToPtr(obj, temppointer, true);
+                Marshal.StructureToPtr(obj, temppointer, false);
                 Marshal.Copy(temppointer, temp, 0, size);
                 Marshal.FreeHGlobal(temppointer);
 

@@ -76,7 +76,8 @@ namespace UpdateToolJsonFileUtils
             int positives = 0;
 
             WebRequest request = WebRequest.Create(localUrl);
-            HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+            // Disposing the response also closes its stream, whatever the status or a read failure.
+            using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 Stream dataStream = response.GetResponseStream();

@@ -70,8 +70,8 @@ namespace UpdateToolJsonFileUtils
                 compare = true;
             }
 
-            if (partsThis[3].Contains('-')) partsThis[3] = partsThis[3].Substring(0, partsThis[3].IndexOf('-'));
-            if (partsTwo[3].Contains('-')) partsTwo[3] = partsTwo[3].Substring(0, partsTwo[3].IndexOf('-'));
+            if (compare && partsThis[3].Contains('-')) partsThis[3] = partsThis[3].Substring(0, partsThis[3].IndexOf('-'));
+            if (compare && partsTwo[3].Contains('-')) partsTwo[3] = partsTwo[3].Substring(0, partsTwo[3].IndexOf('-'));
 
             if (compare)
             {   

@@ -213,7 +213,7 @@ namespace obrevex.shared
         /// <returns></returns>
         public virtual object Clone()
         {
-            System.Diagnostics.Debug.Assert(true, "should not get here");
+            System.Diagnostics.Debug.Assert(false, "should not get here");
             return _Class;
         }
 
@@ -259,7 +259,7 @@ namespace obrevex.shared
                     || SelectedActivity == "Vorpruefung & Endpruefung") {
                         return true;
                     }
-                    System.Diagnostics.Debug.Assert(true, "unknown merker.prueftyp");
+                    System.Diagnostics.Debug.Assert(false, "unknown merker.prueftyp");
                 }
                 // prüfschritt fällt raus, zeige im result-controller
                 this.Nachricht_OK = "Dieser Prüfschritt ist in dieser Prüfung nicht aktiv!";

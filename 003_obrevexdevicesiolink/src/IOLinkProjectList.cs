@@ -154,7 +154,10 @@ namespace obrevex.devices.iolink
                 {
                     if (listOfIolinkProjects[i].UniqueId == projectIdentifier)
                     {
-                        string path = Path.Combine(listOfIolinkProjects[i].ProjectPath, listOfIolinkProjects[i].ProjectName + listOfIolinkProjects[i].ProjectExtension);
+                        // ProjectPath holds the file itself after a save through this list, or its folder after SaveAsProject
+                        string path = listOfIolinkProjects[i].ProjectPath;
+                        if (path != null && !System.IO.File.Exists(path))
+                            path = Path.Combine(path, listOfIolinkProjects[i].ProjectName + listOfIolinkProjects[i].ProjectExtension);
                         if (System.IO.File.Exists(path))
                         {
                             System.IO.File.Delete(path);

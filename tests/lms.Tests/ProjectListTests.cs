@@ -120,6 +120,12 @@ namespace lms.Tests
                 IOLinkProjectList.DeleteIolinkProject(b.UniqueId);
                 Assert.False(File.Exists(Path.Combine(folder, "Copy.lmp")));
                 Assert.Same(b, deleted);
+
+                // a was saved through the list, so its path is the file itself; a new project has none.
+                IOLinkProjectList.DeleteIolinkProject(a.UniqueId);
+                Assert.False(File.Exists(Path.Combine(folder, "Line A.lmp")));
+                IOLinkProjectList.AddNewIolinkProject("Line C");
+                Assert.Empty(Reported(() => IOLinkProjectList.DeleteIolinkProject(IOLinkProjectList.listOfIolinkProjects[2].UniqueId)));
             });
         }
 

@@ -352,8 +352,9 @@ namespace obrevex.devices.iolink
 
                     string serviceUri = (@"http://" + this.ip + @"/iolink/v1/masters/1/identification");
                     // Credentials are checked by writing to the master, since only a write that
-                    // needs authorisation can show a wrong login.
-                    string postData = "{\"locationTag\": \"test\"}";
+                    // needs authorisation can show a wrong login. The location tag read from the
+                    // master is written back (the default "***" when none was read).
+                    string postData = "{\"locationTag\": " + JsonConvert.SerializeObject(locationTag ?? "***") + "}";
 
                     string resultCode = string.Empty;
                     // resultCode is read as the status description; only "unauthorized" counts as
@@ -377,9 +378,9 @@ namespace obrevex.devices.iolink
                     else
                     {
                         serviceUri = (@"http://" + this.ip + @"/iolink/v1/masters/1/identification");
-                        // The second write replaces the locationTag set by the check, and its
-                        // result is not examined.
-                        postData = "{\"locationTag\": \"***\"}";
+                        // The second write sends the same location tag again, and its result is
+                        // not examined.
+                        postData = "{\"locationTag\": " + JsonConvert.SerializeObject(locationTag ?? "***") + "}";
 
                         resultCode = string.Empty;
                         obrevex.protocol.RestFunctions.MakeHttpPostRequest(serviceUri, postData, ref resultCode, false, credentialAdmin.UserName, credentialAdmin.Password);

@@ -101,6 +101,15 @@ namespace lms.Tests
                 Assert.True(master.SetMasterCredentials());
                 Assert.Equal(MasterNetwork.Password, master.MasterPassword);
                 Assert.Equal("***", master.GetMasterData(net.MasterIp).locationTag);
+
+                // A master read from the network keeps its location tag through the check.
+                string dump = null;
+                RestFunctions.MakeHttpPostRequest("http://" + net.MasterIp + "/iolink/v1/masters/1/identification", "{\"locationTag\": \"Hall 3\"}", ref dump, false, MasterNetwork.User, MasterNetwork.Password);
+                var read = master.GetMasterData(net.MasterIp);
+                read.ip = net.MasterIp;
+                dialog = Ui.Answer<CredentialAdmin>(d => { d.UserName = MasterNetwork.User; d.Password = MasterNetwork.Password; d.DialogResult = DialogResult.OK; });
+                Assert.True(read.SetMasterCredentials());
+                Assert.Equal("Hall 3", master.GetMasterData(net.MasterIp).locationTag);
             });
         }
     }

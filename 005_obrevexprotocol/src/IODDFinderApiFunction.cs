@@ -62,8 +62,8 @@ namespace obrevex.protocol
         }
 
         /// <summary>
-        /// Async void: callers cannot await or observe failures, and results arrive only through
-        /// the response event.
+        /// Async void: callers cannot await it; results arrive only through the response event, and
+        /// failures through the shared exception event.
         /// </summary>
         public async void SearchDriversAsync(string searchPattern, string deviceID = null, string vendorId = null, string productid = null)
         {
@@ -87,7 +87,7 @@ namespace obrevex.protocol
                         }
                         if (searchPattern != string.Empty)
                         {
-                            originalUri += "&vendorName=" + searchPattern;
+                            originalUri += "&vendorName=" + Uri.EscapeDataString(searchPattern);
                         }
                     }
                     else
@@ -108,8 +108,8 @@ namespace obrevex.protocol
                         var response = await httpClient.SendAsync(request);
                     }
 
-                    // Any exception, including a failed request or unexpected JSON, is swallowed
-                    // and no event is raised.
+                    // Any exception, including a failed request or unexpected JSON, is reported
+                    // through the shared exception event and no response event is raised.
                     var jsonRaw = await httpClient.GetStringAsync(originalUri);
                     var json = JObject.Parse(jsonRaw);
                     var totalPages = json.Value<int>("totalPages");
@@ -123,7 +123,7 @@ namespace obrevex.protocol
                 }
                 catch (Exception err )
                 {
-                    
+                    ObrevexSharedCommonExceptionEvent.NewExceptionEvent(err, EventArgs.Empty);
                 }
             }
 
@@ -141,9 +141,8 @@ namespace obrevex.protocol
                 try
                 {
                     var originalUri = obrevex.app.Properties.Settings.Default.IoddFinderUrl + "drivers?size=200";
-                    // The pattern goes into the query without URL encoding; spaces or ampersands
-                    // change the request.
-                    originalUri += "&productName=" + searchPattern;
+                    // The pattern is URL encoded, so spaces, ampersands or hashes stay part of it.
+                    originalUri += "&productName=" + Uri.EscapeDataString(searchPattern);
 
                     originalUri += "&allVersions=false";
                     using (var request = new HttpRequestMessage(new HttpMethod("GET"), originalUri))
@@ -159,7 +158,7 @@ namespace obrevex.protocol
                     var byProductName = arrayContent.ToObject<List<IODDFinderObject>>();
 
                     originalUri = obrevex.app.Properties.Settings.Default.IoddFinderUrl + "drivers?size=200";
-                    originalUri += "&vendorName=" + searchPattern;
+                    originalUri += "&vendorName=" + Uri.EscapeDataString(searchPattern);
                     originalUri += "&allVersions=false";
                     using (var request = new HttpRequestMessage(new HttpMethod("GET"), originalUri))
                     {
@@ -175,7 +174,7 @@ namespace obrevex.protocol
 
 
                     originalUri = obrevex.app.Properties.Settings.Default.IoddFinderUrl + "drivers?size=200";
-                    originalUri += "&deviceIdString=" + searchPattern;
+                    originalUri += "&deviceIdString=" + Uri.EscapeDataString(searchPattern);
                     originalUri += "&allVersions=false";
                     using (var request = new HttpRequestMessage(new HttpMethod("GET"), originalUri))
                     {
@@ -229,11 +228,12 @@ namespace obrevex.protocol
                     var response = httpClient.SendAsync(request);
                     var bytes = response.Result.Content.ReadAsByteArrayAsync();
                     var result = bytes.Result;
-                    // The stream is disposed right after FromStream although the image may still
-                    // read from it later.
+                    // The image is copied into a bitmap of its own, since an image from a stream
+                    // reads from that stream for as long as it lives.
                     using (var ms = new MemoryStream(result))
+                    using (var image = Image.FromStream(ms))
                     {
-                        return Image.FromStream(ms);
+                        return new Bitmap(image);
                     }
                 }                
             }
@@ -254,10 +254,11 @@ namespace obrevex.protocol
                     using (var request = new HttpRequestMessage(new HttpMethod("GET"), filePath))
                     {
                         request.Headers.TryAddWithoutValidation("X-API-KEY", "YOUR_IODDFINDER_API_KEY");
-                        // The status code is not checked, so an error body is saved as the
-                        // archive.
+                        // An error status throws before anything is written, so no error body is
+                        // saved as the archive.
                         using (var response = httpClient.SendAsync(request).Result)
                         {
+                            response.EnsureSuccessStatusCode();
                             using (Stream dataStream = response.Content.ReadAsStreamAsync().Result)
                             {
                                 using (FileStream file = new FileStream(Path.Combine(path, "fisier.zip"), FileMode.Create, FileAccess.Write))

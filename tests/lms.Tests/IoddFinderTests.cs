@@ -52,6 +52,17 @@ namespace lms.Tests
             Assert.Equal(2, Raised(() => api.SearchDriversAsync("examplevendor", "1", "1")).Count);
             Assert.Equal(new[] { "EXD-100", "EXD-200" }, Raised(() => api.SearchDriversAsync(null, "4711", "1999")).Select(d => d.productId).OrderBy(p => p));
             Assert.Empty(Raised(() => api.SearchDriversAsync("", "4711", "2000")));
+
+            // An unreachable service is reported, not dropped.
+            object reported = null;
+            var done = new ManualResetEventSlim();
+            ObrevexSharedCommonExceptionEvent.OnNewExceptionEvent handler = (s, e) => { reported = s; done.Set(); };
+            string url = IoddFinderService.Setting;
+            IoddFinderService.Setting = "http://127.0.0.1:1/api/";
+            ObrevexSharedCommonExceptionEvent.OnNewException += handler;
+            try { api.SearchDriversAsync("1999", null, null, null); done.Wait(10000); }
+            finally { ObrevexSharedCommonExceptionEvent.OnNewException -= handler; IoddFinderService.Setting = url; }
+            Assert.IsAssignableFrom<Exception>(reported);
         }
 
         [Fact]
@@ -93,6 +104,15 @@ namespace lms.Tests
             finally { ObrevexSharedCommonExceptionEvent.OnNewException -= handler; }
             Assert.IsType<NullReferenceException>(reported);
             Assert.False(Directory.Exists(target + "-none"));
+
+            // A driver the service does not know gives an error status: reported, and no archive written.
+            File.Delete(Path.Combine(target, "fisier.zip"));
+            reported = null;
+            ObrevexSharedCommonExceptionEvent.OnNewException += handler;
+            try { api.DownloadArchive(target, new IODDFinderObject { vendorId = 1999, ioddId = 999999 }); }
+            finally { ObrevexSharedCommonExceptionEvent.OnNewException -= handler; }
+            Assert.IsType<System.Net.Http.HttpRequestException>(reported);
+            Assert.False(File.Exists(Path.Combine(target, "fisier.zip")));
             Directory.Delete(target, true);
         }
     }

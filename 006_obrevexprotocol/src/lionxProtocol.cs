@@ -497,8 +497,7 @@ namespace obrevex.protocol {
     public static class RestFunctions
     {
         /// <summary>
-        /// Returns the body text on success, but on any failure returns the exception message
-        /// instead, so callers cannot tell errors from data by type.
+        /// Returns the body text on success, and null on any failure.
         /// </summary>
         public static string MakeHttpGetRequest(string url)
         {
@@ -519,7 +518,8 @@ namespace obrevex.protocol {
             }
             catch (Exception e)
             {
-                return e.Message.ToString();
+                (e as WebException)?.Response?.Close();
+                return null;
             }
         }
 
@@ -603,6 +603,7 @@ namespace obrevex.protocol {
                     sDump = errorResponse.StatusCode.ToString();
                 else
                     sDump = exHttp.Status.ToString();
+                exHttp.Response?.Close();
             }
             catch (Exception ex)
             {
@@ -610,8 +611,8 @@ namespace obrevex.protocol {
         }
 
         /// <summary>
-        /// POST without a body. Errors are swallowed and sDump is left unchanged, so callers should
-        /// set it first.
+        /// POST without a body. The result goes into sDump as in the overload above: the body, the
+        /// HTTP status name on an HTTP error, or the WebException status when no response arrived.
         /// </summary>
         public static void MakeHttpPostRequest(string url,  ref string sDump, string username = null, string password = null)
         {
@@ -656,7 +657,11 @@ namespace obrevex.protocol {
                 if (exHttp.Response != null)
                 {
                     errorResponse = exHttp.Response.GetResponseStream();
+                    sDump = ((HttpWebResponse)exHttp.Response).StatusCode.ToString();
+                    exHttp.Response.Close();
                 }
+                else
+                    sDump = exHttp.Status.ToString();
                 
             }
             catch (Exception ex)
@@ -714,6 +719,7 @@ namespace obrevex.protocol {
             }
             catch (Exception ex)
             {
+                (ex as WebException)?.Response?.Close();
                 return null;
             }
         }

@@ -22,9 +22,9 @@ namespace lms.Tests
             string identification = api + "masters/1/identification";
             int[] Read() => JObject.Parse(RestFunctions.MakeHttpGetRequest(value))["value"].ToObject<int[]>();
 
-            // GET gives the body, or the error's message.
+            // GET gives the body, or null on an error.
             Assert.Equal("EXM-800", (string)JObject.Parse(RestFunctions.MakeHttpGetRequest(identification))["productId"]);
-            Assert.Contains("404", RestFunctions.MakeHttpGetRequest(api + "masters/1/nothing"));
+            Assert.Null(RestFunctions.MakeHttpGetRequest(api + "masters/1/nothing"));
 
             // POST with a body: taken with the right login (no body back), refused with a wrong one.
             int[] original = Read();
@@ -38,13 +38,13 @@ namespace lms.Tests
             RestFunctions.MakeHttpPostRequest(value, "{\"value\":[" + string.Join(",", original) + "]}", ref dump, true, MasterNetwork.User, MasterNetwork.Password);
             Assert.Equal(original, Read());
 
-            // POST without a body: answered with the right login; a refusal leaves dump as it was.
+            // POST without a body: answered with the right login; a refusal gives its status.
             dump = "unset";
             RestFunctions.MakeHttpPostRequest(identification, ref dump, MasterNetwork.User, MasterNetwork.Password);
             Assert.Equal("", dump);
             dump = "unset";
             RestFunctions.MakeHttpPostRequest(identification, ref dump, MasterNetwork.User, "wrong");
-            Assert.Equal("unset", dump);
+            Assert.Equal("Unauthorized", dump);
 
             // POST with login only: the body, or null when refused.
             Assert.Equal("", RestFunctions.MakeHttpPostRequest(identification, MasterNetwork.User, MasterNetwork.Password));

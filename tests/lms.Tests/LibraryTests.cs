@@ -32,6 +32,25 @@ namespace lms.Tests
         }
 
         [Fact]
+        public void IoddCollectionsKeepEveryVariantAndDatatype()
+        {
+            string ns = " xmlns=\"http://www.io-link.com/IODD/2010/10\"";
+            string RoundTrip<T>(string xml)
+            {
+                var serializer = new System.Xml.Serialization.XmlSerializer(typeof(T));
+                var text = new StringWriter();
+                serializer.Serialize(text, serializer.Deserialize(new StringReader(xml)));
+                return text.ToString();
+            }
+            string variants = RoundTrip<obrevex.shared.Xml2CSharp.DeviceVariantCollection>("<DeviceVariantCollection" + ns +
+                "><DeviceVariant productId=\"EXD-100\"/><DeviceVariant productId=\"EXD-200\"/></DeviceVariantCollection>");
+            Assert.True(variants.Contains("EXD-100") && variants.Contains("EXD-200"), variants);
+            string datatypes = RoundTrip<obrevex.shared.Xml2CSharp.DatatypeCollection>("<DatatypeCollection" + ns +
+                "><Datatype id=\"D_Mode\" bitLength=\"8\"/><Datatype id=\"D_Thresholds\" count=\"4\"/></DatatypeCollection>");
+            Assert.True(datatypes.Contains("D_Mode") && datatypes.Contains("D_Thresholds"), datatypes);
+        }
+
+        [Fact]
         public void ProtocolClassesSerializeAsPlainJsonObjects()
         {
             var id = new GatewayIdentification { macAddress = "00:11:22:33:44:55", productId = "P1" };

@@ -131,13 +131,13 @@ namespace obrevex.shared.Xml2CSharp
     }
 
     /// <summary>
-    /// Single element: only one DeviceVariant binds, and any extra variants are not captured.
+    /// A list, so every DeviceVariant of the collection binds, in document order.
     /// </summary>
     [XmlRoot(ElementName = "DeviceVariantCollection", Namespace = "http://www.io-link.com/IODD/2010/10")]
     public class DeviceVariantCollection
     {
         [XmlElement(ElementName = "DeviceVariant", Namespace = "http://www.io-link.com/IODD/2010/10")]
-        public DeviceVariant DeviceVariant { get; set; }
+        public List<DeviceVariant> DeviceVariant { get; set; }
     }
 
     [XmlRoot(ElementName = "DeviceIdentity", Namespace = "http://www.io-link.com/IODD/2010/10")]
@@ -271,14 +271,13 @@ namespace obrevex.shared.Xml2CSharp
     }
 
     /// <summary>
-    /// Declared as a single element, so only the first Datatype child binds. The serializer does
-    /// not collect further siblings.
+    /// A list, so every Datatype child of the collection binds, in document order.
     /// </summary>
     [XmlRoot(ElementName = "DatatypeCollection", Namespace = "http://www.io-link.com/IODD/2010/10")]
     public class DatatypeCollection
     {
         [XmlElement(ElementName = "Datatype", Namespace = "http://www.io-link.com/IODD/2010/10")]
-        public Datatype Datatype { get; set; }
+        public List<Datatype> Datatype { get; set; }
     }
 
     /// <summary>

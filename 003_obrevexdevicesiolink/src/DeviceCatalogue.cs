@@ -12,8 +12,8 @@ namespace obrevex.devices.iolink
 
 
         /// <summary>
-        /// The root and property nodes use emptyImageKey, but LoadCatalogue adds the blank image
-        /// without a key, so that key is never registered in this list.
+        /// The root and property nodes use emptyImageKey, the key LoadCatalogue adds the blank image
+        /// under.
         /// </summary>
         ImageList imageList = new ImageList();
 
@@ -42,7 +42,7 @@ namespace obrevex.devices.iolink
         public void LoadCatalogue()
         {
             // Added at index 0, so nodes with no image key fall back to the blank image.
-            imageList.Images.Add(Resources.Empty_White);
+            imageList.Images.Add(emptyImageKey, Resources.Empty_White);
 
             IolinkDeviceTreeNode = new TreeNode();
             IolinkDeviceTreeNode.Text= "IO-Link Devices";
@@ -97,7 +97,7 @@ namespace obrevex.devices.iolink
                     //if there is an image, we catch it and add it to the image list. Then we set the index via the Guid string
                     if (filesInFolder.Length==1)
                     {
-                        // Image.FromFile keeps the file locked while the image is in use.
+                        // The icon is a copy, so the file is not kept locked.
                         imageList.Images.Add(imageKey, GetImageToIodd(filesInFolder[0]));
                         foundDevice.SelectedImageKey = imageKey;
                         foundDevice.ImageKey = imageKey;
@@ -165,7 +165,8 @@ namespace obrevex.devices.iolink
             {
 
                // Returns null when the file has disappeared since the directory listing.
-               return Image.FromFile(imageFile);
+               using (Image image = Image.FromFile(imageFile))
+                   return new Bitmap(image);
 
                
             }

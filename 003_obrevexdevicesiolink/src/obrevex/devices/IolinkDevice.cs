@@ -60,25 +60,23 @@ namespace obrevex.devices
         {
           
             // Only the direct subfolders of path are searched, and a vendor folder matches when
-            // its full path contains vendorId as a substring, so "31" also matches a folder
-            // holding "310".
+            // its name starts with vendorId and an underscore, so "31" does not match "310_...".
             string[] folderVendorPath = Directory.GetDirectories(path);
-            // The counter is never reset between vendor folders, so after a second matching vendor
-            // folder it also counts the earlier folder's hits and can no longer be exactly 1.
+            // The counter is reset for each matching vendor folder and counts only its hits.
             int counter = 0;
             string iODDPath = string.Empty;
             for (int i = 0; i < folderVendorPath.Length; i++)
             {
                
                 //it seems to be the vendor folder
-                if (folderVendorPath[i].Contains(vendorId))
+                if (Path.GetFileName(folderVendorPath[i]).StartsWith(vendorId + "_"))
                 {
+                    counter = 0;
                     string[] folderDeviceIdPath = Directory.GetDirectories(folderVendorPath[i]);
                     for (int j = 0; j < folderDeviceIdPath.Length; j++)
                     {
-                        // Plain substring match on the full path, so a deviceId of "45" also
-                        // matches a folder named for "4500".
-                        if (folderDeviceIdPath[j].Contains(deviceId))
+                        // The folder name must equal deviceId, so "45" does not match "4500".
+                        if (Path.GetFileName(folderDeviceIdPath[j]) == deviceId)
                         {
                             iODDPath = folderDeviceIdPath[j];
                             counter++;

@@ -154,7 +154,7 @@ namespace obrevex.devices.iolink
                 {
                     if (listOfIolinkProjects[i].UniqueId == projectIdentifier)
                     {
-                        // ProjectPath holds the file itself after a save through this list, or its folder after SaveAsProject
+                        // ProjectPath is the file after a save through this list, its folder after SaveAsProject
                         string path = listOfIolinkProjects[i].ProjectPath;
                         if (path != null && !System.IO.File.Exists(path))
                             path = Path.Combine(path, listOfIolinkProjects[i].ProjectName + listOfIolinkProjects[i].ProjectExtension);

@@ -245,7 +245,7 @@ namespace obrevex.app
                         count = token.IndexOf("(");
                         if (count < 0)
                             count = token.IndexOf("-");
-                        else if(count> token.IndexOf("-"))
+                        else if(token.IndexOf("-") >= 0 && count> token.IndexOf("-"))
                             count = token.IndexOf("-");
                         strfw = token.Substring(start, count - start);
                         if (strfw.StartsWith(".")) strfw = strfw.Substring(1);

@@ -565,6 +565,8 @@ namespace fentavo.UI
         {
             //highlight selected project
             ComboboxItem item = cmbProjectLoaded.SelectedItem as ComboboxItem;
+            // An emptied project list leaves no item selected, and then no tab is to be activated.
+            if (item == null) return;
             for (int i = 0; i < DockPanel.Contents.Count; i++)
             {
                 if (DockPanel.Contents[i].GetType() == typeof(ObrevexIoLinkProjectView))

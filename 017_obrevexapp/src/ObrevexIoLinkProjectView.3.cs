@@ -57,8 +57,9 @@ namespace obrevex.app
             // bound, so each byte is between 0 and 254.
             Random randomGenerator = new Random();
 
-            // ioddModel is used without a null check here. The list is rebuilt only when the
-            // length is above zero and the standard definitions are loaded.
+            // Without a loaded description there is no process data to fill. The list is rebuilt
+            // only when the length is above zero and the standard definitions are loaded.
+            if (ioddModel == null) return;
             ushort pdLen = ioddModel.ProcessDataCollection.GetProcessDataInLength();
 
             if (pdLen > 0 && IODDHandler_t.IsStandardDefinitionsLoaded())
@@ -300,8 +301,9 @@ namespace obrevex.app
             paramProgress.DoWork += new DoWorkEventHandler(ShowParamProgressWorker_DoWork);
 
             // The reading worker is started before the progress worker, but both run at once. The
-            // progress loop only runs while ShowProgressRunning is true, which the reading worker
-            // sets.
+            // progress loop only runs while ShowProgressRunning is true, so it is set here, before
+            // either worker starts.
+            ShowProgressRunning = true;
             iddParseWorker.RunWorkerAsync();
             paramProgress.RunWorkerAsync();
             #endregion
@@ -642,9 +644,9 @@ namespace obrevex.app
                             cb.Items.Add(val.ToString());
                         }
 
-                        // Index 0 preselects the first single value, so an unchanged combo box
-                        // still commits that first entry when it loses focus.
-                        cb.SelectedIndex = 0;
+                        // The cell's current value is preselected, so an unchanged combo box
+                        // commits the value it already had when it loses focus.
+                        cb.Text = Convert.ToString(e.Value);
                         // The handler captures e and the model, and checks the column title again
                         // when focus is lost. A rejected value shows the error text in a message
                         // box and leaves the model unchanged.
@@ -719,7 +721,7 @@ namespace obrevex.app
                             cb.Items.Add(val.ToString());
                         }
 
-                        cb.SelectedIndex = 0;
+                        cb.Text = Convert.ToString(e.Value);
                         cb.LostFocus +=
                             new EventHandler((o, args) =>
                             {
@@ -789,7 +791,7 @@ namespace obrevex.app
                             cb.Items.Add(val.ToString());
                         }
 
-                        cb.SelectedIndex = 0;
+                        cb.Text = Convert.ToString(e.Value);
                         cb.LostFocus +=
                             new EventHandler((o, args) =>
                             {

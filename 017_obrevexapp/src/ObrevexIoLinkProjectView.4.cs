@@ -89,9 +89,9 @@ namespace obrevex.app
                             cb.Items.Add(singleValue.ToString());
                         }
 
-                        // The first single value is preselected; leaving the box without changing
-                        // it writes that value, not the one the cell held before.
-                        cb.SelectedIndex = 0;
+                        // The cell's current value is preselected; leaving the box without
+                        // changing it writes that same value back.
+                        cb.Text = Convert.ToString(e.Value);
 
                         // The handler captures e and the row model, so the column chosen when
                         // editing started decides which setter runs. A rejected value is only
@@ -162,7 +162,7 @@ namespace obrevex.app
                             cb.Items.Add(singleValue.ToString());
                         }
 
-                        cb.SelectedIndex = 0;
+                        cb.Text = Convert.ToString(e.Value);
 
                         cb.LostFocus += (o, args) =>
                         {
@@ -225,7 +225,7 @@ namespace obrevex.app
                             cb.Items.Add(singleValue.ToString());
                         }
 
-                        cb.SelectedIndex = 0;
+                        cb.Text = Convert.ToString(e.Value);
 
                         cb.LostFocus += (o, args) =>
                         {
@@ -730,9 +730,9 @@ namespace obrevex.app
             // a file that is not an image, just leaves the picture empty.
             try
             {
-                FileStream fileStream = new FileStream(directoryName + (ioddModel as IOLinkDeviceDescriptionBase_t).DeviceBasicInfo.VendorLogo, FileMode.Open, FileAccess.Read);
-                pictureBoxVendorLogo.Image = Image.FromStream(fileStream);
-                fileStream.Close();
+                // The image is copied, so it does not need the stream, which is closed on every path.
+                using (FileStream fileStream = new FileStream(directoryName + (ioddModel as IOLinkDeviceDescriptionBase_t).DeviceBasicInfo.VendorLogo, FileMode.Open, FileAccess.Read))
+                    pictureBoxVendorLogo.Image = new Bitmap(Image.FromStream(fileStream));
             }
             catch
             {

@@ -640,11 +640,12 @@ namespace obrevex.app
                     {
                         string path = ioLinkProject.ProjectMasterList[SelectedMasterIndex].MasterDevicePorts[index].PortConfig.IoLinkDevice.IODDPath;
                         // The first XML file found in the device's description folder is taken as
-                        // its description. directoryName is set before HandleIodd so that later
-                        // lookups resolve relative to this folder.
+                        // its description; a folder without one loads nothing. directoryName is set
+                        // before HandleIodd so that later lookups resolve relative to this folder.
                         string[] filenames = System.IO.Directory.GetFiles(path, "*.xml");
                         directoryName = path;
-                        HandleIodd(filenames[0], ioLinkProject.ProjectMasterList[SelectedMasterIndex], ioLinkProject.ProjectMasterList[SelectedMasterIndex].MasterDevicePorts[index].PortConfig);
+                        if (filenames.Length > 0)
+                            HandleIodd(filenames[0], ioLinkProject.ProjectMasterList[SelectedMasterIndex], ioLinkProject.ProjectMasterList[SelectedMasterIndex].MasterDevicePorts[index].PortConfig);
                     }
 
                 }

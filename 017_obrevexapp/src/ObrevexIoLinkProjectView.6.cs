@@ -54,7 +54,7 @@ namespace obrevex.app
                 else if (mode == "Deactivated")
                     mode = "DEACTIVATED";
                 else
-                    return;
+                    { this.Enabled = true; Cursor = Cursors.Default; return; }
 
                 side = comboBoxConfigX1B.SelectedItem.ToString();
                 if (side == "Digital Input")
@@ -62,7 +62,7 @@ namespace obrevex.app
                 else if (side == "Digital Output")
                     side = "DIGITAL_OUTPUT";
                 else
-                    return;
+                    { this.Enabled = true; Cursor = Cursors.Default; return; }
 
                 port = 0;
 
@@ -79,7 +79,7 @@ namespace obrevex.app
                 else if (mode == "Deactivated")
                     mode = "DEACTIVATED";
                 else
-                    return;
+                    { this.Enabled = true; Cursor = Cursors.Default; return; }
 
                 side = comboBoxConfigX2B.SelectedItem.ToString();
                 if (side == "Digital Input")
@@ -87,7 +87,7 @@ namespace obrevex.app
                 else if (side == "Digital Output")
                     side = "DIGITAL_OUTPUT";
                 else
-                    return;
+                    { this.Enabled = true; Cursor = Cursors.Default; return; }
                 port = 1;
             }
             else if (((Button)sender).Tag.ToString().StartsWith("SET_CONFIG_X3"))
@@ -102,7 +102,7 @@ namespace obrevex.app
                 else if (mode == "Deactivated")
                     mode = "DEACTIVATED";
                 else
-                    return;
+                    { this.Enabled = true; Cursor = Cursors.Default; return; }
 
                 side = comboBoxConfigX3B.SelectedItem.ToString();
                 if (side == "Digital Input")
@@ -110,7 +110,7 @@ namespace obrevex.app
                 else if (side == "Digital Output")
                     side = "DIGITAL_OUTPUT";
                 else
-                    return;
+                    { this.Enabled = true; Cursor = Cursors.Default; return; }
 
                 port = 2;
             }
@@ -126,7 +126,7 @@ namespace obrevex.app
                 else if (mode == "Deactivated")
                     mode = "DEACTIVATED";
                 else
-                    return;
+                    { this.Enabled = true; Cursor = Cursors.Default; return; }
 
                 side = comboBoxConfigX4B.SelectedItem.ToString();
                 if (side == "Digital Input")
@@ -134,7 +134,7 @@ namespace obrevex.app
                 else if (side == "Digital Output")
                     side = "DIGITAL_OUTPUT";
                 else
-                    return;
+                    { this.Enabled = true; Cursor = Cursors.Default; return; }
 
                 port = 3;
             }
@@ -150,7 +150,7 @@ namespace obrevex.app
                 else if (mode == "Deactivated")
                     mode = "DEACTIVATED";
                 else
-                    return;
+                    { this.Enabled = true; Cursor = Cursors.Default; return; }
 
                 side = comboBoxConfigX5B.SelectedItem.ToString();
                 if (side == "Digital Input")
@@ -158,7 +158,7 @@ namespace obrevex.app
                 else if (side == "Digital Output")
                     side = "DIGITAL_OUTPUT";
                 else
-                    return;
+                    { this.Enabled = true; Cursor = Cursors.Default; return; }
                 port = 4;
             }
             else if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X6"))
@@ -173,7 +173,7 @@ namespace obrevex.app
                 else if (mode == "Deactivated")
                     mode = "DEACTIVATED";
                 else
-                    return;
+                    { this.Enabled = true; Cursor = Cursors.Default; return; }
 
                 side = comboBoxConfigX6B.SelectedItem.ToString();
                 if (side == "Digital Input")
@@ -181,7 +181,7 @@ namespace obrevex.app
                 else if (side == "Digital Output")
                     side = "DIGITAL_OUTPUT";
                 else
-                    return;
+                    { this.Enabled = true; Cursor = Cursors.Default; return; }
                 port = 5;
             }
             else if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X7"))
@@ -196,7 +196,7 @@ namespace obrevex.app
                 else if (mode == "Deactivated")
                     mode = "DEACTIVATED";
                 else
-                    return;
+                    { this.Enabled = true; Cursor = Cursors.Default; return; }
 
                 side = comboBoxConfigX7B.SelectedItem.ToString();
                 if (side == "Digital Input")
@@ -204,7 +204,7 @@ namespace obrevex.app
                 else if (side == "Digital Output")
                     side = "DIGITAL_OUTPUT";
                 else
-                    return;
+                    { this.Enabled = true; Cursor = Cursors.Default; return; }
                 port = 6;
             }
             else if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X8"))
@@ -219,7 +219,7 @@ namespace obrevex.app
                 else if (mode == "Deactivated")
                     mode = "DEACTIVATED";
                 else
-                    return;
+                    { this.Enabled = true; Cursor = Cursors.Default; return; }
 
                 side = comboBoxConfigX8B.SelectedItem.ToString();
                 if (side == "Digital Input")
@@ -227,7 +227,7 @@ namespace obrevex.app
                 else if (side == "Digital Output")
                     side = "DIGITAL_OUTPUT";
                 else
-                    return;
+                    { this.Enabled = true; Cursor = Cursors.Default; return; }
                 port = 7;
             }
 
@@ -616,9 +616,8 @@ namespace obrevex.app
             else if (e.Data.GetDataPresent(typeof(IolinkDevice)))
             {
                 // A device has to be dropped onto a port node whose parent is a master node.
-                // Dropped anywhere else, portnode or its Tag may be null, or its name may not
-                // parse as a number, and nothing here catches the error. The device replaces any
-                // existing configuration of that port and sets it to IO-Link autostart.
+                // Dropped anywhere else, it is ignored. The device replaces any existing
+                // configuration of that port and sets it to IO-Link autostart.
                 IolinkDevice x = (IolinkDevice)e.Data.GetData(typeof(IolinkDevice));
 
                 //create a new device with new unique id
@@ -626,6 +625,7 @@ namespace obrevex.app
 
                 Point point = tvProject.PointToClient(new Point(e.X, e.Y));
                 TreeNode portnode = GetProjectNodeAtPoint(point);
+                if (portnode == null || !portnode.Name.StartsWith("portnode_")) return;
                 actualMasterNode = portnode.Parent;
 
                 Guid uniqueId = Guid.Parse(this.actualMasterNode.Tag.ToString());

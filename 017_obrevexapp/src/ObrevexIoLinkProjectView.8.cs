@@ -15,8 +15,7 @@ namespace obrevex.app
         private void buttonSetAllPorts_Click(object sender, EventArgs e)
         {
             // The form stays disabled and shows the wait cursor for the whole run so no other
-            // control can start a second hub operation. The credential and write failure exits
-            // below restore both.
+            // control can start a second hub operation. Every early exit below restores both.
             this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
             this.Enabled = false;
 
@@ -52,6 +51,8 @@ namespace obrevex.app
                     break;
 
                 default:
+                    this.Cursor = System.Windows.Forms.Cursors.Default;
+                    this.Enabled = true;
                     return;
             }
 
@@ -68,6 +69,8 @@ namespace obrevex.app
                     break;
 
                 default:
+                    this.Cursor = System.Windows.Forms.Cursors.Default;
+                    this.Enabled = true;
                     return;
             }
 
@@ -119,38 +122,38 @@ namespace obrevex.app
                         buttonGetConfig_Click(button3, EventArgs.Empty);
                         break;
                     case 1:
-                        comboBoxConfigX1A.SelectedItem = _ChannelA;
-                        comboBoxConfigX1B.SelectedItem = _ChannelB;
+                        comboBoxConfigX2A.SelectedItem = _ChannelA;
+                        comboBoxConfigX2B.SelectedItem = _ChannelB;
                         buttonGetConfig_Click(button4, EventArgs.Empty);
                         break;
                     case 2:
-                        comboBoxConfigX1A.SelectedItem = _ChannelA;
-                        comboBoxConfigX1B.SelectedItem = _ChannelB;
+                        comboBoxConfigX3A.SelectedItem = _ChannelA;
+                        comboBoxConfigX3B.SelectedItem = _ChannelB;
                         buttonGetConfig_Click(button10, EventArgs.Empty);
                         break;
                     case 3:
-                        comboBoxConfigX1A.SelectedItem = _ChannelA;
-                        comboBoxConfigX1B.SelectedItem = _ChannelB;
+                        comboBoxConfigX4A.SelectedItem = _ChannelA;
+                        comboBoxConfigX4B.SelectedItem = _ChannelB;
                         buttonGetConfig_Click(button13, EventArgs.Empty);
                         break;
                     case 4:
-                        comboBoxConfigX1A.SelectedItem = _ChannelA;
-                        comboBoxConfigX1B.SelectedItem = _ChannelB;
+                        comboBoxConfigX5A.SelectedItem = _ChannelA;
+                        comboBoxConfigX5B.SelectedItem = _ChannelB;
                         buttonGetConfig_Click(button16, EventArgs.Empty);
                         break;
                     case 5:
-                        comboBoxConfigX1A.SelectedItem = _ChannelA;
-                        comboBoxConfigX1B.SelectedItem = _ChannelB;
+                        comboBoxConfigX6A.SelectedItem = _ChannelA;
+                        comboBoxConfigX6B.SelectedItem = _ChannelB;
                         buttonGetConfig_Click(button19, EventArgs.Empty);
                         break;
                     case 6:
-                        comboBoxConfigX1A.SelectedItem = _ChannelA;
-                        comboBoxConfigX1B.SelectedItem = _ChannelB;
+                        comboBoxConfigX7A.SelectedItem = _ChannelA;
+                        comboBoxConfigX7B.SelectedItem = _ChannelB;
                         buttonGetConfig_Click(button22, EventArgs.Empty);
                         break;
                     case 7:
-                        comboBoxConfigX1A.SelectedItem = _ChannelA;
-                        comboBoxConfigX1B.SelectedItem = _ChannelB;
+                        comboBoxConfigX8A.SelectedItem = _ChannelA;
+                        comboBoxConfigX8B.SelectedItem = _ChannelB;
                         buttonGetConfig_Click(button25, EventArgs.Empty);
                         break;
                 }

@@ -491,7 +491,9 @@ namespace obrevex.app
             ShowProgressWorker.WorkerSupportsCancellation = true;
             ShowProgressWorker.DoWork += ShowProgressWorker_DoWork;
 
-            // run main search worker on thread
+            // run main search worker on thread; the flag is set first so the blink loop of the
+            // progress worker does not end before the search worker sets it
+            ShowProgressRunning = true;
             SearchWorker.RunWorkerAsync();
 
             // run progress worker at the same time on thread

@@ -628,9 +628,9 @@ namespace obrevex.app
                 {
                     // The logo path is read relative to the description folder; a missing or
                     // unreadable logo simply clears the picture instead of failing.
-                    FileStream pictureStream = new FileStream(this.directoryName + ioddModel.DeviceBasicInfo.VendorLogo, FileMode.Open, FileAccess.Read);
-                    pictureBoxVendorLogo.Image = Image.FromStream(pictureStream);
-                    pictureStream.Close();
+                    // The image is copied, so it does not need the stream, which is closed on every path.
+                    using (FileStream pictureStream = new FileStream(this.directoryName + ioddModel.DeviceBasicInfo.VendorLogo, FileMode.Open, FileAccess.Read))
+                        pictureBoxVendorLogo.Image = new Bitmap(Image.FromStream(pictureStream));
                 }
                 catch
                 {

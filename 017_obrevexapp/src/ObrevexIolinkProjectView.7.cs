@@ -61,8 +61,11 @@ namespace obrevex.app
                 if
                     (File.Exists(imageApp))
                 {
-                    // Image.FromFile keeps the file open for as long as the image lives.
+                    // Image.FromFile keeps the file open for as long as the image lives, so the
+                    // previous image is released once it is replaced.
+                    Image previousImage = picMaster.Image;
                     picMaster.Image = Image.FromFile(imageApp);
+                    previousImage?.Dispose();
                     picMaster.SizeMode = PictureBoxSizeMode.Zoom;
                     picMaster.Refresh();
                 }
@@ -505,7 +508,7 @@ namespace obrevex.app
                                         .StartsWith("IOLINK"))
                                 {
                                     comboBoxConfigX8A.SelectedItem = "IO-Link";
-                                    tableLayoutIolink.Visible = false;
+                                    tableLayoutIolink.Visible = true;
                                 }
                                 else
                                 {

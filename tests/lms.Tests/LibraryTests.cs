@@ -141,6 +141,12 @@ namespace lms.Tests
             htmlFentavo.ProceedHtmlNew(new[] { "<tr><td>Firmware</td><td>V 1.2.3.4-S2 (1.7)</td>" }, ref row, tags);
             Assert.Equal("1.2.3.4-S2", row["Fw No."]);
             Assert.Equal("1.7", row["IOC FW"]);
+
+            // A version with an interface firmware in brackets but no '-': the number ends at the '('.
+            row = table.NewRow();
+            htmlFentavo.ProceedHtmlNew(new[] { "<tr><td>Firmware</td><td>V 1.2.3 (1.7)</td>" }, ref row, tags);
+            Assert.Equal("1.2.3", row["Fw No."]);
+            Assert.Equal("1.7", row["IOC FW"]);
         }
 
         [Fact]

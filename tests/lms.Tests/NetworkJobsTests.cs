@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using fentavo.UI;
 using Timer = System.Windows.Forms.Timer;
 using obrevex.app;
+using obrevex.devices;
 using obrevex.devices.iolink;
 using obrevex.shared;
 using WeifenLuo.WinFormsUI.Docking;
@@ -142,9 +143,32 @@ namespace lms.Tests
                 Assert.Equal("4711", Ui.Field<Label>(view, "labelDeviceIdStr").Text);
                 Assert.NotEmpty(Ui.Field<BrightIdeasSoftware.TreeListView>(view, "treeListViewParameters").Roots.Cast<object>());
 
+                // Port X8 in IO-Link mode, processed last, shows the IO-Link panel as every port in that mode does.
+                var master = view.IOLinkProject.ProjectMasterList[0];
+                master.MasterDevicePorts[7].PortConfig.Mode = "IOLINK_AUTOSTART";
+                Ui.Call(view, "InitGraphicalMasterViewWithData");
+                Assert.True(Ui.Field<TableLayoutPanel>(view, "tableLayoutIolink").Visible);
+                master.MasterDevicePorts[7].PortConfig.Mode = "DIGITAL_INPUT";
+
                 Select(view, "master_0");
                 Assert.Equal(0, Ui.Field<TabControl>(view, "tabControlPort").SelectedIndex);
                 Assert.Equal("Example IO-Link Master 8 Ports", Ui.Field<TextBox>(view, "txtProductName").Text);
+
+                // A description folder without an XML file: the port is shown, nothing is loaded.
+                string empty = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+                Directory.CreateDirectory(empty);
+                master.MasterDevicePorts[0].PortConfig.IoLinkDevice.IODDPath = empty;
+                Select(view, "portnode_1");
+                Assert.Equal(1, Ui.Field<TabControl>(view, "tabControlPort").SelectedIndex);
+                Assert.Equal("4711", Ui.Field<Label>(view, "labelDeviceIdStr").Text);
+
+                // A device dropped on the master node instead of a port node is ignored.
+                var tree = Ui.Field<TreeView>(view, "tvProject");
+                var node = tree.Nodes.Find("master_0", true).First();
+                var at = tree.PointToScreen(new Point(node.Bounds.X + 2, node.Bounds.Y + 2));
+                var dropped = new IolinkDevice();
+                Ui.Call(view, "tvProject_DragDrop", tree, new DragEventArgs(new DataObject(dropped), 0, at.X, at.Y, DragDropEffects.Copy, DragDropEffects.Copy));
+                Assert.DoesNotContain(master.MasterDevicePorts, p => p.PortConfig.IoLinkDevice == dropped);
                 Close(view);
             });
         }

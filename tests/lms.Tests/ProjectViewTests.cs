@@ -141,6 +141,8 @@ namespace lms.Tests
             Ui.Run(() =>
             {
                 var view = Show();
+                // Before any IODD is open there is no process data, and refresh does nothing.
+                Click(view, "buttonRefreshPdIn_Click", "buttonRefreshPdIn");
                 OpenIodd(view, Paths.ExampleIodd);
                 var pdIn = Ui.Field<TreeListView>(view, "treeListViewProcessData");
                 string before = Cell(pdIn, 0, "Value");
@@ -236,6 +238,29 @@ namespace lms.Tests
                 Assert.Contains("Schaltpunkt", Rows(tree));
                 Assert.Equal("Beispiel-Abstandssensor", Text(view, "labelDeviceNameStr"));
                 Assert.Equal("Beispiel-Abstandssensor 200", Cell(Ui.Field<ObjectListView>(view, "objectListViewDeviceVariants"), 1, "Name"));
+                Close(view);
+            });
+        }
+
+        [Fact]
+        public void ValueEditorOfAnEnumeratedParameterLeftUnchangedKeepsTheValue()
+        {
+            Ui.Run(() =>
+            {
+                var view = Show();
+                OpenIodd(view, Paths.ExampleIodd);
+                var tree = Ui.Field<TreeListView>(view, "treeListViewParameters");
+                tree.ExpandAll();
+                int row = Enumerable.Range(0, tree.GetItemCount()).First(i => tree.GetModelObject(i) is VariableModel_t v && v.Index == 65);
+                foreach (string column in new[] { "Value", "Formatted Value" })
+                {
+                    tree.StartCellEdit((OLVListItem)tree.Items[row], tree.Columns.Cast<ColumnHeader>().First(c => c.Text == column).Index);
+                    Assert.Equal(column == "Value" ? "2" : "Auto", tree.Controls.OfType<ComboBox>().Single().Text);
+                    tree.FinishCellEdit();
+                    Ui.Pump(100);
+                    Assert.Equal("2", Cell(tree, row, "Value"));
+                    Assert.Equal("Auto", Cell(tree, row, "Formatted Value"));
+                }
                 Close(view);
             });
         }

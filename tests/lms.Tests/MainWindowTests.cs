@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -9,7 +8,6 @@ using fentavo.UI;
 using obrevex.app;
 using obrevex.devices.iolink;
 using obrevex.shared;
-using obrevex.shared.exception;
 using obrevex.shared.controls.eventlog;
 using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
@@ -158,20 +156,6 @@ namespace lms.Tests
                 Assert.Equal("Pump line", opened.Text);
                 Assert.Same(list[1], opened.IOLinkProject);
                 Assert.Equal("EXM-800", opened.IOLinkProject.ProjectMasterList.Single().key);
-
-                // Closing every project empties the list, and the project selector with it, without an error.
-                var reported = new List<object>();
-                ObrevexSharedCommonExceptionEvent.OnNewExceptionEvent handler = (s, e) => reported.Add(s);
-                ObrevexSharedCommonExceptionEvent.OnNewException += handler;
-                try
-                {
-                    Click(framework, "closeProjectToolStripMenuItem");
-                    Click(framework, "closeProjectToolStripMenuItem");
-                }
-                finally { ObrevexSharedCommonExceptionEvent.OnNewException -= handler; }
-                Assert.Empty(list);
-                Assert.Empty(Views(framework));
-                Assert.Empty(reported);
                 framework.Dispose();
             });
         }

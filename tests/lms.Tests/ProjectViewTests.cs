@@ -255,7 +255,9 @@ namespace lms.Tests
                 foreach (string column in new[] { "Value", "Formatted Value" })
                 {
                     tree.StartCellEdit((OLVListItem)tree.Items[row], tree.Columns.Cast<ColumnHeader>().First(c => c.Text == column).Index);
-                    Assert.Equal(column == "Value" ? "2" : "Auto", tree.Controls.OfType<ComboBox>().Single().Text);
+                    var editor = tree.Controls.OfType<ComboBox>().Single();
+                    Assert.Equal(column == "Value" ? "2" : "Auto", editor.Text);
+                    Ui.Call(editor, "OnLostFocus", EventArgs.Empty);
                     tree.FinishCellEdit();
                     Ui.Pump(100);
                     Assert.Equal("2", Cell(tree, row, "Value"));

@@ -36,6 +36,9 @@ namespace obrevex.controls
             dgDeviceData.Columns["nidTelegram"].Visible = false;
             dgDeviceData.Columns["PowerCycle"].Visible = false;
             dgDeviceData.Columns["Update"].Visible = false;
+            // The hidden bound column gives up the name, so "Update" finds the checkbox column
+            // added below; it stays bound to the table's "Update" field.
+            dgDeviceData.Columns["Update"].Name = "Update value";
             dgDeviceData.Columns["Pn station name"].Visible = (protocol == IndustrialProtocol.Profinet);
 
             DataGridViewTextBoxColumn colUpdateAction = new DataGridViewTextBoxColumn();

@@ -64,7 +64,7 @@ namespace obrevex.shared.controls.udt
         //Core module - Send the broadcast to all devices
         public void Read()
         {
-            m_device.SendIdentifyBroadcast();
+            m_device?.SendIdentifyBroadcast();
         }
 
         private void m_device_OnDcpMessage(obrevex.shared.dcp.ConnectionInfoEthernet sender, DCP.ServiceIds service_id, uint xid, ushort response_delay_factor, Dictionary<DCP.BlockOptions, object> blocks)
@@ -93,7 +93,7 @@ namespace obrevex.shared.controls.udt
             // PhysicalAddress.Parse throws when the MAC text is not in a form it accepts.
             PhysicalAddress mac_addr = PhysicalAddress.Parse(mac);
 
-            m_device.SendSetNameRequest(mac_addr, 10000, 3, name);
+            m_device?.SendSetNameRequest(mac_addr, 10000, 3, name);
         }
     }
 }

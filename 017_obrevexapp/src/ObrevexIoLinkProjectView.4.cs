@@ -732,7 +732,8 @@ namespace obrevex.app
             {
                 // The image is copied, so it does not need the stream, which is closed on every path.
                 using (FileStream fileStream = new FileStream(directoryName + (ioddModel as IOLinkDeviceDescriptionBase_t).DeviceBasicInfo.VendorLogo, FileMode.Open, FileAccess.Read))
-                    pictureBoxVendorLogo.Image = new Bitmap(Image.FromStream(fileStream));
+                using (Image logo = Image.FromStream(fileStream))
+                    pictureBoxVendorLogo.Image = new Bitmap(logo);
             }
             catch
             {

@@ -630,7 +630,8 @@ namespace obrevex.app
                     // unreadable logo simply clears the picture instead of failing.
                     // The image is copied, so it does not need the stream, which is closed on every path.
                     using (FileStream pictureStream = new FileStream(this.directoryName + ioddModel.DeviceBasicInfo.VendorLogo, FileMode.Open, FileAccess.Read))
-                        pictureBoxVendorLogo.Image = new Bitmap(Image.FromStream(pictureStream));
+                    using (Image logo = Image.FromStream(pictureStream))
+                        pictureBoxVendorLogo.Image = new Bitmap(logo);
                 }
                 catch
                 {

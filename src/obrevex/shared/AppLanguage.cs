@@ -30,9 +30,7 @@ namespace obrevex.shared
                 {
                     txtLanguages = System.IO.File.ReadAllText(path);
 
-                    AppLanguage languages = DeSerializeLanguage.FromJson(txtLanguages);
-
-                    return languages;
+                    return DeSerializeLanguage.FromJson(txtLanguages);
                 }
                 else
                 {

@@ -220,12 +220,12 @@ namespace obrevex.shared
                         {
                             if (itemCollList[w].ItemCollectionId == collectionsId)
                             {
-                                List<LanguageItem> languageItams = itemCollList[w].LanguageItems;
+                                List<LanguageItem> languageItems = itemCollList[w].LanguageItems;
 
-                                for (int y = 0; y < languageItams.Count; y++)
+                                for (int y = 0; y < languageItems.Count; y++)
                                 {
-                                    if (languageItams[y].ItemId == itemId)
-                                        return languageItams[y].ItemText;
+                                    if (languageItems[y].ItemId == itemId)
+                                        return languageItems[y].ItemText;
 
                                 }
                             }

@@ -4,10 +4,8 @@ using System.Runtime.InteropServices;
 using System.Security;
 using obrevex.shared;
 
-#region fentavo namespace
 namespace fentavo.shared
 {
-    #region class definition
     /// <summary>
     /// custom exception GitRepositoryPathNotFound to be thrown when a Git Repository path is inaccurate or invalid.
     /// </summary>
@@ -73,6 +71,4 @@ namespace fentavo.shared
             eventHandler.NewSystemLogEntryEvent(logEntry, new EventArgs());
         }
     }
-    #endregion
 }
-#endregion

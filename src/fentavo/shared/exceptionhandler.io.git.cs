@@ -20,11 +20,6 @@ namespace fentavo.shared
         /// <param name="message">message to be written to the system log</param>
         public GitRepositoryPathNotFound(FentavoEventHandler eventHandler, EventArgs e, string message = "") : base(message)
         {
-            if ("" == message)
-            {
-                message = "";
-            }
-
             EventLogEntry logEntry = new EventLogEntry() { Text = message, Color = Color.Red };
             // The red log entry is posted while the exception is being built, before any throw; a
             // null eventHandler makes construction itself fail with NullReferenceException.

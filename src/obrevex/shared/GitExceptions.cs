@@ -11,9 +11,6 @@ namespace obrevex.shared
         /// </summary>
         public GitRepositoryPathNotFound(System.EventArgs e, string message = "") : base(message)
         {
-            if ("" == message)
-                message = "";
-
             EventLogEntry log = new EventLogEntry() { Text = message, Color = System.Drawing.Color.Red };
 
             FentavoEventHandler.NewSystemLogEntryEvent(log, e);

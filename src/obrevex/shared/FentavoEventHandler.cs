@@ -294,11 +294,11 @@ namespace obrevex.shared
         /// The counter value is passed on without any range check. Zero or negative values reach
         /// handlers exactly as the raiser supplied them.
         /// </summary>
-        public delegate void OnErrorCounterChangeEvent(object o, int counterValue);
+        public delegate void OnErrorCounterChangeEvent(object sender, int counterValue);
         public static event OnErrorCounterChangeEvent OnErrorCounterChange;
-        public static void ErrorCounterChangeEvent(object o, int counterValue)
+        public static void ErrorCounterChangeEvent(object sender, int counterValue)
         {
-            OnErrorCounterChange?.Invoke(o, counterValue);
+            OnErrorCounterChange?.Invoke(sender, counterValue);
         }
 
         public delegate void OnSpsProjektLoadEvent(object sender, EventArgs e);

@@ -4,10 +4,8 @@ using System.Runtime.InteropServices;
 using System.Security;
 using obrevex.shared;
 
-#region fentavo namespace
 namespace fentavo.shared
 {
-    #region class definition
     /// <summary>
     /// custom exception GitRepositoryPathNotFound to be thrown when a Git Repository path is inaccurate or invalid.
     /// </summary>
@@ -22,11 +20,6 @@ namespace fentavo.shared
         /// <param name="message">message to be written to the system log</param>
         public GitRepositoryPathNotFound(FentavoEventHandler eventHandler, EventArgs e, string message = "") : base(message)
         {
-            if ("" == message)
-            {
-                message = "";
-            }
-
             EventLogEntry logEntry = new EventLogEntry() { Text = message, Color = Color.Red };
             // The red log entry is posted while the exception is being built, before any throw; a
             // null eventHandler makes construction itself fail with NullReferenceException.
@@ -73,6 +66,4 @@ namespace fentavo.shared
             eventHandler.NewSystemLogEntryEvent(logEntry, new EventArgs());
         }
     }
-    #endregion
 }
-#endregion

@@ -24,12 +24,12 @@ namespace obrevex.shared
         /// <summary>
         /// Entfernen
         /// </summary>
-        /// <param name="emp"></param>
-        public void Remove(PrintableProperties emp)
+        /// <param name="element"></param>
+        public void Remove(PrintableProperties element)
         {
            // Elements are matched by reference, since PrintableProperties does not override
            // Equals. Removing an element that is not in the list throws ArgumentException.
-           List.Remove(emp);
+           List.Remove(element);
         }
 
         /// <summary>
@@ -166,8 +166,8 @@ namespace obrevex.shared
             {
                 // The row shows the element's Name, for example "Timeout", instead of its "#3"
                 // key.
-                PrintableProperties vehicle = this.collection[this.index];
-                return vehicle.Name;
+                PrintableProperties element = this.collection[this.index];
+                return element.Name;
             }
         }
 
@@ -175,13 +175,13 @@ namespace obrevex.shared
         {
             get
             {
-                PrintableProperties vehicle = this.collection[this.index];
+                PrintableProperties element = this.collection[this.index];
                 System.Text.StringBuilder sb = new System.Text.StringBuilder();
-                sb.Append(vehicle.Name);
+                sb.Append(element.Name);
                 sb.Append(",");
                 // The bool is appended as "True" or "False", so the text reads like
                 // "Timeout,False".
-                sb.Append(vehicle.print);
+                sb.Append(element.print);
                 return sb.ToString();
             }
         }
@@ -241,11 +241,11 @@ namespace obrevex.shared
             if( destType == typeof( string ) && value is PrintableProperties )
             {
                 // Konvertiert Element in Rückgabestring
-                PrintableProperties v = (PrintableProperties)value;
+                PrintableProperties element = (PrintableProperties)value;
 
                 // The collapsed row shows only the print flag as "True" or "False". Expanding it
                 // shows Name and print.
-                return v.print.ToString();
+                return element.print.ToString();
             }
 
             // ansonsten rufe Basisklassenimplementierung auf

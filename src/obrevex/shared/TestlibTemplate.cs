@@ -6,7 +6,6 @@ namespace obrevex.shared
     using System.Diagnostics;
     using System.Reflection;
     using System.ComponentModel;
-    using obrevex.shared;
 
     /// <summary>
     /// Testlib ist die Basis für alle Funktionsbausteine!Muss als referenz eingebunden werden.

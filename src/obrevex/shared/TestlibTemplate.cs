@@ -197,12 +197,12 @@ namespace obrevex.shared
             // are listed as well as the ones here.
             PropertyInfo[] properties = type.GetProperties();
             for (int i = 0; i < properties.Length; i++) {
-                PrintableProperties a = new PrintableProperties();
-                a.Name = properties[i].Name.ToString();
+                PrintableProperties printableProperty = new PrintableProperties();
+                printableProperty.Name = properties[i].Name.ToString();
                 // Every property starts unprinted. Its list position becomes its "#i" key in the
                 // grid.
-                a.print = false;
-                eigenschaftAuswahl.Add(a);
+                printableProperty.print = false;
+                eigenschaftAuswahl.Add(printableProperty);
             }
         }
 

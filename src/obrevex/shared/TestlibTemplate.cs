@@ -198,7 +198,7 @@ namespace obrevex.shared
             PropertyInfo[] properties = type.GetProperties();
             for (int i = 0; i < properties.Length; i++) {
                 PrintableProperties printableProperty = new PrintableProperties();
-                printableProperty.Name = properties[i].Name.ToString();
+                printableProperty.Name = properties[i].Name;
                 // Every property starts unprinted. Its list position becomes its "#i" key in the
                 // grid.
                 printableProperty.print = false;

@@ -1,5 +1,3 @@
-// Namespace: obrevex.shared
-
 using System.IO.Ports;
 using System.Net;
 using System.Net.Sockets;

@@ -822,9 +822,7 @@ namespace obrevex.shared
         /// <returns>Bitmap</returns>
         public Bitmap GetImageFromDll(string LibraryName, string ImageName)
         {
-            Bitmap picture   =   null;
-
-            return picture;
+            return null;
         }
 
         /// <summary>

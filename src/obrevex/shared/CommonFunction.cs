@@ -53,18 +53,18 @@ namespace obrevex.shared
             string Output = String.Empty;
 
             // get the public properties of this instance
-			foreach (PropertyDescriptor T in TypeDescriptor.GetProperties(o))
+			foreach (PropertyDescriptor property in TypeDescriptor.GetProperties(o))
 			{
-				Output += string.Format("\r\n{0}={1}", T.Name, T.GetValue(o));
+				Output += string.Format("\r\n{0}={1}", property.Name, property.GetValue(o));
 			}
 			Type type		=	o.GetType();
 			Type[] subTypes =	type.GetNestedTypes();
 			if (subTypes != null && subTypes.Length >= 0)
 			{
 				for (int i = 0; i < subTypes.Length; i++)
-					foreach (FieldInfo F in type.GetFields())
-						if (F.FieldType == subTypes[i] && F.GetValue(o) != null)
-							Output += GetNestedPropertyValues(F.GetValue(o));
+					foreach (FieldInfo field in type.GetFields())
+						if (field.FieldType == subTypes[i] && field.GetValue(o) != null)
+							Output += GetNestedPropertyValues(field.GetValue(o));
 			}
 			return Output;
         }
@@ -73,9 +73,9 @@ namespace obrevex.shared
 		{
 			string Output = String.Empty;
 
-			foreach (PropertyDescriptor T in TypeDescriptor.GetProperties(o))
+			foreach (PropertyDescriptor property in TypeDescriptor.GetProperties(o))
 			{
-				Output += string.Format("\r\n{0}={1}", T.Name, T.GetValue(o));
+				Output += string.Format("\r\n{0}={1}", property.Name, property.GetValue(o));
 			}
 			return Output;
 		}

@@ -926,20 +926,20 @@ namespace obrevex.shared
         {
             // MD5 is used only to compare whether two files have the same content. If either
             // OpenRead throws, already opened streams are not closed.
-            MD5 md5		=	new MD5CryptoServiceProvider();
-            MD5 md52    =   new MD5CryptoServiceProvider();
-            FileStream fs1		=	System.IO.File.OpenRead(source_file);
-            FileStream fs2      =   System.IO.File.OpenRead(dest_file);
-            byte[] hash			=	md5.ComputeHash(fs1);
-            byte[] hash2        =   md52.ComputeHash(fs2);
-            fs1.Close();
-            fs2.Close();
+            MD5 sourceMd5		=	new MD5CryptoServiceProvider();
+            MD5 destMd5    =   new MD5CryptoServiceProvider();
+            FileStream sourceStream		=	System.IO.File.OpenRead(source_file);
+            FileStream destStream      =   System.IO.File.OpenRead(dest_file);
+            byte[] sourceHash			=	sourceMd5.ComputeHash(sourceStream);
+            byte[] destHash        =   destMd5.ComputeHash(destStream);
+            sourceStream.Close();
+            destStream.Close();
             // Both hashes are formatted the same way, so comparing the strings is the same as
             // comparing the bytes.
-            string rt1			=	BitConverter.ToString(hash).Replace("-","").ToLower();
-            string rt2          =   BitConverter.ToString(hash2).Replace("-", "").ToLower();
+            string sourceHex			=	BitConverter.ToString(sourceHash).Replace("-","").ToLower();
+            string destHex          =   BitConverter.ToString(destHash).Replace("-", "").ToLower();
 
-            if (rt1 == rt2)
+            if (sourceHex == destHex)
             {
               return true;
             }

@@ -1068,13 +1068,13 @@ namespace obrevex.shared
 
         public UInt32 GetObjectSize(object obj)
         {
-            BinaryFormatter b = new BinaryFormatter();
-            MemoryStream m = new MemoryStream();
+            BinaryFormatter formatter = new BinaryFormatter();
+            MemoryStream stream = new MemoryStream();
             // The result is the BinaryFormatter stream length, including type metadata, not the
             // object's in-memory size. obj must be [Serializable].
-            b.Serialize(m, obj);
-            long Size = m.Length;
-            m.Dispose();
+            formatter.Serialize(stream, obj);
+            long Size = stream.Length;
+            stream.Dispose();
             return (UInt32)Size;
         }
 

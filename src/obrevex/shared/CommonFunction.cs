@@ -469,19 +469,19 @@ namespace obrevex.shared
             NMaster Master = new NMaster();
 
             // _Type needs a public parameterless constructor, or CreateInstance throws.
-            object o = Activator.CreateInstance(_Type);
+            object instance = Activator.CreateInstance(_Type);
 
             //erstellt ein Image für die Library (also kleiner für den Anzeige-Bereich
             //Shapetype = rectangle = Standard
-            PropertyInfo p = _Type.GetProperty("TaskImage");
+            PropertyInfo taskImageProperty = _Type.GetProperty("TaskImage");
             // TaskImage must return a Bitmap[] with at least three entries: 0 = list image, 1 =
             // icon, 2 = thumbnail; fewer entries throw here.
             Bitmap[] bmp = new Bitmap[3];
-            if (p != null)
+            if (taskImageProperty != null)
             {
-                bmp = (Bitmap[])p.GetValue(o, null);
+                bmp = (Bitmap[])taskImageProperty.GetValue(instance, null);
                 // bmp[2] is used both as the shape's image fill and as the master's thumbnail.
-                Master = new NMaster(CreateShape(o, ShowText, bmp[2], ShapeType), NGraphicsUnit.Millimeter, ShowText, ShowText);
+                Master = new NMaster(CreateShape(instance, ShowText, bmp[2], ShapeType), NGraphicsUnit.Millimeter, ShowText, ShowText);
 
                 //Image liegt im Array unter postion 0
                 Master.ListImage = bmp[0];
@@ -491,7 +491,7 @@ namespace obrevex.shared
                 Master.ThumbnailImage = bmp[2];
             }
             else
-                Master = new NMaster(CreateShape(o, ShowText, "", ShapeType), NGraphicsUnit.Millimeter, ShowText, ShowText);
+                Master = new NMaster(CreateShape(instance, ShowText, "", ShapeType), NGraphicsUnit.Millimeter, ShowText, ShowText);
 
             return Master;
 

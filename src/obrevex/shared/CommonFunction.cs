@@ -667,9 +667,9 @@ namespace obrevex.shared
 					return Rect;
 
 				case "polygon":
-                    NFlowChartingShapesFactory factory1 = new NFlowChartingShapesFactory();
+                    NFlowChartingShapesFactory flowChartingFactory = new NFlowChartingShapesFactory();
 
-                    NShape Rhomb = factory1.CreateShape(1);
+                    NShape Rhomb = flowChartingFactory.CreateShape(1);
                     // The port name here is lower-case "center", unlike "Center" in the other
                     // overloads; if no port matches, RemoveChild receives null.
                     NPort port = (NPort)Rhomb.Ports.GetChildByName("center");

@@ -976,7 +976,7 @@ namespace obrevex.shared
                         _NodeRow[1]                 =   Shape.Text;
                         // The row array is reused because Rows.Add copies the values into a new
                         // row.
-                        _Nodes.Rows.Add((object[]) _NodeRow);
+                        _Nodes.Rows.Add(_NodeRow);
                     }
                 }
 

@@ -556,11 +556,11 @@ namespace obrevex.shared
 				case "circle":
 
 					NShape Circle		= factory.CreateShape(3);
-					NAbilities Protection	= (Circle.Protection);
+					NAbilities Protection	= Circle.Protection;
 					// In-place text editing is switched on for circles only; Protection is read,
 					// changed and written back so the change takes effect.
 					Protection.InplaceEdit	= true;
-					(Circle.Protection)		= Protection;
+					Circle.Protection		= Protection;
 
 					Circle.Tag			=	DeviceClass;
 					Circle.Text			=	name;
@@ -625,9 +625,9 @@ namespace obrevex.shared
                 case "circle":
 
                     NShape Circle			=	factory.CreateShape(3);
-                    NAbilities Protection	=	(Circle.Protection);
+                    NAbilities Protection	=	Circle.Protection;
                     Protection.InplaceEdit	=	true;
-                    (Circle.Protection)		=	Protection;
+                    Circle.Protection		=	Protection;
 
                     Circle.Tag				=	DeviceClass;
                     Circle.Text				=	ShowText;

@@ -902,13 +902,13 @@ namespace obrevex.shared
         /// <returns></returns>
         public string[] GetPPlanLibraries()
         {
-            string PPlanDocumentsFolder = Application.StartupPath + "\\PPlanLibraries\\";
+            string PPlanLibrariesFolder = Application.StartupPath + "\\PPlanLibraries\\";
             // See if the folder exists
             try
             {
                 // A missing folder makes GetFiles throw, which is turned into null; an empty
                 // folder gives an empty array.
-                return System.IO.Directory.GetFiles(PPlanDocumentsFolder, "*.dll");
+                return System.IO.Directory.GetFiles(PPlanLibrariesFolder, "*.dll");
             }
             catch (Exception)
             {

@@ -179,8 +179,6 @@ namespace obrevex.shared
 
             try
             {
-                // This table is never used; the returned table comes from the DataSet.
-                DataTable tDateT = new DataTable();
                 SqlDataAdapter tDa = new SqlDataAdapter(Query, sqlConnection);
                 DataSet tDataset = new DataSet();
 

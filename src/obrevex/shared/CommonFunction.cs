@@ -53,18 +53,18 @@ namespace obrevex.shared
             string Output = String.Empty;
 
             // get the public properties of this instance
-			foreach (PropertyDescriptor T in TypeDescriptor.GetProperties(o))
+			foreach (PropertyDescriptor property in TypeDescriptor.GetProperties(o))
 			{
-				Output += string.Format("\r\n{0}={1}", T.Name, T.GetValue(o));
+				Output += string.Format("\r\n{0}={1}", property.Name, property.GetValue(o));
 			}
 			Type type		=	o.GetType();
 			Type[] subTypes =	type.GetNestedTypes();
 			if (subTypes != null && subTypes.Length >= 0)
 			{
 				for (int i = 0; i < subTypes.Length; i++)
-					foreach (FieldInfo F in type.GetFields())
-						if (F.FieldType == subTypes[i] && F.GetValue(o) != null)
-							Output += GetNestedPropertyValues(F.GetValue(o));
+					foreach (FieldInfo field in type.GetFields())
+						if (field.FieldType == subTypes[i] && field.GetValue(o) != null)
+							Output += GetNestedPropertyValues(field.GetValue(o));
 			}
 			return Output;
         }
@@ -73,9 +73,9 @@ namespace obrevex.shared
 		{
 			string Output = String.Empty;
 
-			foreach (PropertyDescriptor T in TypeDescriptor.GetProperties(o))
+			foreach (PropertyDescriptor property in TypeDescriptor.GetProperties(o))
 			{
-				Output += string.Format("\r\n{0}={1}", T.Name, T.GetValue(o));
+				Output += string.Format("\r\n{0}={1}", property.Name, property.GetValue(o));
 			}
 			return Output;
 		}
@@ -469,19 +469,19 @@ namespace obrevex.shared
             NMaster Master = new NMaster();
 
             // _Type needs a public parameterless constructor, or CreateInstance throws.
-            object o = Activator.CreateInstance(_Type);
+            object instance = Activator.CreateInstance(_Type);
 
             //erstellt ein Image für die Library (also kleiner für den Anzeige-Bereich
             //Shapetype = rectangle = Standard
-            PropertyInfo p = _Type.GetProperty("TaskImage");
+            PropertyInfo taskImageProperty = _Type.GetProperty("TaskImage");
             // TaskImage must return a Bitmap[] with at least three entries: 0 = list image, 1 =
             // icon, 2 = thumbnail; fewer entries throw here.
             Bitmap[] bmp = new Bitmap[3];
-            if (p != null)
+            if (taskImageProperty != null)
             {
-                bmp = (Bitmap[])p.GetValue(o, null);
+                bmp = (Bitmap[])taskImageProperty.GetValue(instance, null);
                 // bmp[2] is used both as the shape's image fill and as the master's thumbnail.
-                Master = new NMaster(CreateShape(o, ShowText, bmp[2], ShapeType), NGraphicsUnit.Millimeter, ShowText, ShowText);
+                Master = new NMaster(CreateShape(instance, ShowText, bmp[2], ShapeType), NGraphicsUnit.Millimeter, ShowText, ShowText);
 
                 //Image liegt im Array unter postion 0
                 Master.ListImage = bmp[0];
@@ -491,7 +491,7 @@ namespace obrevex.shared
                 Master.ThumbnailImage = bmp[2];
             }
             else
-                Master = new NMaster(CreateShape(o, ShowText, "", ShapeType), NGraphicsUnit.Millimeter, ShowText, ShowText);
+                Master = new NMaster(CreateShape(instance, ShowText, "", ShapeType), NGraphicsUnit.Millimeter, ShowText, ShowText);
 
             return Master;
 
@@ -556,11 +556,11 @@ namespace obrevex.shared
 				case "circle":
 
 					NShape Circle		= factory.CreateShape(3);
-					NAbilities Protection	= (Circle.Protection);
+					NAbilities Protection	= Circle.Protection;
 					// In-place text editing is switched on for circles only; Protection is read,
 					// changed and written back so the change takes effect.
 					Protection.InplaceEdit	= true;
-					(Circle.Protection)		= Protection;
+					Circle.Protection		= Protection;
 
 					Circle.Tag			=	DeviceClass;
 					Circle.Text			=	name;
@@ -625,9 +625,9 @@ namespace obrevex.shared
                 case "circle":
 
                     NShape Circle			=	factory.CreateShape(3);
-                    NAbilities Protection	=	(Circle.Protection);
+                    NAbilities Protection	=	Circle.Protection;
                     Protection.InplaceEdit	=	true;
-                    (Circle.Protection)		=	Protection;
+                    Circle.Protection		=	Protection;
 
                     Circle.Tag				=	DeviceClass;
                     Circle.Text				=	ShowText;
@@ -667,9 +667,9 @@ namespace obrevex.shared
 					return Rect;
 
 				case "polygon":
-                    NFlowChartingShapesFactory factory1 = new NFlowChartingShapesFactory();
+                    NFlowChartingShapesFactory flowChartingFactory = new NFlowChartingShapesFactory();
 
-                    NShape Rhomb = factory1.CreateShape(1);
+                    NShape Rhomb = flowChartingFactory.CreateShape(1);
                     // The port name here is lower-case "center", unlike "Center" in the other
                     // overloads; if no port matches, RemoveChild receives null.
                     NPort port = (NPort)Rhomb.Ports.GetChildByName("center");
@@ -822,9 +822,7 @@ namespace obrevex.shared
         /// <returns>Bitmap</returns>
         public Bitmap GetImageFromDll(string LibraryName, string ImageName)
         {
-            Bitmap picture   =   null;
-
-            return picture;
+            return null;
         }
 
         /// <summary>
@@ -904,13 +902,13 @@ namespace obrevex.shared
         /// <returns></returns>
         public string[] GetPPlanLibraries()
         {
-            string PPlanDocumentsFolder = Application.StartupPath + "\\PPlanLibraries\\";
+            string PPlanLibrariesFolder = Application.StartupPath + "\\PPlanLibraries\\";
             // See if the folder exists
             try
             {
                 // A missing folder makes GetFiles throw, which is turned into null; an empty
                 // folder gives an empty array.
-                return System.IO.Directory.GetFiles(PPlanDocumentsFolder, "*.dll");
+                return System.IO.Directory.GetFiles(PPlanLibrariesFolder, "*.dll");
             }
             catch (Exception)
             {
@@ -928,20 +926,20 @@ namespace obrevex.shared
         {
             // MD5 is used only to compare whether two files have the same content. If either
             // OpenRead throws, already opened streams are not closed.
-            MD5 md5		=	new MD5CryptoServiceProvider();
-            MD5 md52    =   new MD5CryptoServiceProvider();
-            FileStream fs1		=	System.IO.File.OpenRead(source_file);
-            FileStream fs2      =   System.IO.File.OpenRead(dest_file);
-            byte[] hash			=	md5.ComputeHash(fs1);
-            byte[] hash2        =   md52.ComputeHash(fs2);
-            fs1.Close();
-            fs2.Close();
+            MD5 sourceMd5		=	new MD5CryptoServiceProvider();
+            MD5 destMd5    =   new MD5CryptoServiceProvider();
+            FileStream sourceStream		=	System.IO.File.OpenRead(source_file);
+            FileStream destStream      =   System.IO.File.OpenRead(dest_file);
+            byte[] sourceHash			=	sourceMd5.ComputeHash(sourceStream);
+            byte[] destHash        =   destMd5.ComputeHash(destStream);
+            sourceStream.Close();
+            destStream.Close();
             // Both hashes are formatted the same way, so comparing the strings is the same as
             // comparing the bytes.
-            string rt1			=	BitConverter.ToString(hash).Replace("-","").ToLower();
-            string rt2          =   BitConverter.ToString(hash2).Replace("-", "").ToLower();
+            string sourceHex			=	BitConverter.ToString(sourceHash).Replace("-","").ToLower();
+            string destHex          =   BitConverter.ToString(destHash).Replace("-", "").ToLower();
 
-            if (rt1 == rt2)
+            if (sourceHex == destHex)
             {
               return true;
             }
@@ -978,7 +976,7 @@ namespace obrevex.shared
                         _NodeRow[1]                 =   Shape.Text;
                         // The row array is reused because Rows.Add copies the values into a new
                         // row.
-                        _Nodes.Rows.Add((object[]) _NodeRow);
+                        _Nodes.Rows.Add(_NodeRow);
                     }
                 }
 
@@ -1070,13 +1068,13 @@ namespace obrevex.shared
 
         public UInt32 GetObjectSize(object obj)
         {
-            BinaryFormatter b = new BinaryFormatter();
-            MemoryStream m = new MemoryStream();
+            BinaryFormatter formatter = new BinaryFormatter();
+            MemoryStream stream = new MemoryStream();
             // The result is the BinaryFormatter stream length, including type metadata, not the
             // object's in-memory size. obj must be [Serializable].
-            b.Serialize(m, obj);
-            long Size = m.Length;
-            m.Dispose();
+            formatter.Serialize(stream, obj);
+            long Size = stream.Length;
+            stream.Dispose();
             return (UInt32)Size;
         }
 

@@ -59,8 +59,7 @@ namespace obrevex.devices.iolink
                 var path = "http://" + master.ip + "/iolink/v1/masters/1/ports/" + port.ToString() + "/configuration";
                 string result = RestFunctions.MakeHttpGetRequest(path);
                 var temp = this;
-                var temp1 = new FentavoMasterPortConfiguration();
-                temp1 = JsonConvert.DeserializeObject<FentavoMasterPortConfiguration>(result);
+                var portConfiguration = JsonConvert.DeserializeObject<FentavoMasterPortConfiguration>(result);
                 if (temp.UniqueId != Guid.Empty)
                     UniqueId = temp.UniqueId;
                 else
@@ -68,14 +67,14 @@ namespace obrevex.devices.iolink
 
                 MasterUniqueId = temp.MasterUniqueId;
                 PortUniqueId = temp.PortUniqueId;
-                Mode = temp1.Mode;
-                ValidationAndBackup = temp1.ValidationAndBackup;
-                IqConfiguration = temp1.IqConfiguration;
-                VendorId = temp1.VendorId;
-                DeviceId = temp1.DeviceId;
-                DeviceAlias = temp1.DeviceAlias;
-                this.CycleTime = temp1.CycleTime;
-                IoLinkDevice = temp1.IoLinkDevice;
+                Mode = portConfiguration.Mode;
+                ValidationAndBackup = portConfiguration.ValidationAndBackup;
+                IqConfiguration = portConfiguration.IqConfiguration;
+                VendorId = portConfiguration.VendorId;
+                DeviceId = portConfiguration.DeviceId;
+                DeviceAlias = portConfiguration.DeviceAlias;
+                this.CycleTime = portConfiguration.CycleTime;
+                IoLinkDevice = portConfiguration.IoLinkDevice;
                 return true;
             }
             catch (Exception ex)

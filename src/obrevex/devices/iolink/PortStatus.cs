@@ -37,7 +37,7 @@ namespace obrevex.devices.iolink
                 var path = "http://" + master.ip + "/iolink/v1/masters/1/ports/" + port.ToString() + "/status";
                 string result = RestFunctions.MakeHttpGetRequest(path);
                 var temp = this;
-                var temp1 = JsonConvert.DeserializeObject<PortStatus>(result);
+                var portStatus = JsonConvert.DeserializeObject<PortStatus>(result);
                 if (temp.UniqueId != Guid.Empty)
                     UniqueId = temp.UniqueId;
                 else
@@ -50,10 +50,10 @@ namespace obrevex.devices.iolink
                 else
                     PortUniqueId = Guid.NewGuid();
 
-                StatusInfo = temp1.StatusInfo;
-                IOLinkRevision = temp1.IOLinkRevision;
-                TransmissionRate = temp1.TransmissionRate;
-                MasterCycleTime = temp1.MasterCycleTime;
+                StatusInfo = portStatus.StatusInfo;
+                IOLinkRevision = portStatus.IOLinkRevision;
+                TransmissionRate = portStatus.TransmissionRate;
+                MasterCycleTime = portStatus.MasterCycleTime;
                 return true;
             }
             catch (Exception ex)

@@ -58,15 +58,10 @@ namespace obrevex.devices.iolink
             {
                 var path = "http://" + master.ip + "/iolink/v1/masters/1/ports/" + port.ToString() + "/configuration";
                 string result = RestFunctions.MakeHttpGetRequest(path);
-                var temp = this;
                 var portConfiguration = JsonConvert.DeserializeObject<FentavoMasterPortConfiguration>(result);
-                if (temp.UniqueId != Guid.Empty)
-                    UniqueId = temp.UniqueId;
-                else
+                if (UniqueId == Guid.Empty)
                     UniqueId = Guid.NewGuid();
 
-                MasterUniqueId = temp.MasterUniqueId;
-                PortUniqueId = temp.PortUniqueId;
                 Mode = portConfiguration.Mode;
                 ValidationAndBackup = portConfiguration.ValidationAndBackup;
                 IqConfiguration = portConfiguration.IqConfiguration;

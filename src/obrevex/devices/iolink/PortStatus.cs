@@ -36,18 +36,11 @@ namespace obrevex.devices.iolink
             {
                 var path = "http://" + master.ip + "/iolink/v1/masters/1/ports/" + port.ToString() + "/status";
                 string result = RestFunctions.MakeHttpGetRequest(path);
-                var temp = this;
                 var portStatus = JsonConvert.DeserializeObject<PortStatus>(result);
-                if (temp.UniqueId != Guid.Empty)
-                    UniqueId = temp.UniqueId;
-                else
+                if (UniqueId == Guid.Empty)
                     UniqueId = Guid.NewGuid();
 
-                MasterUniqueId = temp.MasterUniqueId;
-
-                if (temp.PortUniqueId != Guid.Empty)
-                    PortUniqueId = temp.PortUniqueId;
-                else
+                if (PortUniqueId == Guid.Empty)
                     PortUniqueId = Guid.NewGuid();
 
                 StatusInfo = portStatus.StatusInfo;

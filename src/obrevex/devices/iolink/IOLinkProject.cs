@@ -99,10 +99,10 @@ namespace obrevex.devices.iolink
         {
             if (DocumentIsNew && (ProjectPath == "" || ProjectPath == null))
             {
-                FolderBrowserDialog fld = new FolderBrowserDialog();
-                if (fld.ShowDialog() == DialogResult.OK)
+                FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
+                if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
                 {
-                    ProjectPath = fld.SelectedPath;
+                    ProjectPath = folderBrowserDialog.SelectedPath;
                     if (Directory.Exists(ProjectPath))
                     {
                         string jsonString = JsonConvert.SerializeObject(this);

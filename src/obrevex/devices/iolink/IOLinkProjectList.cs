@@ -92,10 +92,10 @@ namespace obrevex.devices.iolink
             {
                 if (project.ProjectPath == null)
                 {
-                    FolderBrowserDialog fld = new FolderBrowserDialog();
-                    if (fld.ShowDialog() == DialogResult.OK)
+                    FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
+                    if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
                     {
-                        string path = fld.SelectedPath;
+                        string path = folderBrowserDialog.SelectedPath;
                         if (!Directory.Exists(path))
                             throw new SaveIolinkProjectFailedException("The specified path " + path + " does not exist!");
 
@@ -183,18 +183,18 @@ namespace obrevex.devices.iolink
                 {
                     if (listOfIolinkProjects[i].DocumentIsNew)
                     {
-                        SaveFileDialog saveFileDialog1 = new SaveFileDialog();
-                        saveFileDialog1.Filter = "LMS project files (*.bip)|*.bip|All files (*.*)|*.*";
-                        saveFileDialog1.FilterIndex = 2;
-                        saveFileDialog1.RestoreDirectory = true;
+                        SaveFileDialog saveFileDialog = new SaveFileDialog();
+                        saveFileDialog.Filter = "LMS project files (*.bip)|*.bip|All files (*.*)|*.*";
+                        saveFileDialog.FilterIndex = 2;
+                        saveFileDialog.RestoreDirectory = true;
 
-                        if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+                        if (saveFileDialog.ShowDialog() == DialogResult.OK)
                         {
-                            if (saveFileDialog1.FileName != null)
+                            if (saveFileDialog.FileName != null)
                             {
-                                listOfIolinkProjects[i].ProjectPath = saveFileDialog1.FileName;
+                                listOfIolinkProjects[i].ProjectPath = saveFileDialog.FileName;
                                 string jsonString = JsonConvert.SerializeObject(listOfIolinkProjects[i]);
-                                File.WriteAllText(saveFileDialog1.FileName, jsonString);
+                                File.WriteAllText(saveFileDialog.FileName, jsonString);
                                 listOfIolinkProjects[i].DocumentIsNew = false;
                                 listOfIolinkProjects[i].DocumentIsChanged = false;
                             }

@@ -117,21 +117,21 @@ namespace obrevex.devices.iolink
                     foundDevice.Nodes.Add(subTreeNode);
 
                     subTreeNode = new TreeNode();
-                    if (iolinkDevice.VersionString != null) subTreeNode.Text = "Version: " + iolinkDevice.VersionString.ToString();
+                    if (iolinkDevice.VersionString != null) subTreeNode.Text = "Version: " + iolinkDevice.VersionString;
                     else subTreeNode.Text = "Version: ";
                     subTreeNode.SelectedImageKey = emptyImageKey;
                     subTreeNode.ImageKey = emptyImageKey;
                     foundDevice.Nodes.Add(subTreeNode);
 
                     subTreeNode = new TreeNode();
-                    if (iolinkDevice.IoLinkRevision != null) subTreeNode.Text = "IO-Link rev.: " + iolinkDevice.IoLinkRevision.ToString();
+                    if (iolinkDevice.IoLinkRevision != null) subTreeNode.Text = "IO-Link rev.: " + iolinkDevice.IoLinkRevision;
                     else subTreeNode.Text = "IO-Link rev.: ";
                     subTreeNode.SelectedImageKey = emptyImageKey;
                     subTreeNode.ImageKey = emptyImageKey;
                     foundDevice.Nodes.Add(subTreeNode);
 
                     subTreeNode = new TreeNode();
-                    if (iolinkDevice.ProductId != null) subTreeNode.Text = "Product ID: " + iolinkDevice.ProductId.ToString();
+                    if (iolinkDevice.ProductId != null) subTreeNode.Text = "Product ID: " + iolinkDevice.ProductId;
                     else subTreeNode.Text = "Product ID: ";
                     subTreeNode.SelectedImageKey = emptyImageKey;
                     subTreeNode.ImageKey = emptyImageKey;
@@ -145,7 +145,7 @@ namespace obrevex.devices.iolink
                     foundDevice.Nodes.Add(subTreeNode);
 
                     subTreeNode = new TreeNode();
-                    if (iolinkDevice.IoddStatus != null)  subTreeNode.Text = "IODD status: " + iolinkDevice.IoddStatus.ToString();
+                    if (iolinkDevice.IoddStatus != null)  subTreeNode.Text = "IODD status: " + iolinkDevice.IoddStatus;
                     else subTreeNode.Text = "IODD status: ";
                     subTreeNode.SelectedImageKey = emptyImageKey;
                     subTreeNode.ImageKey = emptyImageKey;

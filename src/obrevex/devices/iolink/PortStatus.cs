@@ -36,24 +36,17 @@ namespace obrevex.devices.iolink
             {
                 var path = "http://" + master.ip + "/iolink/v1/masters/1/ports/" + port.ToString() + "/status";
                 string result = RestFunctions.MakeHttpGetRequest(path);
-                var temp = this;
-                var temp1 = JsonConvert.DeserializeObject<PortStatus>(result);
-                if (temp.UniqueId != Guid.Empty)
-                    UniqueId = temp.UniqueId;
-                else
+                var portStatus = JsonConvert.DeserializeObject<PortStatus>(result);
+                if (UniqueId == Guid.Empty)
                     UniqueId = Guid.NewGuid();
 
-                MasterUniqueId = temp.MasterUniqueId;
-
-                if (temp.PortUniqueId != Guid.Empty)
-                    PortUniqueId = temp.PortUniqueId;
-                else
+                if (PortUniqueId == Guid.Empty)
                     PortUniqueId = Guid.NewGuid();
 
-                StatusInfo = temp1.StatusInfo;
-                IOLinkRevision = temp1.IOLinkRevision;
-                TransmissionRate = temp1.TransmissionRate;
-                MasterCycleTime = temp1.MasterCycleTime;
+                StatusInfo = portStatus.StatusInfo;
+                IOLinkRevision = portStatus.IOLinkRevision;
+                TransmissionRate = portStatus.TransmissionRate;
+                MasterCycleTime = portStatus.MasterCycleTime;
                 return true;
             }
             catch (Exception ex)

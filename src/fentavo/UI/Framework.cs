@@ -15,7 +15,6 @@ using System.Reflection;
 using Newtonsoft.Json;
 using obrevex.devices.iolink;
 using obrevex.shared.exception;
-using EventArgs = System.EventArgs;
 
 namespace fentavo.UI
 {

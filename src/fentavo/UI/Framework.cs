@@ -180,7 +180,7 @@ namespace fentavo.UI
                             // Writes to the Windows event log under the source "LMS". If that
                             // source is not registered, WriteEntry tries to create it, which needs
                             // administrative rights. This call is not inside a try.
-                            System.Diagnostics.EventLog.WriteEntry("LMS", ex.Message.ToString());
+                            System.Diagnostics.EventLog.WriteEntry("LMS", ex.Message);
                         }
                     }
                 }
@@ -540,7 +540,7 @@ namespace fentavo.UI
         private void renameProjectToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ComboboxItem item = cmbProjectLoaded.SelectedItem as ComboboxItem;
-            Guid projectGuid = Guid.Parse(item.Guid.ToString());
+            Guid projectGuid = item.Guid;
             for (int i = 0; i < IOLinkProjectList.listOfIolinkProjects.Count; i++)
             {
                 if (IOLinkProjectList.listOfIolinkProjects[i].UniqueId == projectGuid)
@@ -637,7 +637,7 @@ namespace fentavo.UI
         private void closeProjectToolStripMenuItem_Click(object sender, EventArgs e)
         {            
             ComboboxItem item = cmbProjectLoaded.SelectedItem as ComboboxItem;
-            Guid projectGuid = Guid.Parse(item.Guid.ToString());
+            Guid projectGuid = item.Guid;
             for (int i = 0; i < IOLinkProjectList.listOfIolinkProjects.Count; i++)
             {
                 if (IOLinkProjectList.listOfIolinkProjects[i].UniqueId == projectGuid)

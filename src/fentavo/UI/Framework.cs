@@ -59,8 +59,7 @@ namespace fentavo.UI
             IOLinkProjectList.OnIolinkProjectAddedToProjectList += IoLinkProjectList_OnIolinkProjectAddedToProjectList;
             IOLinkProjectList.OnIolinkProjectRemovedFromProjectList += IoLinkProjectList_OnIolinkProjectRemovedFromProjectList;
             
-            WeifenLuo.WinFormsUI.Docking.VS2015BlueTheme vs2015BlueTheme1 = new WeifenLuo.WinFormsUI.Docking.VS2015BlueTheme();
-            this.DockPanel.Theme = vs2015BlueTheme1;
+            this.DockPanel.Theme = new VS2015BlueTheme();
 
             // Load EventLog
             frmEventLog frmEventLog = new frmEventLog();
@@ -694,7 +693,6 @@ namespace fentavo.UI
         /// </summary>
         private void DockPanel_ContentRemoved(object sender, DockContentEventArgs e)
         {
-            DockPanel panel = sender as DockPanel;
             if(e.Content != null)
             {
                 if (e.Content.GetType() == typeof(ObrevexIoLinkProjectView))

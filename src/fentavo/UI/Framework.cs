@@ -245,10 +245,10 @@ namespace fentavo.UI
         private void EventHandler_OnFormOpen(object sender, EventArgs e)
         {
             GC.Collect();
-            DockContent fo = (DockContent)sender;
-            PropertyInfo eventListenerProp = fo.GetType().GetProperty("EventListener");
-            DockState positionProp = (DockState)fo.GetType().GetProperty("DockStatePosition").GetValue(fo, null);
-            fo.Show(this.DockPanel, positionProp);
+            DockContent form = (DockContent)sender;
+            PropertyInfo eventListenerProp = form.GetType().GetProperty("EventListener");
+            DockState position = (DockState)form.GetType().GetProperty("DockStatePosition").GetValue(form, null);
+            form.Show(this.DockPanel, position);
         }
 
         /// <summary>

@@ -45,14 +45,14 @@ namespace obrevex.shared.controls.eventlog
                 var log = sender as UpdateLog;
                 // Whole seconds since 1970-01-01, with the fraction truncated and DateTime.Kind
                 // ignored. For example, 1970-01-01 00:01:40 gives 100.
-                int unixTim = ( int )log.LogDate.Subtract( new DateTime( 1970, 1, 1 ) ).TotalSeconds;
+                int unixTime = ( int )log.LogDate.Subtract( new DateTime( 1970, 1, 1 ) ).TotalSeconds;
                 var line = string.Empty;
                 // With no IP, three tabs keep the message in the same column as lines that have
                 // one.
                 if( log.IP == null )
-                    line = string.Format( "{0}\t\t\t{1}", unixTim, log.Message );
+                    line = string.Format( "{0}\t\t\t{1}", unixTime, log.Message );
                 else
-                line = string.Format("{0}\t{1}\t{2}", unixTim, log.IP, log.Message );
+                line = string.Format("{0}\t{1}\t{2}", unixTime, log.IP, log.Message );
                 // The line break comes before each entry, so every entry starts on its own line.
                 richTextBox1.AppendText("\r\n");
                 richTextBox1.SelectionStart = richTextBox1.TextLength;

@@ -24,12 +24,12 @@ namespace obrevex.shared.controls.eventlog
             this.richTextBox1.TabIndex = 0;
             this.richTextBox1.Text = "";
             // 
-            // eventog
+            // eventlog
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.richTextBox1);
-            this.Name = "eventog";
+            this.Name = "eventlog";
             this.Size = new System.Drawing.Size(750, 280);
             this.ResumeLayout(false);
 

@@ -48,21 +48,21 @@ namespace fentavo.menu
             {
                 Text = obrevex.shared.AppLanguage.GetLanguageText(shared.clsIniData.SelectedLanguage, "{0D53A0EE-359C-4DC1-A3E4-429CE653F3B8}", itemCollectionId, ref shared.clsIniData.languageList)
             };
-            ToolStripMenuItem mnu = new ToolStripMenuItem
+            ToolStripMenuItem viewMenuItem = new ToolStripMenuItem
             {
                 Text = obrevex.shared.AppLanguage.GetLanguageText(fentavo.shared.clsIniData.SelectedLanguage, "{6D71F8B1-5AE1-4E7E-B4FE-4946AE679019}", itemCollectionId, ref shared.clsIniData.languageList),
                 Name = "ansicht"
             };
-            ToolStripMenuItem item = new ToolStripMenuItem
+            ToolStripMenuItem exitMenuItem = new ToolStripMenuItem
             {
                 Text = obrevex.shared.AppLanguage.GetLanguageText(fentavo.shared.clsIniData.SelectedLanguage, "{E0CD7CAC-15EB-48D6-987C-F746AEAA7E45}", itemCollectionId, ref shared.clsIniData.languageList),
                 Image = fentavo.ui.menu.Properties.Resources.exit
             };
             // The exit entry goes to the host's exit event, not the window-opening handler.
-            item.Click += new EventHandler(this.NewSubItem_Click);
-            fileMenuItem.DropDownItems.Add(item);
+            exitMenuItem.Click += new EventHandler(this.ExitMenuItem_Click);
+            fileMenuItem.DropDownItems.Add(exitMenuItem);
             this.newMenu.Items.Add(fileMenuItem);
-            this.newMenu.Items.Add(mnu);
+            this.newMenu.Items.Add(viewMenuItem);
             return this.newMenu;
         }
 
@@ -78,7 +78,7 @@ namespace fentavo.menu
                     DockContent form = sender as DockContent;
                     // Tag keeps the window's Type so a click can tell the host which window to
                     // open.
-                    ToolStripMenuItem item2 = new ToolStripMenuItem
+                    ToolStripMenuItem formMenuItem = new ToolStripMenuItem
                     {
                         Text = form.Text,
                         Name = form.Name,
@@ -86,23 +86,23 @@ namespace fentavo.menu
                         Tag = form.GetType()
                     };
 
-                    item2.Click += new EventHandler(this.NewSubItem_Click1);
-                    item.DropDownItems.Add(item2);
+                    formMenuItem.Click += new EventHandler(this.FormMenuItem_Click);
+                    item.DropDownItems.Add(formMenuItem);
                     this.newMenu.Refresh();
                 }
             }
         }
 
 
-        private void NewSubItem_Click1(object sender, EventArgs e)
+        private void FormMenuItem_Click(object sender, EventArgs e)
         {
             ToolStripMenuItem item = sender as ToolStripMenuItem;
             // A null Tag gives a null Type here.
-            Type t = item.Tag as Type;
-            this.eventListener.LoadMenuForm(t, e);
+            Type formType = item.Tag as Type;
+            this.eventListener.LoadMenuForm(formType, e);
         }
 
-        private void NewSubItem_Click(object sender, EventArgs e)
+        private void ExitMenuItem_Click(object sender, EventArgs e)
         {
             this.eventListener.ApplicationExitEvent(sender, e);
         }

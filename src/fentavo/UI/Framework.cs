@@ -15,7 +15,6 @@ using System.Reflection;
 using Newtonsoft.Json;
 using obrevex.devices.iolink;
 using obrevex.shared.exception;
-using EventArgs = System.EventArgs;
 
 namespace fentavo.UI
 {
@@ -60,8 +59,7 @@ namespace fentavo.UI
             IOLinkProjectList.OnIolinkProjectAddedToProjectList += IoLinkProjectList_OnIolinkProjectAddedToProjectList;
             IOLinkProjectList.OnIolinkProjectRemovedFromProjectList += IoLinkProjectList_OnIolinkProjectRemovedFromProjectList;
             
-            WeifenLuo.WinFormsUI.Docking.VS2015BlueTheme vs2015BlueTheme1 = new WeifenLuo.WinFormsUI.Docking.VS2015BlueTheme();
-            this.DockPanel.Theme = vs2015BlueTheme1;
+            this.DockPanel.Theme = new VS2015BlueTheme();
 
             // Load EventLog
             frmEventLog frmEventLog = new frmEventLog();
@@ -181,7 +179,7 @@ namespace fentavo.UI
                             // Writes to the Windows event log under the source "LMS". If that
                             // source is not registered, WriteEntry tries to create it, which needs
                             // administrative rights. This call is not inside a try.
-                            System.Diagnostics.EventLog.WriteEntry("LMS", ex.Message.ToString());
+                            System.Diagnostics.EventLog.WriteEntry("LMS", ex.Message);
                         }
                     }
                 }
@@ -247,10 +245,10 @@ namespace fentavo.UI
         private void EventHandler_OnFormOpen(object sender, EventArgs e)
         {
             GC.Collect();
-            DockContent fo = (DockContent)sender;
-            PropertyInfo eventListenerProp = fo.GetType().GetProperty("EventListener");
-            DockState positionProp = (DockState)fo.GetType().GetProperty("DockStatePosition").GetValue(fo, null);
-            fo.Show(this.DockPanel, positionProp);
+            DockContent form = (DockContent)sender;
+            PropertyInfo eventListenerProp = form.GetType().GetProperty("EventListener");
+            DockState position = (DockState)form.GetType().GetProperty("DockStatePosition").GetValue(form, null);
+            form.Show(this.DockPanel, position);
         }
 
         /// <summary>
@@ -541,7 +539,7 @@ namespace fentavo.UI
         private void renameProjectToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ComboboxItem item = cmbProjectLoaded.SelectedItem as ComboboxItem;
-            Guid projectGuid = Guid.Parse(item.Guid.ToString());
+            Guid projectGuid = item.Guid;
             for (int i = 0; i < IOLinkProjectList.listOfIolinkProjects.Count; i++)
             {
                 if (IOLinkProjectList.listOfIolinkProjects[i].UniqueId == projectGuid)
@@ -638,7 +636,7 @@ namespace fentavo.UI
         private void closeProjectToolStripMenuItem_Click(object sender, EventArgs e)
         {            
             ComboboxItem item = cmbProjectLoaded.SelectedItem as ComboboxItem;
-            Guid projectGuid = Guid.Parse(item.Guid.ToString());
+            Guid projectGuid = item.Guid;
             for (int i = 0; i < IOLinkProjectList.listOfIolinkProjects.Count; i++)
             {
                 if (IOLinkProjectList.listOfIolinkProjects[i].UniqueId == projectGuid)
@@ -695,7 +693,6 @@ namespace fentavo.UI
         /// </summary>
         private void DockPanel_ContentRemoved(object sender, DockContentEventArgs e)
         {
-            DockPanel panel = sender as DockPanel;
             if(e.Content != null)
             {
                 if (e.Content.GetType() == typeof(ObrevexIoLinkProjectView))

@@ -44,7 +44,7 @@ namespace UpdateToolJsonFileUtils
                 request.Timeout = 3 * 1000;
                 request.KeepAlive = false;
                 // try getting the response
-                using (HttpWebResponse response = (HttpWebResponse)(request.GetResponse() as HttpWebResponse))
+                using (HttpWebResponse response = request.GetResponse() as HttpWebResponse)
                 {
                     response.Close();
                     return response.StatusCode == HttpStatusCode.OK;

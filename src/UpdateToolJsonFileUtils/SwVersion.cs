@@ -102,8 +102,7 @@ namespace UpdateToolJsonFileUtils
         /// </summary>
         public int CompareTo(object obj)
         {
-            SwVersion tmp = (SwVersion)obj;
-            return this.CompareTo(tmp);
+            return this.CompareTo((SwVersion)obj);
         }
     }
 }

@@ -18,9 +18,9 @@ namespace UpdateToolJsonFileUtils
         /// <summary>
         /// Any single reachable port is enough to signal EtherNet/IP.
         /// </summary>
-        public static bool CheckEipPorts(string tmpIp, List<int> EipPorts)
+        public static bool CheckEipPorts(string ipAddress, List<int> EipPorts)
         {
-            IPAddress ip = IPAddress.Parse(tmpIp);
+            IPAddress ip = IPAddress.Parse(ipAddress);
             IPEndPoint ipe;
             foreach (int port in EipPorts)
             {
@@ -33,9 +33,9 @@ namespace UpdateToolJsonFileUtils
         /// <summary>
         /// Every listed port must accept a TCP connection; an empty list returns true.
         /// </summary>
-        public static bool CheckPnPorts(string tmpIp, List<int> PnPorts)
+        public static bool CheckPnPorts(string ipAddress, List<int> PnPorts)
         {
-            IPAddress ip = IPAddress.Parse(tmpIp);
+            IPAddress ip = IPAddress.Parse(ipAddress);
             IPEndPoint ipe;
             foreach (int port in PnPorts)
             {
@@ -51,10 +51,10 @@ namespace UpdateToolJsonFileUtils
         /// </summary>
         public static bool CheckPort(IPEndPoint ipe)
         {
-            Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+            Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
             try
             {
-                s.Connect(ipe);
+                socket.Connect(ipe);
                 return true;
             }
             catch (Exception)
@@ -64,7 +64,7 @@ namespace UpdateToolJsonFileUtils
             }
             finally
             {
-                s.Close();
+                socket.Close();
             }
         }
 

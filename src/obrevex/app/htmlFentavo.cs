@@ -47,12 +47,12 @@ namespace obrevex.app
                     // The interface firmware is the part after the first '-'. When there is no
                     // '-', IndexOf gives -1 and the whole value is kept. For example, "2.1-1.5 "
                     // gives "V1.5".
-                    string str = fwno.Substring(fwno.IndexOf('-') + 1);
-                    if (str.IndexOf('(') >= 0)
-                        str = str.Substring(0, str.IndexOf('(') - 1).Trim();
+                    string iocFw = fwno.Substring(fwno.IndexOf('-') + 1);
+                    if (iocFw.IndexOf('(') >= 0)
+                        iocFw = iocFw.Substring(0, iocFw.IndexOf('(') - 1).Trim();
                     else
-                        str = str.Trim();
-                    row["IOC FW"] = "V" + str;
+                        iocFw = iocFw.Trim();
+                    row["IOC FW"] = "V" + iocFw;
                 }
 
                 if (htmlNodes[j].IndexOf("<td>Ordering Number") > 0)
@@ -138,12 +138,12 @@ namespace obrevex.app
 
                     row["Fw No."] = fwno;
 
-                    string str = fwno.Substring(fwno.IndexOf('-') + 1);
-                    if (str.IndexOf('(') >= 0)
-                        str = str.Substring(0, str.IndexOf('(') - 1).Trim();
+                    string iocFw = fwno.Substring(fwno.IndexOf('-') + 1);
+                    if (iocFw.IndexOf('(') >= 0)
+                        iocFw = iocFw.Substring(0, iocFw.IndexOf('(') - 1).Trim();
                     else
-                        str = str.Trim();
-                    row["IOC FW"] = "V" + str;
+                        iocFw = iocFw.Trim();
+                    row["IOC FW"] = "V" + iocFw;
 
                 }
 
@@ -229,11 +229,11 @@ namespace obrevex.app
                     // value is then cut from there through the marker.
                     if (token.Contains("-S2"))
                     {
-                        string token1 = token.Substring(token.LastIndexOf("<td>"));
-                        start = token1.IndexOf('.')-1;
-                        while (char.IsDigit(token1[start])) start--;
-                        count = token1.IndexOf("-S2") + 3;
-                        strfw = token1.Substring(start + 1, count - start);
+                        string lastCell = token.Substring(token.LastIndexOf("<td>"));
+                        start = lastCell.IndexOf('.')-1;
+                        while (char.IsDigit(lastCell[start])) start--;
+                        count = lastCell.IndexOf("-S2") + 3;
+                        strfw = lastCell.Substring(start + 1, count - start);
                     }
                     else
                     {

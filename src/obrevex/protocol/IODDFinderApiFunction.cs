@@ -51,8 +51,7 @@ namespace obrevex.protocol
                     // Takes the value of the first property of the response object as the driver
                     // array, so it depends on that property coming first.
                     var arrayContent = json.First.First;
-                    var temp = arrayContent.ToObject<List<IODDFinderObject>>();
-                    return temp;
+                    return arrayContent.ToObject<List<IODDFinderObject>>();
                 }
                 catch (Exception exc)
                 {                   
@@ -117,8 +116,7 @@ namespace obrevex.protocol
                     var arrayContent = json.First.First;
                     var temp = arrayContent.ToObject<List<IODDFinderObject>>();
 
-                    EventArgs e = new EventArgs();
-                    FentavoEventHandler.IoddResponseEvent(temp, e);
+                    FentavoEventHandler.IoddResponseEvent(temp, new EventArgs());
                     
                 }
                 catch (Exception err )

@@ -114,9 +114,9 @@ namespace obrevex.protocol
                     var totalPages = json.Value<int>("totalPages");
 
                     var arrayContent = json.First.First;
-                    var temp = arrayContent.ToObject<List<IODDFinderObject>>();
+                    var drivers = arrayContent.ToObject<List<IODDFinderObject>>();
 
-                    FentavoEventHandler.IoddResponseEvent(temp, new EventArgs());
+                    FentavoEventHandler.IoddResponseEvent(drivers, new EventArgs());
                     
                 }
                 catch (Exception err )
@@ -168,7 +168,7 @@ namespace obrevex.protocol
                     totalPages = json.Value<int>("totalPages");
 
                     arrayContent = json.First.First;
-                    var byVendortName = arrayContent.ToObject<List<IODDFinderObject>>();
+                    var byVendorName = arrayContent.ToObject<List<IODDFinderObject>>();
 
 
                     originalUri = obrevex.app.Properties.Settings.Default.IoddFinderUrl + "drivers?size=200";
@@ -187,12 +187,12 @@ namespace obrevex.protocol
 
                     // Order is product name, then vendor name, then device id string; a driver
                     // matching more than one query appears more than once.
-                    var temp = new List<IODDFinderObject>();
-                    temp.AddRange(byProductName);
-                    temp.AddRange(byVendortName);
-                    temp.AddRange(byDeviceIdStringName);
+                    var drivers = new List<IODDFinderObject>();
+                    drivers.AddRange(byProductName);
+                    drivers.AddRange(byVendorName);
+                    drivers.AddRange(byDeviceIdStringName);
 
-                    FentavoEventHandler.IoddResponseEvent(temp, EventArgs.Empty);
+                    FentavoEventHandler.IoddResponseEvent(drivers, EventArgs.Empty);
 
                 }
                 catch (Exception e )
@@ -248,8 +248,8 @@ namespace obrevex.protocol
                 {
                     // Needs vendorId and ioddId from the driver entry; a null driverObject ends in
                     // the catch block.
-                    string filePath = obrevex.app.Properties.Settings.Default.IoddFinderUrl + "vendors/" + driverObject.vendorId.ToString() + "/iodds/" + driverObject.ioddId.ToString() + "/files/zip";
-                    using (var request = new HttpRequestMessage(new HttpMethod("GET"), filePath))
+                    string archiveUrl = obrevex.app.Properties.Settings.Default.IoddFinderUrl + "vendors/" + driverObject.vendorId.ToString() + "/iodds/" + driverObject.ioddId.ToString() + "/files/zip";
+                    using (var request = new HttpRequestMessage(new HttpMethod("GET"), archiveUrl))
                     {
                         request.Headers.TryAddWithoutValidation("X-API-KEY", "YOUR_IODDFINDER_API_KEY");
                         // An error status throws before anything is written, so no error body is

@@ -147,8 +147,7 @@ namespace obrevex.protocol
             if (System.IO.File.Exists(file))
             {
                 string jsonExport = System.IO.File.ReadAllText(file);
-                InsomniaTestCases export = Newtonsoft.Json.JsonConvert.DeserializeObject <InsomniaTestCases>(jsonExport);
-                return export;
+                return Newtonsoft.Json.JsonConvert.DeserializeObject<InsomniaTestCases>(jsonExport);
             }
             else return null;
         }

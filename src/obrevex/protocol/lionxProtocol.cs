@@ -552,8 +552,8 @@ namespace obrevex.protocol {
                     // for this request.
                     AppContext.SetSwitch("System.Net.Http.UseSocketsHttpHandler", false);
 
-                    Uri tUri = new Uri(url);
-                    HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(tUri);
+                    Uri uri = new Uri(url);
+                    HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(uri);
                     httpWebRequest.ContentType = "application/json";
                     httpWebRequest.Accept = "*/*";
                     httpWebRequest.Method = "POST";
@@ -569,7 +569,7 @@ namespace obrevex.protocol {
                     {
                         var userNameCache = new CredentialCache();
                         NetworkCredential userNameCredential = new NetworkCredential(username, password);
-                        userNameCache.Add(tUri, "Digest", userNameCredential);
+                        userNameCache.Add(uri, "Digest", userNameCredential);
 
                         // PreAuthenticate only takes effect after a first challenge; the first
                         // request still gets a 401 before the digest retry.
@@ -623,8 +623,8 @@ namespace obrevex.protocol {
                 {
                     AppContext.SetSwitch("System.Net.Http.UseSocketsHttpHandler", false);
 
-                    Uri tUri = new Uri(url);
-                    HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(tUri);
+                    Uri uri = new Uri(url);
+                    HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(uri);
                     httpWebRequest.Method = "POST";
                     // Setting length 0 lets the request go out without opening the request stream.
                     httpWebRequest.ContentLength = 0;
@@ -638,7 +638,7 @@ namespace obrevex.protocol {
                     {
                         var userNameCache = new CredentialCache();
                         NetworkCredential userNameCredential = new NetworkCredential(username, password);
-                        userNameCache.Add(tUri, "Digest", userNameCredential);
+                        userNameCache.Add(uri, "Digest", userNameCredential);
 
                         httpWebRequest.Credentials = userNameCache;
                     }
@@ -707,9 +707,9 @@ namespace obrevex.protocol {
                 Stream responseStream = response.GetResponseStream();
                 // Encoding.Default is the system ANSI code page, so non-ASCII UTF-8 in the reply
                 // may decode wrongly.
-                StreamReader rs = new StreamReader(responseStream, Encoding.Default);
+                StreamReader reader = new StreamReader(responseStream, Encoding.Default);
                 
-                string result = rs.ReadToEnd();
+                string result = reader.ReadToEnd();
 
 
                 responseStream.Close();

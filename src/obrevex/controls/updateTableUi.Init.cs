@@ -63,13 +63,11 @@ namespace obrevex.controls
             dgDeviceData.Columns.Add(colDetailsButton);
             dgDeviceData.Columns["Details"].Visible = false;
 
-            // These variable names don't match the columns they read. Each one takes the column
-            // named in its own lookup.
-            var colMacAddress = dgDeviceData.Columns["No."];
+            var colNo = dgDeviceData.Columns["No."];
             var colIp = dgDeviceData.Columns["IP"];
-            var colDeviceName = dgDeviceData.Columns["Mac"];
-            var colNodeName = dgDeviceData.Columns["Name"];
-            var colProfinentStationType = dgDeviceData.Columns["Pn station name"];
+            var colMac = dgDeviceData.Columns["Mac"];
+            var colName = dgDeviceData.Columns["Name"];
+            var colPnStationName = dgDeviceData.Columns["Pn station name"];
             var colCredential = dgDeviceData.Columns["Credentials"];
             var colSerialNo = dgDeviceData.Columns["Serial No."];
             var colProductionDate = dgDeviceData.Columns["Production Date"];
@@ -80,7 +78,7 @@ namespace obrevex.controls
 
             colStatus.ReadOnly = colUpdateActionOr.ReadOnly = true;
 
-            colIolFwNo.ReadOnly = colFwNo.ReadOnly = colProductionDate.ReadOnly = colSerialNo.ReadOnly = colCredential.ReadOnly = colProfinentStationType.ReadOnly = colNodeName.ReadOnly = colDeviceName.ReadOnly = colIp.ReadOnly = colMacAddress.ReadOnly = true;
+            colIolFwNo.ReadOnly = colFwNo.ReadOnly = colProductionDate.ReadOnly = colSerialNo.ReadOnly = colCredential.ReadOnly = colPnStationName.ReadOnly = colName.ReadOnly = colMac.ReadOnly = colIp.ReadOnly = colNo.ReadOnly = true;
 
             cmbInterface.DropDownStyle = cmbIpSelection.DropDownStyle = ComboBoxStyle.DropDownList;
             DataGridViewComboBoxColumn colVersions = new DataGridViewComboBoxColumn();

@@ -164,13 +164,13 @@ namespace obrevex.controls
                     var zipFilePath = dlg.FileName;
                     // path to unzip the downloaded file
                     var extractPath = Path.Combine(Application.StartupPath, "unzip");
-                    var di = Application.StartupPath + "\\appdata";
+                    var appDataPath = Application.StartupPath + "\\appdata";
                     string udtPath = Application.StartupPath + "\\appdata\\udt";
                     string jsonFilePath = Application.StartupPath + "\\controls\\jsonfile\\update.json";
                     // File.Copy does not create directories, so the target folders must exist
                     // before the files are moved.
-                    if (!Directory.Exists(di))
-                        Directory.CreateDirectory(di);
+                    if (!Directory.Exists(appDataPath))
+                        Directory.CreateDirectory(appDataPath);
                     if (!Directory.Exists(udtPath))
                         Directory.CreateDirectory(udtPath);
 
@@ -287,16 +287,16 @@ namespace obrevex.controls
                     if (!string.IsNullOrEmpty(MyDevices[e.RowIndex].StationName?.Trim()))
                     {
                         dataGridView[e.ColumnIndex, e.RowIndex].Value = MyDevices[e.RowIndex].StationName;
-                        DataGridViewCellStyle d = new DataGridViewCellStyle();
-                        d.BackColor = Color.White;
-                        dgDeviceData.Rows[e.RowIndex].Cells["Pn station name"].Style = d;
+                        DataGridViewCellStyle cellStyle = new DataGridViewCellStyle();
+                        cellStyle.BackColor = Color.White;
+                        dgDeviceData.Rows[e.RowIndex].Cells["Pn station name"].Style = cellStyle;
                     }
                     else
                     {
                         // OrangeRed marks a device that still has no usable station name.
-                        DataGridViewCellStyle d = new DataGridViewCellStyle();
-                        d.BackColor = Color.OrangeRed;
-                        dgDeviceData.Rows[e.RowIndex].Cells["Pn station name"].Style = d;
+                        DataGridViewCellStyle cellStyle = new DataGridViewCellStyle();
+                        cellStyle.BackColor = Color.OrangeRed;
+                        dgDeviceData.Rows[e.RowIndex].Cells["Pn station name"].Style = cellStyle;
                     }
                     dgDeviceData.RefreshEdit();
                 }
@@ -312,16 +312,16 @@ namespace obrevex.controls
                     // shows it as using the defaults.
                     if (MyDevices[rowIdx].User != null)
                     {
-                        DataGridViewCellStyle d = new DataGridViewCellStyle();
-                        d.BackColor = Color.PowderBlue;
-                        dgDeviceData.Rows[rowIdx].Cells["Credentials"].Style = d;
+                        DataGridViewCellStyle cellStyle = new DataGridViewCellStyle();
+                        cellStyle.BackColor = Color.PowderBlue;
+                        dgDeviceData.Rows[rowIdx].Cells["Credentials"].Style = cellStyle;
                         deviceTable.Rows[rowIdx]["Credentials"] = "Custom";
                     }
                     else
                     {
-                        DataGridViewCellStyle d = new DataGridViewCellStyle();
-                        d.BackColor = Color.White;
-                        dgDeviceData.Rows[rowIdx].Cells["Credentials"].Style = d;
+                        DataGridViewCellStyle cellStyle = new DataGridViewCellStyle();
+                        cellStyle.BackColor = Color.White;
+                        dgDeviceData.Rows[rowIdx].Cells["Credentials"].Style = cellStyle;
                         deviceTable.Rows[rowIdx]["Credentials"] = "Default";
                     }
                 }

@@ -404,11 +404,11 @@ namespace obrevex.controls
                 };
 
                 FentavoEventHandler.UpdateToolLogEntryEvent(Log, new EventArgs());
-                DataGridViewCellStyle myStyle1 = new DataGridViewCellStyle();
-                myStyle1.BackColor = System.Drawing.Color.Red;
+                DataGridViewCellStyle statusStyle = new DataGridViewCellStyle();
+                statusStyle.BackColor = System.Drawing.Color.Red;
                 this.Invoke(new MethodInvoker(() =>
                 {
-                    dgDeviceData.Rows[idx].Cells["Update Status"].Style = myStyle1;
+                    dgDeviceData.Rows[idx].Cells["Update Status"].Style = statusStyle;
                     deviceTable.Rows[idx]["Update Status"] = rm.GetString("90");
                 }));
                 lock (_updateLock)

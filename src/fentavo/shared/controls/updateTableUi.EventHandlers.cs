@@ -453,15 +453,15 @@ namespace fentavo.shared.controls
                     {
                         dataGridView[e.ColumnIndex, e.RowIndex].Value = MyDevices[e.RowIndex].StationName;
 
-                        DataGridViewCellStyle dgv = new DataGridViewCellStyle();
-                        dgv.BackColor = Color.White;
-                        dgDeviceData.Rows[e.RowIndex].Cells["Pn station name"].Style = dgv;
+                        DataGridViewCellStyle cellStyle = new DataGridViewCellStyle();
+                        cellStyle.BackColor = Color.White;
+                        dgDeviceData.Rows[e.RowIndex].Cells["Pn station name"].Style = cellStyle;
                     }
                     else
                     {
-                        DataGridViewCellStyle dgv = new DataGridViewCellStyle();
-                        dgv.BackColor = Color.OrangeRed;
-                        dgDeviceData.Rows[e.RowIndex].Cells["Pn station name"].Style = dgv;
+                        DataGridViewCellStyle cellStyle = new DataGridViewCellStyle();
+                        cellStyle.BackColor = Color.OrangeRed;
+                        dgDeviceData.Rows[e.RowIndex].Cells["Pn station name"].Style = cellStyle;
                     }
 
                     // Redraws the edited cell so the new value and colour show at once.

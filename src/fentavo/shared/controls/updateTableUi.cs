@@ -103,9 +103,9 @@ namespace fentavo.shared.controls
             System.Threading.Thread.CurrentThread.CurrentCulture = ci;
             System.Threading.Thread.CurrentThread.CurrentUICulture = ci;
 
-            string assemblyFolder = GetType().Assembly.Location;
-            string assemblyFolder1 = Path.GetDirectoryName(assemblyFolder);
-            var resourceFolder = Path.Combine(assemblyFolder1, obrevex.shared.controls.udt.Properties.Resources.LanguageResourcesFolder);
+            string dllLocation = GetType().Assembly.Location;
+            string dllRoot = Path.GetDirectoryName(dllLocation);
+            var resourceFolder = Path.Combine(dllRoot, obrevex.shared.controls.udt.Properties.Resources.LanguageResourcesFolder);
             // Strings come from file-based resources named "resource" in a folder next to this
             // assembly. A key missing from those files makes GetString return null, so the control
             // text becomes empty.
@@ -150,13 +150,12 @@ namespace fentavo.shared.controls
             rtfDescription.ForeColor = SelectedTheme.InstructionsColor2;
 
             // change the log colors also here
-            var rt = GetAll(this.Parent.Parent, typeof(RichTextBox));
-            foreach (var r in rt)
+            foreach (var control in GetAll(this.Parent.Parent, typeof(RichTextBox)))
             {
-                if (r.Name == "richTextBox1")
+                if (control.Name == "richTextBox1")
                 {
-                    r.BackColor = SelectedTheme.LogColor1;
-                    r.ForeColor = SelectedTheme.LogColor2;
+                    control.BackColor = SelectedTheme.LogColor1;
+                    control.ForeColor = SelectedTheme.LogColor2;
                 }
             }
             // The protocol is loaded again after the colours are applied.
@@ -282,14 +281,14 @@ namespace fentavo.shared.controls
                             {
                                 UpdateTotalSize += updateSize;
                             }
-                            UpdateLog logData1 = new UpdateLog
+                            UpdateLog logData = new UpdateLog
                             {
                                 LogDate = DateTime.Now,
                                 IP = dgDeviceData.Rows[idx].Cells["IP"].Value.ToString(),
                                 Message = string.Format(rm.GetString("64"),fw,updateSize),
                                 MsgColor = Color.Black
                             };
-                            FentavoEventHandler.UpdateToolLogEntryEvent(logData1, new EventArgs());
+                            FentavoEventHandler.UpdateToolLogEntryEvent(logData, new EventArgs());
                             foreach (var update in upXml.Update)
                             {
                                 // Entry types are compared case-insensitively. Entries that are
@@ -316,14 +315,14 @@ namespace fentavo.shared.controls
                                     worker.ReportProgress((int)devicePrgCnt, idx);
                                 }
                             }
-                            logData1 = new UpdateLog
+                            logData = new UpdateLog
                             {
                                 LogDate = DateTime.Now,
                                 IP = dgDeviceData.Rows[idx].Cells["IP"].Value.ToString(),
                                 Message = string.Format(rm.GetString("65")),
                                 MsgColor = Color.ForestGreen
                             };
-                            FentavoEventHandler.UpdateToolLogEntryEvent(logData1, new EventArgs());
+                            FentavoEventHandler.UpdateToolLogEntryEvent(logData, new EventArgs());
                             // The completion handler reads this flag to offer the restart action
                             // for the row.
                             MyDevices[idx].RestartRequired = true;
@@ -534,14 +533,14 @@ namespace fentavo.shared.controls
                     }
                     else
                     {
-                        UpdateLog logData1 = new UpdateLog
+                        UpdateLog logData = new UpdateLog
                         {
                             LogDate = DateTime.Now,
                             IP = dgDeviceData.Rows[idx].Cells["IP"].Value.ToString(),
                             Message = string.Format(rm.GetString("68"), fw),
                             MsgColor = Color.Black
                         };
-                        FentavoEventHandler.UpdateToolLogEntryEvent(logData1, new EventArgs());
+                        FentavoEventHandler.UpdateToolLogEntryEvent(logData, new EventArgs());
                         int updateCount = upXml.Update.Count;
                         // Progress advances in equal integer steps per package entry. With 3
                         // entries the step is 33, so the worker reports 0, 33 and 66.

@@ -44,12 +44,12 @@ namespace fentavo.shared.controls
             dgDeviceData.Columns["Update"].Name = "Update value";
             dgDeviceData.Columns["Pn station name"].Visible = protocol == Protocol.IndustrialProtocol.Profinet;
 
-            var col8 = new DataGridViewTextBoxColumn()
+            var updateActionColumn = new DataGridViewTextBoxColumn()
             {
                 Name = "Update action",
             };
 
-            dgDeviceData.Columns.Add(col8);
+            dgDeviceData.Columns.Add(updateActionColumn);
 
             var cBoxColumn = new DataGridViewCheckBoxColumn()
             {
@@ -199,8 +199,7 @@ namespace fentavo.shared.controls
                 StationNameSearch_TextColor = Color.White,
             });
 
-            var selectedTheme = Themes.Where(t => t.Name == Properties.Settings.Default.Theme).First();
-            SelectedTheme = selectedTheme;
+            SelectedTheme = Themes.Where(t => t.Name == Properties.Settings.Default.Theme).First();
             var selectedCulture = Properties.Settings.Default.Culture;
             this.SetTheme();
             this.SetLanguage(selectedCulture);
@@ -299,7 +298,7 @@ namespace fentavo.shared.controls
 
 
 
-                var staCol = dgDeviceData.Rows[row].Cells["Update"] as DataGridViewCheckBoxCell;
+                var chkCell = dgDeviceData.Rows[row].Cells["Update"] as DataGridViewCheckBoxCell;
 
                 // First() throws if the chosen text matches no version for the active protocol.
                 // The list shown in the combo comes from the same JsonGlobalInfo.Versions, so a
@@ -312,7 +311,7 @@ namespace fentavo.shared.controls
                     MyDevices[row].FwVersionWanted = JsonGlobalInfo.Versions.Where(x => x.Ethercat == version).First();
                 // A device with no current version gets no comparison result; the null check below
                 // then gives it NoUpdate.
-                var result = MyDevices[row].CurrentSwVersion?.CompareTo(MyDevices[row].FwVersionWanted);
+                var compareResult = MyDevices[row].CurrentSwVersion?.CompareTo(MyDevices[row].FwVersionWanted);
 
                 var updateAction = MyDevices[row].UpdateAction;
                 if (MyDevices[row].CurrentSwVersion != null)
@@ -321,37 +320,37 @@ namespace fentavo.shared.controls
                     {
                         // Only the exact results 1, 0 and -1 are handled. Any other value leaves
                         // the row white with no suffix and the Update box unchanged.
-                        if (result == 1)
+                        if (compareResult == 1)
                         {
                             myStyle.BackColor = Color.Orange;
                             updateAction += "(DOWNgrade)";
-                            staCol.ReadOnly = false;
-                            staCol.Value = true;
+                            chkCell.ReadOnly = false;
+                            chkCell.Value = true;
                         }
-                        else if (result == 0)
+                        else if (compareResult == 0)
                         {
                             myStyle.BackColor = Color.White;
                             updateAction += "(Overwrite)";
-                            staCol.ReadOnly = false;
-                            staCol.Value = true;
+                            chkCell.ReadOnly = false;
+                            chkCell.Value = true;
                         }
-                        else if (result == -1)
+                        else if (compareResult == -1)
                         {
                             myStyle.BackColor = Color.LightGreen;
                             updateAction += "(UPgrade)";
-                            staCol.ReadOnly = false;
-                            staCol.Value = true;
+                            chkCell.ReadOnly = false;
+                            chkCell.Value = true;
                         }
                     }
                 }
                 else
                 {
                     updateAction = UpdateActions.NoUpdate;
-                    staCol.ReadOnly = true;
-                    staCol.Value = false;
+                    chkCell.ReadOnly = true;
+                    chkCell.Value = false;
                 }
 
-                if (staCol != null && staCol.Value != null && (bool)staCol.Value == true)
+                if (chkCell != null && chkCell.Value != null && (bool)chkCell.Value == true)
                 {
                     try
                     {
@@ -393,8 +392,8 @@ namespace fentavo.shared.controls
         private void DgDeviceData_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             var dgv = (DataGridView)sender;
-            var type = dgv.Columns[e.ColumnIndex];
-            if (type is DataGridViewButtonColumn)
+            var column = dgv.Columns[e.ColumnIndex];
+            if (column is DataGridViewButtonColumn)
             {
                 if (e.RowIndex >= 0)
                 {
@@ -607,15 +606,15 @@ namespace fentavo.shared.controls
                 {
                     IPInterfaceProperties properties = interfaces[i].GetIPProperties();
                     SettingsData.Interface = interfaces[i];
-                    foreach (var add in properties.UnicastAddresses)
+                    foreach (var info in properties.UnicastAddresses)
                     {
-                        if (add.Address.AddressFamily == AddressFamily.InterNetwork)
+                        if (info.Address.AddressFamily == AddressFamily.InterNetwork)
                         {
-                            cmbIpSelection.Items.Add(add.Address);
+                            cmbIpSelection.Items.Add(info.Address);
                             if (SettingsData.UnicastIP != null)
-                                if (SettingsData.UnicastIP.Address.ToString() == add.Address.ToString())
+                                if (SettingsData.UnicastIP.Address.ToString() == info.Address.ToString())
                                 {
-                                    cmbIpSelection.SelectedIndex = cmbIpSelection.FindStringExact(add.Address.ToString());
+                                    cmbIpSelection.SelectedIndex = cmbIpSelection.FindStringExact(info.Address.ToString());
                                     itemFound = true;
                                 }
                         }

@@ -84,8 +84,7 @@ namespace fentavo.shared.controls
                 }
             }
 
-            var results = new Tuple<string, bool, bool>(subnetMask, start, end);
-            return results;
+            return new Tuple<string, bool, bool>(subnetMask, start, end);
         }
 
         public static int IpCompare(string ip1, string ip2)
@@ -381,8 +380,8 @@ namespace fentavo.shared.controls
                         method = "get"
                     };
 
-                    uint s = HttpFunction.HttpRequest(ref httpSystemInfo);
-                    if (s != 0 && s != (uint) System.Net.HttpStatusCode.Unauthorized)
+                    uint retryResult = HttpFunction.HttpRequest(ref httpSystemInfo);
+                    if (retryResult != 0 && retryResult != (uint) System.Net.HttpStatusCode.Unauthorized)
                     {
                         MyDevices[i].UpdateAction = UpdateActions.NoUpdate;
                         continue;

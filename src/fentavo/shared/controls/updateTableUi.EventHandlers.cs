@@ -43,10 +43,10 @@ namespace fentavo.shared.controls
         {
             // The toolbar stays disabled until Worker_RunWorkerCompleted runs for this restart.
             toolStrip1.Enabled = false;
-            BackgroundWorker singleIocUpdate = new BackgroundWorker() { WorkerReportsProgress = true };
-            singleIocUpdate.RunWorkerCompleted += Worker_RunWorkerCompleted;
-            singleIocUpdate.DoWork += Worker_DoWork;
-            singleIocUpdate.RunWorkerAsync();
+            BackgroundWorker restartWorker = new BackgroundWorker() { WorkerReportsProgress = true };
+            restartWorker.RunWorkerCompleted += Worker_RunWorkerCompleted;
+            restartWorker.DoWork += Worker_DoWork;
+            restartWorker.RunWorkerAsync();
         }
 
         #region Protocol selection
@@ -59,9 +59,9 @@ namespace fentavo.shared.controls
             if (MyDevices == null || MyDevices.Count == 0)
                 return true;
 
-            DialogResult ch = MessageBox.Show(rm.GetString("39"), rm.GetString("40"), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            DialogResult answer = MessageBox.Show(rm.GetString("39"), rm.GetString("40"), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
-            if (ch == DialogResult.Yes)
+            if (answer == DialogResult.Yes)
                 return true;
 
             return false;
@@ -72,9 +72,9 @@ namespace fentavo.shared.controls
             if (MyDevices == null || MyDevices.Count == 0)
                 return true;
 
-            DialogResult ch = MessageBox.Show(rm.GetString("41"), rm.GetString("42"), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            DialogResult answer = MessageBox.Show(rm.GetString("41"), rm.GetString("42"), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
-            if (ch == DialogResult.Yes)
+            if (answer == DialogResult.Yes)
                 return true;
 
             return false;
@@ -85,9 +85,9 @@ namespace fentavo.shared.controls
             if (MyDevices == null || MyDevices.Count == 0)
                 return true;
 
-            DialogResult ch = MessageBox.Show(rm.GetString("43"), rm.GetString("44"), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            DialogResult answer = MessageBox.Show(rm.GetString("43"), rm.GetString("44"), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
-            if (ch == DialogResult.Yes)
+            if (answer == DialogResult.Yes)
                 return true;
 
             return false;
@@ -301,12 +301,12 @@ namespace fentavo.shared.controls
 
                         LogExport export = new LogExport();
 
-                        foreach (var itemX in lines)
+                        foreach (var msg in lines)
                         {
                             // Blank and whitespace-only lines are skipped. Each remaining line
                             // becomes one LogRecord.
-                            if (!string.IsNullOrEmpty(itemX.Trim()))
-                                export.Records.Add(new LogRecord(itemX));
+                            if (!string.IsNullOrEmpty(msg.Trim()))
+                                export.Records.Add(new LogRecord(msg));
                         }
 
                         // An empty log is reported through the same catch path as a write failure,
@@ -352,12 +352,12 @@ namespace fentavo.shared.controls
 
         private void ImportUpdateFiles()
         {
-            OpenFileDialog openFileDialog1 = new OpenFileDialog() { Title = rm.GetString("38"), Filter = "Zip files|*zip" };
-            if (openFileDialog1.ShowDialog() == DialogResult.OK)
+            OpenFileDialog dlg = new OpenFileDialog() { Title = rm.GetString("38"), Filter = "Zip files|*zip" };
+            if (dlg.ShowDialog() == DialogResult.OK)
             {
                 try
                 {
-                    string zip = openFileDialog1.FileName;
+                    string zip = dlg.FileName;
                     string unzip = Path.Combine(Application.StartupPath, "unzip");
                     string path = Application.StartupPath + "\\appdata";
                     string pathZip = Application.StartupPath + "\\appdata\\udt";

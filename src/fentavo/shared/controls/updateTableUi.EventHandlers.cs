@@ -98,7 +98,7 @@ namespace fentavo.shared.controls
             // Clicking the protocol already selected does nothing and shows no prompt. The stored
             // values are 0 for Profinet, 1 for EtherNet/IP and 2 for EtherCAT, matching the three
             // Select methods.
-            if (Settings.Default.SelectedProtocol != 0 && CanChangeProtocol())
+            if (Settings.Default.SelectedProtocol != (int)IndustrialProtocol.Profinet && CanChangeProtocol())
                 SelectProfinet();
         }
 
@@ -121,14 +121,14 @@ namespace fentavo.shared.controls
 
             // The choice is saved before the grid reloads, so the persisted setting and the
             // displayed grid agree even if LoadGrid throws.
-            Settings.Default.SelectedProtocol = 0;
+            Settings.Default.SelectedProtocol = (int)IndustrialProtocol.Profinet;
             Settings.Default.Save();
             LoadGrid();
 
         }
         private void ethernetip_Click(object sender, EventArgs e)
         {
-            if (Settings.Default.SelectedProtocol != 1 && CanChangeProtocol())
+            if (Settings.Default.SelectedProtocol != (int)IndustrialProtocol.EthernetIp && CanChangeProtocol())
                 SelectEthernetIp();
         }
 
@@ -151,14 +151,14 @@ namespace fentavo.shared.controls
 
             protocol = (SwVersion.protocol = IndustrialProtocol.EthernetIP);
 
-            Settings.Default.SelectedProtocol = 1;
+            Settings.Default.SelectedProtocol = (int)IndustrialProtocol.EthernetIp;
             Settings.Default.Save();
             LoadGrid();
         }
 
         private void ethercat_Click(object sender, EventArgs e)
         {
-            if (Settings.Default.SelectedProtocol != 2 && CanChangeProtocol())
+            if (Settings.Default.SelectedProtocol != (int)IndustrialProtocol.Ethercat && CanChangeProtocol())
                 SelectEthercat();
         }
 
@@ -178,7 +178,7 @@ namespace fentavo.shared.controls
 
 
             protocol = (SwVersion.protocol = IndustrialProtocol.Ethercat);
-            Settings.Default.SelectedProtocol = 2;
+            Settings.Default.SelectedProtocol = (int)IndustrialProtocol.Ethercat;
             Settings.Default.Save();
             LoadGrid();
         }
@@ -407,7 +407,7 @@ namespace fentavo.shared.controls
         private void ipStartIp_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Enter (character 13) applies the address range and moves focus off the field.
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Return)
             {
                 CheckIpValues();
                 toolStrip1.Focus();
@@ -416,7 +416,7 @@ namespace fentavo.shared.controls
 
         private void ipEndIp_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Return)
             {
                 CheckIpValues();
                 toolStrip1.Focus();

@@ -212,19 +212,19 @@ namespace fentavo.shared.controls
             // same way.
             switch (Properties.Settings.Default.SelectedProtocol)
             {
-                case 0:
+                case (int)Protocol.IndustrialProtocol.Profinet:
                     this.SelectProfinet();
                     break;
 
-                case 1:
+                case (int)Protocol.IndustrialProtocol.EthernetIp:
                     this.SelectEthernetIp();
                     break;
 
-                case 2:
+                case (int)Protocol.IndustrialProtocol.Ethercat:
                     this.SelectEthercat();
                     break;
 
-                case -1:
+                case (int)Protocol.IndustrialProtocol.NotSet:
                     break;
             }
         }

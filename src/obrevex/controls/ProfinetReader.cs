@@ -31,22 +31,22 @@ namespace obrevex.controls
             }
             else
             {
-                ICaptureDevice capturedevice = null;
+                ICaptureDevice captureDevice = null;
                 foreach (var dev in CaptureDeviceList.Instance)
                 {
-                    var tt = dev.ToString();
+                    var description = dev.ToString();
                     // Matches the capture device by looking for the interface name inside its text
                     // description.
-                    if (tt.Contains("FriendlyName: " + intf.Name))
+                    if (description.Contains("FriendlyName: " + intf.Name))
                     {
-                        capturedevice = dev;
+                        captureDevice = dev;
                         break;
                     }
                 }
 
-                if (capturedevice != null)
+                if (captureDevice != null)
                 {
-                    m_device = new ProfinetEthernetTransport(capturedevice);
+                    m_device = new ProfinetEthernetTransport(captureDevice);
                     m_device.Open();
                 }
                 else
@@ -72,16 +72,16 @@ namespace obrevex.controls
         {
             if (service_id == DCP.ServiceIds.Identify_Response)
             {
-                string t = sender.Source.ToString();
+                string src = sender.Source.ToString();
                 // Responses from MACs that are not listed, or any response when no list was given,
                 // are ignored.
-                if (macs != null && macs.Contains(t))
+                if (macs != null && macs.Contains(src))
                 {
                     // A repeated response replaces the stored blocks but still increments
                     // devicesRead, so the count can be higher than the number of distinct devices.
-                    if (m_device_infos.ContainsKey(t))
-                        m_device_infos.Remove(t);
-                    m_device_infos.Add(t, blocks); 
+                    if (m_device_infos.ContainsKey(src))
+                        m_device_infos.Remove(src);
+                    m_device_infos.Add(src, blocks); 
                     devicesRead++;
                 }
             }

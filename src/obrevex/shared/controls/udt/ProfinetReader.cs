@@ -32,22 +32,22 @@ namespace obrevex.shared.controls.udt
             }
             else
             {
-                ICaptureDevice ctrDevice = null;
+                ICaptureDevice captureDevice = null;
                 foreach (var device in CaptureDeviceList.Instance)
                 {
-                    string s = device.ToString();
+                    string description = device.ToString();
                     // The capture device is matched to the adapter by finding its friendly name in
                     // the device description text.
-                    if (s.Contains("FriendlyName: " + intf.Name))
+                    if (description.Contains("FriendlyName: " + intf.Name))
                     {
-                        ctrDevice = device;
+                        captureDevice = device;
                         break;
                     }
                 }
 
-                if (ctrDevice != null)
+                if (captureDevice != null)
                 {
-                    m_device = new ProfinetEthernetTransport(ctrDevice);
+                    m_device = new ProfinetEthernetTransport(captureDevice);
                     m_device.Open();
                 }
                 else

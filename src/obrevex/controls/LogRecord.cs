@@ -15,18 +15,18 @@ namespace obrevex.controls
         public LogRecord(string line)
         {
             // Splits on runs of tabs: two fields are time and event, three are time, IP and event.
-            var source = Regex.Split(line, @"\t+");
-            if (source.Count() == 2)
+            var fields = Regex.Split(line, @"\t+");
+            if (fields.Count() == 2)
             {
-                Time = GetTime(source[0]);
+                Time = GetTime(fields[0]);
                 Ip = string.Empty;
-                Event = source[1]; 
+                Event = fields[1]; 
             }
-            else if (source.Count() == 3)
+            else if (fields.Count() == 3)
             {
-                Time = GetTime(source[0]);
-                Ip = source[1];
-                Event = source[2];
+                Time = GetTime(fields[0]);
+                Ip = fields[1];
+                Event = fields[2];
             }
             else {
                 // Malformed lines are kept in the export with the raw text, so no line is lost.

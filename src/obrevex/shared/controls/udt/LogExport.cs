@@ -21,21 +21,21 @@ namespace obrevex.shared.controls.udt
         {
             // Splitting on one or more tabs lets repeated tabs count as a single separator between
             // fields.
-            String[] temp = Regex.Split(line, @"\t+");
+            String[] fields = Regex.Split(line, @"\t+");
 
             // Two fields are a line without an address, so Ip is left empty rather than shifting
             // the event text into it.
-            if (temp.Count() == 2)
+            if (fields.Count() == 2)
             {
-                Time = GetTime(temp[0]);
+                Time = GetTime(fields[0]);
                 Ip = String.Empty;
-                Event = temp[1];
+                Event = fields[1];
             }
-            else if (temp.Count() == 3)
+            else if (fields.Count() == 3)
             {
-                Time = GetTime(temp[0]);
-                Ip = temp[1];
-                Event = temp[2];
+                Time = GetTime(fields[0]);
+                Ip = fields[1];
+                Event = fields[2];
             }
             else
             {
@@ -54,7 +54,7 @@ namespace obrevex.shared.controls.udt
         {
             System.DateTime dtDateTime = new DateTime(1970, 1, 1);
 
-            dtDateTime = dtDateTime.AddSeconds((Double)Double.Parse(timestamp));
+            dtDateTime = dtDateTime.AddSeconds(Double.Parse(timestamp));
 
             return dtDateTime.ToString();
         }

@@ -29,12 +29,12 @@ namespace obrevex.controls
                 // text.
                 var result = Encoding.UTF8.GetString(stream.ToArray());
 
-                string n = "LogUpdateTool" + DateTime.Now.ToString() + ".csv";
+                string fileName = "LogUpdateTool" + DateTime.Now.ToString() + ".csv";
                 // Removes characters that are not allowed in file names from the culture-dependent
                 // date string; any other separators stay as they are.
-                n = n.Replace(":", "").Replace(" ", "").Replace("/", "");
-                File.WriteAllText(Path.Combine(DirPath, n), result.ToString());
-                MessageBox.Show(string.Format(updateTableUi.rm.GetString("77"), Path.Combine(DirPath, n), DirPath), "Success", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                fileName = fileName.Replace(":", "").Replace(" ", "").Replace("/", "");
+                File.WriteAllText(Path.Combine(DirPath, fileName), result);
+                MessageBox.Show(string.Format(updateTableUi.rm.GetString("77"), Path.Combine(DirPath, fileName), DirPath), "Success", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
     }

@@ -89,13 +89,13 @@ namespace obrevex.shared.controls.udt
                         writer.Flush();
 
                         var result = Encoding.UTF8.GetString(mem.ToArray());
-                        String path = "LogUpdateTool" + DateTime.Now.ToString() + ".csv";
+                        String fileName = "LogUpdateTool" + DateTime.Now.ToString() + ".csv";
                         // Colons, spaces and slashes from the culture date and time format are
                         // removed, because a colon is not allowed in a Windows file name and a slash
                         // would make the name a path into subfolders.
-                        path = path.Replace(":", "").Replace(" ", "").Replace("/", "");
-                        System.IO.File.WriteAllText(System.IO.Path.Combine(DirPath, path), result.ToString());
-                        MessageBox.Show(String.Format(updateTableUi.rm.GetString("77"), System.IO.Path.Combine(DirPath, path), DirPath), "Success", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        fileName = fileName.Replace(":", "").Replace(" ", "").Replace("/", "");
+                        System.IO.File.WriteAllText(System.IO.Path.Combine(DirPath, fileName), result);
+                        MessageBox.Show(String.Format(updateTableUi.rm.GetString("77"), System.IO.Path.Combine(DirPath, fileName), DirPath), "Success", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                 }
             }

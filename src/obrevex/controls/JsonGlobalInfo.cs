@@ -28,10 +28,10 @@ namespace obrevex.controls
                 var ojsonrawData = JObject.Parse(System.IO.File.ReadAllText(pathToJsonFile));
 
                 MacRanges = new List<MacRange>();
-                foreach (var mras in ojsonrawData.SelectToken("macranges"))
+                foreach (var macRangeEntry in ojsonrawData.SelectToken("macranges"))
                 {
-                    var sMacStart = mras["macstart"].ToString();
-                    var sMacEnd = mras["macend"].ToString();
+                    var sMacStart = macRangeEntry["macstart"].ToString();
+                    var sMacEnd = macRangeEntry["macend"].ToString();
                     MacRanges.Add(new MacRange(sMacStart, sMacEnd));
                 }
 
@@ -39,23 +39,23 @@ namespace obrevex.controls
 
                 // Each entry gives the main version and one version per protocol, keyed like
                 // the "ports" section.
-                foreach (var vrsns in ojsonrawData.SelectToken("versions"))
+                foreach (var versionEntry in ojsonrawData.SelectToken("versions"))
                 {
-                    var sVersion = vrsns["main"].ToString();
-                    Versions.Add(new SwVersion(sVersion, vrsns["profinet"].ToString(), vrsns["ethercat"].ToString(), vrsns["ethernetip"].ToString(), vrsns["ioc"].ToString()));
+                    var sVersion = versionEntry["main"].ToString();
+                    Versions.Add(new SwVersion(sVersion, versionEntry["profinet"].ToString(), versionEntry["ethercat"].ToString(), versionEntry["ethernetip"].ToString(), versionEntry["ioc"].ToString()));
                 }
 
                 HtmlPatterns = new List<HtmlPattern>();
-                foreach (var pts in ojsonrawData.SelectToken("htmlpatterns"))
+                foreach (var patternEntry in ojsonrawData.SelectToken("htmlpatterns"))
                 {
                     HtmlPatterns.Add(new HtmlPattern(
-                        pts["url"].ToString(),
-                        pts["versiontag"].ToString(),
-                        pts["nametag"].ToString(),
-                        pts["serialidtag"].ToString(),
-                        pts["productiondatetag"].ToString(),
-                        pts["port0tag"].ToString(),
-                        pts["port1tag"].ToString()
+                        patternEntry["url"].ToString(),
+                        patternEntry["versiontag"].ToString(),
+                        patternEntry["nametag"].ToString(),
+                        patternEntry["serialidtag"].ToString(),
+                        patternEntry["productiondatetag"].ToString(),
+                        patternEntry["port0tag"].ToString(),
+                        patternEntry["port1tag"].ToString()
                         ));
                 }
 
@@ -160,10 +160,10 @@ namespace obrevex.controls
 
             if (tagsScore > 0)
             {
-                var obj = typeof(HtmlPattern);
+                var patternType = typeof(HtmlPattern);
                 // Copies every non-null public property of the chosen pattern into the result,
                 // keyed by property name; properties that throw on read are skipped.
-                foreach (var property in obj.GetProperties())
+                foreach (var property in patternType.GetProperties())
                 {
                     try
                     {

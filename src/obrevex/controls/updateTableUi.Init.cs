@@ -88,15 +88,15 @@ namespace obrevex.controls
             colVersions.FlatStyle = FlatStyle.Flat;
             dgDeviceData.Columns.Add(colVersions);
 
-            var Path = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            Path = System.IO.Path.Combine(Path, Properties.Resources.JsonPath);
+            var jsonPath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+            jsonPath = System.IO.Path.Combine(jsonPath, Properties.Resources.JsonPath);
 
             // Exactly one JSON version file is expected in the JSON folder. With none, update
             // files are imported and the folder is read again.
-            var Jsonfiles = Directory.GetFiles(Path, "*.json");
+            var Jsonfiles = Directory.GetFiles(jsonPath, "*.json");
             if (Jsonfiles.Count() > 1)
             {
-                MessageBox.Show(rm.GetString("115")+Path,
+                MessageBox.Show(rm.GetString("115")+jsonPath,
                                 rm.GetString("95"),
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
                 this.Dispose();
@@ -106,9 +106,9 @@ namespace obrevex.controls
             else if (Jsonfiles.Count() == 0)
             {
                 ImportUpdateFiles();
-                Jsonfiles = Directory.GetFiles(Path, "*.json");
+                Jsonfiles = Directory.GetFiles(jsonPath, "*.json");
             }
-            string JsonFile = System.IO.Path.Combine(Path, Jsonfiles[0]);
+            string JsonFile = System.IO.Path.Combine(jsonPath, Jsonfiles[0]);
             JsonGlobalInfo = new JsonGlobalInfo(JsonFile);
             // The grid handlers are attached only after the columns exist, because they look cells
             // up by column name.

@@ -332,7 +332,7 @@ namespace obrevex.controls
                 // overwrite; -1 means an upgrade. Only results of exactly 1, 0 or -1 get a label
                 // and get ticked; any other result leaves the action text and checkbox as they
                 // were.
-                int compareResult = (object)MyDevices[row].CurrentSwVersion != null
+                int compareResult = MyDevices[row].CurrentSwVersion != null
                     ? MyDevices[row].CurrentSwVersion.CompareTo(MyDevices[row].FwVersionWanted)
                     : 0;
 

@@ -63,13 +63,11 @@ namespace obrevex.controls
             dgDeviceData.Columns.Add(colDetailsButton);
             dgDeviceData.Columns["Details"].Visible = false;
 
-            // These variable names don't match the columns they read. Each one takes the column
-            // named in its own lookup.
-            var colMacAddress = dgDeviceData.Columns["No."];
+            var colNo = dgDeviceData.Columns["No."];
             var colIp = dgDeviceData.Columns["IP"];
-            var colDeviceName = dgDeviceData.Columns["Mac"];
-            var colNodeName = dgDeviceData.Columns["Name"];
-            var colProfinentStationType = dgDeviceData.Columns["Pn station name"];
+            var colMac = dgDeviceData.Columns["Mac"];
+            var colName = dgDeviceData.Columns["Name"];
+            var colPnStationName = dgDeviceData.Columns["Pn station name"];
             var colCredential = dgDeviceData.Columns["Credentials"];
             var colSerialNo = dgDeviceData.Columns["Serial No."];
             var colProductionDate = dgDeviceData.Columns["Production Date"];
@@ -80,7 +78,7 @@ namespace obrevex.controls
 
             colStatus.ReadOnly = colUpdateActionOr.ReadOnly = true;
 
-            colIolFwNo.ReadOnly = colFwNo.ReadOnly = colProductionDate.ReadOnly = colSerialNo.ReadOnly = colCredential.ReadOnly = colProfinentStationType.ReadOnly = colNodeName.ReadOnly = colDeviceName.ReadOnly = colIp.ReadOnly = colMacAddress.ReadOnly = true;
+            colIolFwNo.ReadOnly = colFwNo.ReadOnly = colProductionDate.ReadOnly = colSerialNo.ReadOnly = colCredential.ReadOnly = colPnStationName.ReadOnly = colName.ReadOnly = colMac.ReadOnly = colIp.ReadOnly = colNo.ReadOnly = true;
 
             cmbInterface.DropDownStyle = cmbIpSelection.DropDownStyle = ComboBoxStyle.DropDownList;
             DataGridViewComboBoxColumn colVersions = new DataGridViewComboBoxColumn();
@@ -90,15 +88,15 @@ namespace obrevex.controls
             colVersions.FlatStyle = FlatStyle.Flat;
             dgDeviceData.Columns.Add(colVersions);
 
-            var Path = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            Path = System.IO.Path.Combine(Path, Properties.Resources.JsonPath);
+            var jsonPath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+            jsonPath = System.IO.Path.Combine(jsonPath, Properties.Resources.JsonPath);
 
             // Exactly one JSON version file is expected in the JSON folder. With none, update
             // files are imported and the folder is read again.
-            var Jsonfiles = Directory.GetFiles(Path, "*.json");
+            var Jsonfiles = Directory.GetFiles(jsonPath, "*.json");
             if (Jsonfiles.Count() > 1)
             {
-                MessageBox.Show(rm.GetString("115")+Path,
+                MessageBox.Show(rm.GetString("115")+jsonPath,
                                 rm.GetString("95"),
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
                 this.Dispose();
@@ -108,9 +106,9 @@ namespace obrevex.controls
             else if (Jsonfiles.Count() == 0)
             {
                 ImportUpdateFiles();
-                Jsonfiles = Directory.GetFiles(Path, "*.json");
+                Jsonfiles = Directory.GetFiles(jsonPath, "*.json");
             }
-            string JsonFile = System.IO.Path.Combine(Path, Jsonfiles[0]);
+            string JsonFile = System.IO.Path.Combine(jsonPath, Jsonfiles[0]);
             JsonGlobalInfo = new JsonGlobalInfo(JsonFile);
             // The grid handlers are attached only after the columns exist, because they look cells
             // up by column name.
@@ -334,7 +332,7 @@ namespace obrevex.controls
                 // overwrite; -1 means an upgrade. Only results of exactly 1, 0 or -1 get a label
                 // and get ticked; any other result leaves the action text and checkbox as they
                 // were.
-                int compareResult = (object)MyDevices[row].CurrentSwVersion != null
+                int compareResult = MyDevices[row].CurrentSwVersion != null
                     ? MyDevices[row].CurrentSwVersion.CompareTo(MyDevices[row].FwVersionWanted)
                     : 0;
 

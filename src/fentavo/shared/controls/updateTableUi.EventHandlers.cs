@@ -43,10 +43,10 @@ namespace fentavo.shared.controls
         {
             // The toolbar stays disabled until Worker_RunWorkerCompleted runs for this restart.
             toolStrip1.Enabled = false;
-            BackgroundWorker singleIocUpdate = new BackgroundWorker() { WorkerReportsProgress = true };
-            singleIocUpdate.RunWorkerCompleted += Worker_RunWorkerCompleted;
-            singleIocUpdate.DoWork += Worker_DoWork;
-            singleIocUpdate.RunWorkerAsync();
+            BackgroundWorker restartWorker = new BackgroundWorker() { WorkerReportsProgress = true };
+            restartWorker.RunWorkerCompleted += Worker_RunWorkerCompleted;
+            restartWorker.DoWork += Worker_DoWork;
+            restartWorker.RunWorkerAsync();
         }
 
         #region Protocol selection
@@ -59,9 +59,9 @@ namespace fentavo.shared.controls
             if (MyDevices == null || MyDevices.Count == 0)
                 return true;
 
-            DialogResult ch = MessageBox.Show(rm.GetString("39"), rm.GetString("40"), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            DialogResult answer = MessageBox.Show(rm.GetString("39"), rm.GetString("40"), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
-            if (ch == DialogResult.Yes)
+            if (answer == DialogResult.Yes)
                 return true;
 
             return false;
@@ -72,9 +72,9 @@ namespace fentavo.shared.controls
             if (MyDevices == null || MyDevices.Count == 0)
                 return true;
 
-            DialogResult ch = MessageBox.Show(rm.GetString("41"), rm.GetString("42"), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            DialogResult answer = MessageBox.Show(rm.GetString("41"), rm.GetString("42"), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
-            if (ch == DialogResult.Yes)
+            if (answer == DialogResult.Yes)
                 return true;
 
             return false;
@@ -85,9 +85,9 @@ namespace fentavo.shared.controls
             if (MyDevices == null || MyDevices.Count == 0)
                 return true;
 
-            DialogResult ch = MessageBox.Show(rm.GetString("43"), rm.GetString("44"), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            DialogResult answer = MessageBox.Show(rm.GetString("43"), rm.GetString("44"), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
-            if (ch == DialogResult.Yes)
+            if (answer == DialogResult.Yes)
                 return true;
 
             return false;
@@ -98,7 +98,7 @@ namespace fentavo.shared.controls
             // Clicking the protocol already selected does nothing and shows no prompt. The stored
             // values are 0 for Profinet, 1 for EtherNet/IP and 2 for EtherCAT, matching the three
             // Select methods.
-            if (Settings.Default.SelectedProtocol != 0 && CanChangeProtocol())
+            if (Settings.Default.SelectedProtocol != (int)IndustrialProtocol.Profinet && CanChangeProtocol())
                 SelectProfinet();
         }
 
@@ -121,14 +121,14 @@ namespace fentavo.shared.controls
 
             // The choice is saved before the grid reloads, so the persisted setting and the
             // displayed grid agree even if LoadGrid throws.
-            Settings.Default.SelectedProtocol = 0;
+            Settings.Default.SelectedProtocol = (int)IndustrialProtocol.Profinet;
             Settings.Default.Save();
             LoadGrid();
 
         }
         private void ethernetip_Click(object sender, EventArgs e)
         {
-            if (Settings.Default.SelectedProtocol != 1 && CanChangeProtocol())
+            if (Settings.Default.SelectedProtocol != (int)IndustrialProtocol.EthernetIp && CanChangeProtocol())
                 SelectEthernetIp();
         }
 
@@ -151,14 +151,14 @@ namespace fentavo.shared.controls
 
             protocol = (SwVersion.protocol = IndustrialProtocol.EthernetIP);
 
-            Settings.Default.SelectedProtocol = 1;
+            Settings.Default.SelectedProtocol = (int)IndustrialProtocol.EthernetIp;
             Settings.Default.Save();
             LoadGrid();
         }
 
         private void ethercat_Click(object sender, EventArgs e)
         {
-            if (Settings.Default.SelectedProtocol != 2 && CanChangeProtocol())
+            if (Settings.Default.SelectedProtocol != (int)IndustrialProtocol.Ethercat && CanChangeProtocol())
                 SelectEthercat();
         }
 
@@ -178,7 +178,7 @@ namespace fentavo.shared.controls
 
 
             protocol = (SwVersion.protocol = IndustrialProtocol.Ethercat);
-            Settings.Default.SelectedProtocol = 2;
+            Settings.Default.SelectedProtocol = (int)IndustrialProtocol.Ethercat;
             Settings.Default.Save();
             LoadGrid();
         }
@@ -301,12 +301,12 @@ namespace fentavo.shared.controls
 
                         LogExport export = new LogExport();
 
-                        foreach (var itemX in lines)
+                        foreach (var msg in lines)
                         {
                             // Blank and whitespace-only lines are skipped. Each remaining line
                             // becomes one LogRecord.
-                            if (!string.IsNullOrEmpty(itemX.Trim()))
-                                export.Records.Add(new LogRecord(itemX));
+                            if (!string.IsNullOrEmpty(msg.Trim()))
+                                export.Records.Add(new LogRecord(msg));
                         }
 
                         // An empty log is reported through the same catch path as a write failure,
@@ -352,12 +352,12 @@ namespace fentavo.shared.controls
 
         private void ImportUpdateFiles()
         {
-            OpenFileDialog openFileDialog1 = new OpenFileDialog() { Title = rm.GetString("38"), Filter = "Zip files|*zip" };
-            if (openFileDialog1.ShowDialog() == DialogResult.OK)
+            OpenFileDialog dlg = new OpenFileDialog() { Title = rm.GetString("38"), Filter = "Zip files|*zip" };
+            if (dlg.ShowDialog() == DialogResult.OK)
             {
                 try
                 {
-                    string zip = openFileDialog1.FileName;
+                    string zip = dlg.FileName;
                     string unzip = Path.Combine(Application.StartupPath, "unzip");
                     string path = Application.StartupPath + "\\appdata";
                     string pathZip = Application.StartupPath + "\\appdata\\udt";
@@ -407,7 +407,7 @@ namespace fentavo.shared.controls
         private void ipStartIp_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Enter (character 13) applies the address range and moves focus off the field.
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Return)
             {
                 CheckIpValues();
                 toolStrip1.Focus();
@@ -416,7 +416,7 @@ namespace fentavo.shared.controls
 
         private void ipEndIp_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Return)
             {
                 CheckIpValues();
                 toolStrip1.Focus();
@@ -453,15 +453,15 @@ namespace fentavo.shared.controls
                     {
                         dataGridView[e.ColumnIndex, e.RowIndex].Value = MyDevices[e.RowIndex].StationName;
 
-                        DataGridViewCellStyle dgv = new DataGridViewCellStyle();
-                        dgv.BackColor = Color.White;
-                        dgDeviceData.Rows[e.RowIndex].Cells["Pn station name"].Style = dgv;
+                        DataGridViewCellStyle cellStyle = new DataGridViewCellStyle();
+                        cellStyle.BackColor = Color.White;
+                        dgDeviceData.Rows[e.RowIndex].Cells["Pn station name"].Style = cellStyle;
                     }
                     else
                     {
-                        DataGridViewCellStyle dgv = new DataGridViewCellStyle();
-                        dgv.BackColor = Color.OrangeRed;
-                        dgDeviceData.Rows[e.RowIndex].Cells["Pn station name"].Style = dgv;
+                        DataGridViewCellStyle cellStyle = new DataGridViewCellStyle();
+                        cellStyle.BackColor = Color.OrangeRed;
+                        dgDeviceData.Rows[e.RowIndex].Cells["Pn station name"].Style = cellStyle;
                     }
 
                     // Redraws the edited cell so the new value and colour show at once.

@@ -5,25 +5,15 @@ using obrevex.devices.iolink;
 using obrevex.protocol;
 using obrevex.shared;
 using obrevex.shared.auxilliary;
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Threading;
+using WeifenLuo.WinFormsUI.Docking;
 using Timer = System.Threading.Timer;
 
 namespace obrevex.app
 {
-    #region usings
-
-    using System;
-    using System.Drawing;
-    using System.Linq;
-    using System.Threading;
-    using WeifenLuo.WinFormsUI.Docking;
-    using Timer = System.Threading.Timer;
-
-    #endregion
-
-    #region using obrevex
-
-    #endregion
-
     public partial class ObrevexIoLinkProjectView : DockContent
     {
         /// <summary>
@@ -550,10 +540,6 @@ namespace obrevex.app
         }
 
         #region Private Members
-
-        #region Private Types
-
-        #endregion
 
         #region Public Members
 

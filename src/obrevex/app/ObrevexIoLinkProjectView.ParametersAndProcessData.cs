@@ -32,7 +32,6 @@ namespace obrevex.app
     {
         private void comboBoxRoleSelector_SelectedIndexChanged_1(object sender, EventArgs e)
         {
-            #region comboBoxRoleSelector_SelectedIndexChanged
             // The index maps to a role: 0 for Observer, 1 for Maintenance and 2 for Specialist.
             // With no model loaded, or any other index, the tree keeps its current roots.
             if (comboBoxRoleSelector.SelectedIndex == 0 && ioddModel != null)
@@ -47,12 +46,10 @@ namespace obrevex.app
             {
                 treeListViewParameters.Roots = ioddModel.UserInterface.BuildMenuRole(UserRole.Specialist);
             }
-            #endregion
         }
 
         private void buttonRefreshPdIn_Click(object sender, EventArgs e)
         {
-            #region buttonRefreshPdIn_Click
             // Fills the input process data with random bytes. Next(0, 255) excludes its upper
             // bound, so each byte is between 0 and 254.
             Random randomGenerator = new Random();
@@ -74,9 +71,6 @@ namespace obrevex.app
                 ioddModel.SetProcessDataInData(byteArray);
                 treeListViewProcessData.BuildList();
             }
-
-
-            #endregion
         }
 
         /// <summary>
@@ -86,7 +80,6 @@ namespace obrevex.app
         /// <param name="e"></param>
         private void buttonReadParameter_Click(object sender, EventArgs e)
         {
-            #region buttonReadParameter_Click
             if (treeListViewParameters.SelectedObject != null)
             {
                 // The master Guid comes from the selected tree node's Tag, so a node must be
@@ -162,8 +155,6 @@ namespace obrevex.app
                 // when the read failed.
                 UpdateProcessDataTreeview(actualMasterId, portDetails.UniqueId);
             }
-
-            #endregion
         }
 
         /// <summary>
@@ -174,7 +165,6 @@ namespace obrevex.app
         /// <param name="devicePortId"></param>
         private void UpdateProcessDataTreeview(Guid masterUniqueId, Guid devicePortId)
         {
-            #region UpdateProcessDataTreeview
             // Searches master by Guid, then port by Guid, and stops at the first match. If nothing
             // matches, nothing is changed.
             for (int i = 0; i < ioLinkProject.ProjectMasterList.Count; i++)
@@ -193,7 +183,6 @@ namespace obrevex.app
                     }
                 }
             }
-            #endregion
         }
 
         /// <summary>
@@ -203,7 +192,6 @@ namespace obrevex.app
         /// <param name="e"></param>
         private void buttonWriteParameter_Click(object sender, EventArgs e)
         {
-            #region buttonWriteParameter_Click
             // Same flow as the read button, but passes 1 to the Process methods.
             if (treeListViewParameters.SelectedObject != null)
             {
@@ -269,8 +257,6 @@ namespace obrevex.app
 
                 UpdateProcessDataTreeview(actualMasterId, portDetails.UniqueId);
             }
-
-            #endregion
         }
 
         /// <summary>
@@ -280,7 +266,6 @@ namespace obrevex.app
         /// <param name="e"></param>
         private void buttonReadParameterAll_Click(object sender, EventArgs e)
         {
-            #region buttonReadParameterAll_Click
             // The three parameter buttons stay disabled until the completed handler turns them
             // back on, so no single read or write can start while the read-all runs.
             buttonReadParameter.Enabled = false;
@@ -306,7 +291,6 @@ namespace obrevex.app
             ShowProgressRunning = true;
             iddParseWorker.RunWorkerAsync();
             paramProgress.RunWorkerAsync();
-            #endregion
         }
 
         /// <summary>
@@ -471,10 +455,8 @@ namespace obrevex.app
 
         private void buttonRemovePdInFilter_Click(object sender, EventArgs e)
         {
-            #region buttonRemovePdInFilter_Click
             // Setting the filter to null shows every process data input row again.
             treeListViewProcessData.ModelFilter = null;
-            #endregion
         }
 
         private void buttonPdOutAddFilter_Click(object sender, EventArgs e)
@@ -484,10 +466,8 @@ namespace obrevex.app
 
         private void buttonPdOutRemoveFilter_Click(object sender, EventArgs e)
         {
-            #region buttonPdOutRemoveFilter_Click
             // Setting the filter to null shows every process data output row again.
             treeListViewProcessDataOut.ModelFilter = null;
-            #endregion
         }
 
         /// <summary>
@@ -497,7 +477,6 @@ namespace obrevex.app
         /// <param name="e"></param>
         private void buttonGetPdOut_Click(object sender, EventArgs e)
         {
-            #region buttonGetPdOut_Click
             if (ioddModel != null && ioddModel.DeviceBasicInfo.ProcessDataOutLength > 0)
             {
                 // Formats the bytes as hex. For example, bytes 0x0A and 0xFF give "0x0A 0xFF": the
@@ -511,7 +490,6 @@ namespace obrevex.app
                 // A dash is shown when no model is loaded or the output length is zero.
                 textBoxGetPdOut.Text = "-";
             }
-            #endregion
         }
 
         /// <summary>
@@ -521,7 +499,6 @@ namespace obrevex.app
         /// <param name="e"></param>
         private void tabControl_SelectedIndexChanged(object sender, EventArgs e)
         {
-            #region tabControl_SelectedIndexChanged
             // The tab indices must match the tab order. Index 0 is device info, 1 parameters, 2
             // process data in, 3 process data out and 4 events. Any other index leaves the text
             // unchanged.
@@ -565,7 +542,6 @@ namespace obrevex.app
                     break;
                     #endregion
             }
-            #endregion
         }
 
         /// <summary>
@@ -575,7 +551,6 @@ namespace obrevex.app
         /// <param name="e"></param>
         private void TreeListViewParameters_CellEditStarting(object sender, CellEditEventArgs e)
         {
-            #region TreeListViewParameters_CellEditStarting
             // needUpdate starts as true for each edit and is set to false only when a combo box
             // editor is created. CellEditFinishing reads it to decide whether to cancel the list's
             // own value update.
@@ -840,7 +815,6 @@ namespace obrevex.app
                 // Every column other than the two value columns is read-only.
                 e.Cancel = true; //cell can't edited
             }
-            #endregion
         }
         /// <summary>
         /// Parameter table, cell edit finished
@@ -849,7 +823,6 @@ namespace obrevex.app
         /// <param name="e"></param>
         private void TreeListViewParameters_CellEditFinishing(object sender, CellEditEventArgs e)
         {
-            #region TreeListViewParameters_CellEditFinishing
             // The row is refreshed for both editable columns. The default update is then cancelled
             // only when a combo box editor already applied the value.
             if (e.Column.Text == "Formatted Value" || e.Column.Text == "Value")
@@ -860,7 +833,6 @@ namespace obrevex.app
                     e.Cancel = true;
                 }
             }
-            #endregion
         }
     }
 }

@@ -385,7 +385,7 @@ namespace obrevex.app
                     // 0.
                     var url = "http://" + master.ip + "/iolink/v1/devices/" + devicePort.PortConfig.DeviceAlias+ "/parameters/" + variableModel.Index.ToString() + "/subindices/" + variableModel.Subindex.ToString() + "/value";
 
-                    byte[] playload = variableModel.GetRawValue();
+                    byte[] rawValue = variableModel.GetRawValue();
 
                     WriteIndex writeIndex = new WriteIndex();
 
@@ -393,9 +393,9 @@ namespace obrevex.app
 
                     // Each byte is widened to an int because the master expects the value as a
                     // JSON list of numbers, for example {"value":[1,2,255]}.
-                    for(int counter = 0; counter < playload.Length; counter++)
+                    for(int counter = 0; counter < rawValue.Length; counter++)
                     {
-                        writeIndex.value.Add((int)playload[counter]);
+                        writeIndex.value.Add(rawValue[counter]);
                     }
 
                     string payload = JsonConvert.SerializeObject(writeIndex);
@@ -495,15 +495,15 @@ namespace obrevex.app
 
                     var url = "http://" + master.ip + "/iolink/v1/devices/" + devicePort.PortConfig.DeviceAlias + "/parameters/" + recordItemModel.Index.ToString() + "/subindices/" + recordItemModel.Subindex.ToString() + "/value";
 
-                    byte[] playload = recordItemModel.GetRawValue();
+                    byte[] rawValue = recordItemModel.GetRawValue();
 
                     WriteIndex writeIndex = new WriteIndex();
 
                     writeIndex.value = new List<int>();
 
-                    for (int counter = 0; counter < playload.Length; counter++)
+                    for (int counter = 0; counter < rawValue.Length; counter++)
                     {
-                        writeIndex.value.Add((int)playload[counter]);
+                        writeIndex.value.Add(rawValue[counter]);
                     }
 
                     string payload = JsonConvert.SerializeObject(writeIndex);
@@ -662,20 +662,20 @@ namespace obrevex.app
             //Fill the user interface of the parameter grid
             if (this.comboBoxRoleSelector.SelectedIndex == 0)
             {
-                treeListViewParameters.Roots = ((ioddModel as IOLinkDeviceDescriptionBase_t).UserInterface.BuildMenuRole(UserRole.Observer));
+                treeListViewParameters.Roots = ioddModel.UserInterface.BuildMenuRole(UserRole.Observer);
             }
             else if (this.comboBoxRoleSelector.SelectedIndex == 1)
             {
-                treeListViewParameters.Roots = ((ioddModel as IOLinkDeviceDescriptionBase_t).UserInterface.BuildMenuRole(UserRole.Maintenance));
+                treeListViewParameters.Roots = ioddModel.UserInterface.BuildMenuRole(UserRole.Maintenance);
             }
             else if (this.comboBoxRoleSelector.SelectedIndex == 2)
             {
-                treeListViewParameters.Roots = ((ioddModel as IOLinkDeviceDescriptionBase_t).UserInterface.BuildMenuRole(UserRole.Specialist));
+                treeListViewParameters.Roots = ioddModel.UserInterface.BuildMenuRole(UserRole.Specialist);
             }
 
             //Fill the user interface of the process data grid
-            treeListViewProcessData.Roots = ((ioddModel as IOLinkDeviceDescriptionBase_t).UserInterface.BuildProcessDataInModels(ioddModel.ProcessDataCollection));
-            treeListViewProcessDataOut.Roots = ((ioddModel as IOLinkDeviceDescriptionBase_t).UserInterface.BuildProcessDataOutModels(ioddModel.ProcessDataCollection));
+            treeListViewProcessData.Roots = ioddModel.UserInterface.BuildProcessDataInModels(ioddModel.ProcessDataCollection);
+            treeListViewProcessDataOut.Roots = ioddModel.UserInterface.BuildProcessDataOutModels(ioddModel.ProcessDataCollection);
 
             //Subscribe to events
             ioddModel.ConditionalVariableChanged += IoddModel_ConditionalvariableChanged;
@@ -684,7 +684,7 @@ namespace obrevex.app
             //Fill the generic definition panel with correct propeties
             objectListViewDeviceVariants.ClearObjects();
             objectListViewEvents.ClearObjects();
-            foreach (DeviceVariant_t item in (ioddModel as IOLinkDeviceDescriptionBase_t).DeviceBasicInfo.DeviceVariantCollection.DeviceVariants)
+            foreach (DeviceVariant_t item in ioddModel.DeviceBasicInfo.DeviceVariantCollection.DeviceVariants)
             {
                 // A new variant object is filled instead of adding the parsed one, so a "-"
                 // placeholder for an empty name or description only goes into the copy shown in
@@ -715,23 +715,23 @@ namespace obrevex.app
                 objectListViewDeviceVariants.AddObject(device);
             }
 
-            labelVendorIdStr.Text = (ioddModel as IOLinkDeviceDescriptionBase_t).DeviceBasicInfo.VendorId.ToString();
-            labelVendorNameStr.Text = (ioddModel as IOLinkDeviceDescriptionBase_t).DeviceBasicInfo.VendorName.ToString();
-            labelDeviceIdStr.Text = (ioddModel as IOLinkDeviceDescriptionBase_t).DeviceBasicInfo.DeviceId.ToString();
-            labelVendorTextStr.Text = (ioddModel as IOLinkDeviceDescriptionBase_t).DeviceBasicInfo.VendorText.ToString();
-            labelVendorUrlStr.Text= (ioddModel as IOLinkDeviceDescriptionBase_t).DeviceBasicInfo.VendorUrl.ToString();
-            labelDeviceNameStr.Text = (ioddModel as IOLinkDeviceDescriptionBase_t).DeviceBasicInfo.DeviceName.ToString();
-            labelDeviceFamilyStr.Text = (ioddModel as IOLinkDeviceDescriptionBase_t).DeviceBasicInfo.DeviceFamily.ToString();
-            labelIsduSupportedStr.Text= (ioddModel as IOLinkDeviceDescriptionBase_t).DeviceBasicInfo.IsduSupported.ToString();
-            labelPdInLengthStr.Text = (ioddModel as IOLinkDeviceDescriptionBase_t).DeviceBasicInfo.ProcessDataInLength.ToString();
-            labelPdOutLengthStr.Text = (ioddModel as IOLinkDeviceDescriptionBase_t).DeviceBasicInfo.ProcessDataOutLength.ToString();
+            labelVendorIdStr.Text = ioddModel.DeviceBasicInfo.VendorId.ToString();
+            labelVendorNameStr.Text = ioddModel.DeviceBasicInfo.VendorName.ToString();
+            labelDeviceIdStr.Text = ioddModel.DeviceBasicInfo.DeviceId.ToString();
+            labelVendorTextStr.Text = ioddModel.DeviceBasicInfo.VendorText.ToString();
+            labelVendorUrlStr.Text= ioddModel.DeviceBasicInfo.VendorUrl.ToString();
+            labelDeviceNameStr.Text = ioddModel.DeviceBasicInfo.DeviceName.ToString();
+            labelDeviceFamilyStr.Text = ioddModel.DeviceBasicInfo.DeviceFamily.ToString();
+            labelIsduSupportedStr.Text= ioddModel.DeviceBasicInfo.IsduSupported.ToString();
+            labelPdInLengthStr.Text = ioddModel.DeviceBasicInfo.ProcessDataInLength.ToString();
+            labelPdOutLengthStr.Text = ioddModel.DeviceBasicInfo.ProcessDataOutLength.ToString();
 
             // The vendor logo path is relative to directoryName. A missing or unreadable file, or
             // a file that is not an image, just leaves the picture empty.
             try
             {
                 // The image is copied, so it does not need the stream, which is closed on every path.
-                using (FileStream fileStream = new FileStream(directoryName + (ioddModel as IOLinkDeviceDescriptionBase_t).DeviceBasicInfo.VendorLogo, FileMode.Open, FileAccess.Read))
+                using (FileStream fileStream = new FileStream(directoryName + ioddModel.DeviceBasicInfo.VendorLogo, FileMode.Open, FileAccess.Read))
                 using (Image logo = Image.FromStream(fileStream))
                     pictureBoxVendorLogo.Image = new Bitmap(logo);
             }

@@ -291,7 +291,7 @@ namespace obrevex.app
                 else if (rowObject.GetType() == typeof(ButtonModel_t))
                 {
                     ButtonModel_t button = (ButtonModel_t)rowObject;
-                    return ((AbstractModelBase_t)button).GetName();
+                    return button.GetName();
                 }
                 else
                 {
@@ -309,7 +309,7 @@ namespace obrevex.app
                 else if (rowObject.GetType() == typeof(ButtonModel_t))
                 {
                     ButtonModel_t button = (ButtonModel_t)rowObject;
-                    return ((AbstractModelBase_t)button).GetName();
+                    return button.GetName();
                 }
                 else
                 {

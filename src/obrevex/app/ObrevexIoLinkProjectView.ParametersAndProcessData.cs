@@ -482,8 +482,7 @@ namespace obrevex.app
                 // Formats the bytes as hex. For example, bytes 0x0A and 0xFF give "0x0A 0xFF": the
                 // dashes from BitConverter are replaced by " 0x" and one "0x" is added at the
                 // front.
-                string b = "0x" + BitConverter.ToString(ioddModel.GetProcessDataOut()).Replace("-", " 0x");
-                textBoxGetPdOut.Text = b;
+                textBoxGetPdOut.Text = "0x" + BitConverter.ToString(ioddModel.GetProcessDataOut()).Replace("-", " 0x");
             }
             else
             {

@@ -697,9 +697,7 @@ namespace obrevex.app
                         break;
                 }
 
-                string codeStr = modeStr;
-
-                this.objectListViewEvents.AddObject(new EventModel_t(timeStr, eventCode.ToString(), codeStr, eventModel.EventType.ToString(), sourceStr, deviceStr, eventModel.Name.Value.ToString()));
+                this.objectListViewEvents.AddObject(new EventModel_t(timeStr, eventCode.ToString(), modeStr, eventModel.EventType.ToString(), sourceStr, deviceStr, eventModel.Name.Value.ToString()));
             }
         }
 

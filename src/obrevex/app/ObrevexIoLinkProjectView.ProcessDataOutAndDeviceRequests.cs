@@ -339,7 +339,7 @@ namespace obrevex.app
 
                         // The bytes are fed to the model as if they were an ISDU response with OK
                         // status, which updates the variable's value from the raw data.
-                        ioddModel.SetIsduAnswer(variableModel.Index, (ushort)variableModel.Subindex,IsduResponse.OK,bytes,0,0);
+                        ioddModel.SetIsduAnswer(variableModel.Index, variableModel.Subindex,IsduResponse.OK,bytes,0,0);
                     }
                     else
                     {
@@ -363,7 +363,7 @@ namespace obrevex.app
                         }
 
                         //Create a new answer
-                        ioddModel.SetIsduAnswer(variableModel.Index, (ushort)variableModel.Subindex, IsduResponse.OK, bytes, 0, 0);
+                        ioddModel.SetIsduAnswer(variableModel.Index, variableModel.Subindex, IsduResponse.OK, bytes, 0, 0);
                     }
 
                     logEntry.Text = string.Format("Read index {0} and subindex {1}", variableModel.Index, variableModel.Subindex);
@@ -458,7 +458,7 @@ namespace obrevex.app
                             bytes[i] = (byte)answer.value[i];
                         }
 
-                        ioddModel.SetIsduAnswer(recordItemModel.Index, (ushort)recordItemModel.Subindex, IsduResponse.OK, bytes, 0, 0);
+                        ioddModel.SetIsduAnswer(recordItemModel.Index, recordItemModel.Subindex, IsduResponse.OK, bytes, 0, 0);
                     }
                     else
                     {
@@ -482,7 +482,7 @@ namespace obrevex.app
                         }
 
                         //Create a new answer
-                        ioddModel.SetIsduAnswer(recordItemModel.Index, (ushort)recordItemModel.Subindex, IsduResponse.OK, bytes, 0, 0);
+                        ioddModel.SetIsduAnswer(recordItemModel.Index, recordItemModel.Subindex, IsduResponse.OK, bytes, 0, 0);
                     }
                 }
                 else if (action == 1)
@@ -564,7 +564,7 @@ namespace obrevex.app
                             bytes[i] = (byte)answer.value[i];
                         }
 
-                        ioddModel.SetIsduAnswer(arrayItemModel.Index, (ushort)arrayItemModel.Subindex, IsduResponse.OK, bytes, 0, 0);
+                        ioddModel.SetIsduAnswer(arrayItemModel.Index, arrayItemModel.Subindex, IsduResponse.OK, bytes, 0, 0);
                     }
                     else
                     {
@@ -588,7 +588,7 @@ namespace obrevex.app
                         }
 
                         //Create a new answer
-                        ioddModel.SetIsduAnswer(arrayItemModel.Index, (ushort)arrayItemModel.Subindex, IsduResponse.OK, bytes, 0, 0);
+                        ioddModel.SetIsduAnswer(arrayItemModel.Index, arrayItemModel.Subindex, IsduResponse.OK, bytes, 0, 0);
                     }
                 }
                 else if (action == 1)

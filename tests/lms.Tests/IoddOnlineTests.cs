@@ -48,7 +48,7 @@ namespace lms.Tests
                 // the port's read configuration fetches it again when it is gone from disk
                 Paths.EmptyDeviceCatalogue();
                 variants.ClearObjects();
-                Ui.Field<Button>(view, "button3").PerformClick();
+                Ui.Field<Button>(view, "buttonGetConfigX1").PerformClick();
                 Assert.True(File.Exists(Path.Combine(folder, "ExampleVendor-EXD100-20260101-IODD1.1.xml")), "not unpacked: " + string.Join(" | ", Ui.Reports.Reverse().Take(5)));
                 Assert.Equal(2, variants.GetItemCount());
                 framework.Dispose();

@@ -185,7 +185,7 @@ namespace lms.Tests
                 WritePort(3, "DIGITAL_OUTPUT", "DIGITAL_OUTPUT");
                 try
                 {
-                    Click(view, "button10");
+                    Click(view, "buttonGetConfigX3");
                     Assert.Equal("Digital Output", Ui.Field<ComboBox>(view, "comboBoxConfigX3A").SelectedItem);
                     Assert.Equal("Digital Output", Ui.Field<ComboBox>(view, "comboBoxConfigX3B").SelectedItem);
                     Assert.Equal("DIGITAL_OUTPUT", view.IOLinkProject.ProjectMasterList[0].MasterDevicePorts[2].PortConfig.Mode);
@@ -198,7 +198,7 @@ namespace lms.Tests
                 WritePort(2, "IOLINK_AUTOSTART", "DIGITAL_INPUT");
                 try
                 {
-                    Click(view, "button4");
+                    Click(view, "buttonGetConfigX2");
                     Assert.Equal("IO-Link", Ui.Field<ComboBox>(view, "comboBoxConfigX2A").SelectedItem);
                     Assert.Equal("Get configuration finished...", log.Last().Item1);
                     Select(view, "portnode_2");
@@ -207,7 +207,7 @@ namespace lms.Tests
                 finally { WritePort(2, "DIGITAL_INPUT", "DIGITAL_INPUT"); }
 
                 Select(view, "portnode_1");
-                Click(view, "button2");
+                Click(view, "buttonGetStateX1");
                 Assert.Equal("DEVICE_ONLINE", Ui.Field<TextBox>(view, "txtStateX1A").Text);
                 Close(view);
             });

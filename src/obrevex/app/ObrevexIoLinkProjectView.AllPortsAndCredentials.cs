@@ -119,42 +119,42 @@ namespace obrevex.app
                     case 0:
                         comboBoxConfigX1A.SelectedItem = _ChannelA;
                         comboBoxConfigX1B.SelectedItem = _ChannelB;
-                        buttonGetConfig_Click(button3, EventArgs.Empty);
+                        buttonGetConfig_Click(buttonGetConfigX1, EventArgs.Empty);
                         break;
                     case 1:
                         comboBoxConfigX2A.SelectedItem = _ChannelA;
                         comboBoxConfigX2B.SelectedItem = _ChannelB;
-                        buttonGetConfig_Click(button4, EventArgs.Empty);
+                        buttonGetConfig_Click(buttonGetConfigX2, EventArgs.Empty);
                         break;
                     case 2:
                         comboBoxConfigX3A.SelectedItem = _ChannelA;
                         comboBoxConfigX3B.SelectedItem = _ChannelB;
-                        buttonGetConfig_Click(button10, EventArgs.Empty);
+                        buttonGetConfig_Click(buttonGetConfigX3, EventArgs.Empty);
                         break;
                     case 3:
                         comboBoxConfigX4A.SelectedItem = _ChannelA;
                         comboBoxConfigX4B.SelectedItem = _ChannelB;
-                        buttonGetConfig_Click(button13, EventArgs.Empty);
+                        buttonGetConfig_Click(buttonGetConfigX4, EventArgs.Empty);
                         break;
                     case 4:
                         comboBoxConfigX5A.SelectedItem = _ChannelA;
                         comboBoxConfigX5B.SelectedItem = _ChannelB;
-                        buttonGetConfig_Click(button16, EventArgs.Empty);
+                        buttonGetConfig_Click(buttonGetConfigX5, EventArgs.Empty);
                         break;
                     case 5:
                         comboBoxConfigX6A.SelectedItem = _ChannelA;
                         comboBoxConfigX6B.SelectedItem = _ChannelB;
-                        buttonGetConfig_Click(button19, EventArgs.Empty);
+                        buttonGetConfig_Click(buttonGetConfigX6, EventArgs.Empty);
                         break;
                     case 6:
                         comboBoxConfigX7A.SelectedItem = _ChannelA;
                         comboBoxConfigX7B.SelectedItem = _ChannelB;
-                        buttonGetConfig_Click(button22, EventArgs.Empty);
+                        buttonGetConfig_Click(buttonGetConfigX7, EventArgs.Empty);
                         break;
                     case 7:
                         comboBoxConfigX8A.SelectedItem = _ChannelA;
                         comboBoxConfigX8B.SelectedItem = _ChannelB;
-                        buttonGetConfig_Click(button25, EventArgs.Empty);
+                        buttonGetConfig_Click(buttonGetConfigX8, EventArgs.Empty);
                         break;
                 }
 

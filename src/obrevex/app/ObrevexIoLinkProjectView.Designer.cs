@@ -76,9 +76,9 @@ namespace obrevex.app
             this.label1 = new System.Windows.Forms.Label();
             this.txtStateX1B = new System.Windows.Forms.TextBox();
             this.tableLayoutPanel9 = new System.Windows.Forms.TableLayoutPanel();
-            this.button3 = new System.Windows.Forms.Button();
-            this.button2 = new System.Windows.Forms.Button();
-            this.button1 = new System.Windows.Forms.Button();
+            this.buttonGetConfigX1 = new System.Windows.Forms.Button();
+            this.buttonGetStateX1 = new System.Windows.Forms.Button();
+            this.buttonSetConfigX1 = new System.Windows.Forms.Button();
             this.tabPagePortX2 = new System.Windows.Forms.TabPage();
             this.tableLayoutPanel19 = new System.Windows.Forms.TableLayoutPanel();
             this.groupBox6 = new System.Windows.Forms.GroupBox();
@@ -92,9 +92,9 @@ namespace obrevex.app
             this.label3 = new System.Windows.Forms.Label();
             this.txtStateX2B = new System.Windows.Forms.TextBox();
             this.tableLayoutPanel18 = new System.Windows.Forms.TableLayoutPanel();
-            this.button4 = new System.Windows.Forms.Button();
-            this.button8 = new System.Windows.Forms.Button();
-            this.button9 = new System.Windows.Forms.Button();
+            this.buttonGetConfigX2 = new System.Windows.Forms.Button();
+            this.buttonGetStateX2 = new System.Windows.Forms.Button();
+            this.buttonSetConfigX2 = new System.Windows.Forms.Button();
             this.tabPagePortX3 = new System.Windows.Forms.TabPage();
             this.tableLayoutPanel20 = new System.Windows.Forms.TableLayoutPanel();
             this.groupBox9 = new System.Windows.Forms.GroupBox();
@@ -108,9 +108,9 @@ namespace obrevex.app
             this.label9 = new System.Windows.Forms.Label();
             this.txtStateX3B = new System.Windows.Forms.TextBox();
             this.tableLayoutPanel26 = new System.Windows.Forms.TableLayoutPanel();
-            this.button10 = new System.Windows.Forms.Button();
-            this.button11 = new System.Windows.Forms.Button();
-            this.button12 = new System.Windows.Forms.Button();
+            this.buttonGetConfigX3 = new System.Windows.Forms.Button();
+            this.buttonGetStateX3 = new System.Windows.Forms.Button();
+            this.buttonSetConfigX3 = new System.Windows.Forms.Button();
             this.tabPagePortX4 = new System.Windows.Forms.TabPage();
             this.tableLayoutPanel21 = new System.Windows.Forms.TableLayoutPanel();
             this.groupBox12 = new System.Windows.Forms.GroupBox();
@@ -124,9 +124,9 @@ namespace obrevex.app
             this.label13 = new System.Windows.Forms.Label();
             this.txtStateX4B = new System.Windows.Forms.TextBox();
             this.tableLayoutPanel28 = new System.Windows.Forms.TableLayoutPanel();
-            this.button13 = new System.Windows.Forms.Button();
-            this.button14 = new System.Windows.Forms.Button();
-            this.button15 = new System.Windows.Forms.Button();
+            this.buttonGetConfigX4 = new System.Windows.Forms.Button();
+            this.buttonGetStateX4 = new System.Windows.Forms.Button();
+            this.buttonSetConfigX4 = new System.Windows.Forms.Button();
             this.tabPagePortX5 = new System.Windows.Forms.TabPage();
             this.tableLayoutPanel22 = new System.Windows.Forms.TableLayoutPanel();
             this.groupBox15 = new System.Windows.Forms.GroupBox();
@@ -140,9 +140,9 @@ namespace obrevex.app
             this.label17 = new System.Windows.Forms.Label();
             this.txtStateX5B = new System.Windows.Forms.TextBox();
             this.tableLayoutPanel29 = new System.Windows.Forms.TableLayoutPanel();
-            this.button16 = new System.Windows.Forms.Button();
-            this.button17 = new System.Windows.Forms.Button();
-            this.button18 = new System.Windows.Forms.Button();
+            this.buttonGetConfigX5 = new System.Windows.Forms.Button();
+            this.buttonGetStateX5 = new System.Windows.Forms.Button();
+            this.buttonSetConfigX5 = new System.Windows.Forms.Button();
             this.tabPagePortX6 = new System.Windows.Forms.TabPage();
             this.tableLayoutPanel23 = new System.Windows.Forms.TableLayoutPanel();
             this.groupBox18 = new System.Windows.Forms.GroupBox();
@@ -156,9 +156,9 @@ namespace obrevex.app
             this.label21 = new System.Windows.Forms.Label();
             this.txtStateX6B = new System.Windows.Forms.TextBox();
             this.tableLayoutPanel30 = new System.Windows.Forms.TableLayoutPanel();
-            this.button19 = new System.Windows.Forms.Button();
-            this.button20 = new System.Windows.Forms.Button();
-            this.button21 = new System.Windows.Forms.Button();
+            this.buttonGetConfigX6 = new System.Windows.Forms.Button();
+            this.buttonGetStateX6 = new System.Windows.Forms.Button();
+            this.buttonSetConfigX6 = new System.Windows.Forms.Button();
             this.tabPagePortX7 = new System.Windows.Forms.TabPage();
             this.tableLayoutPanel24 = new System.Windows.Forms.TableLayoutPanel();
             this.groupBox21 = new System.Windows.Forms.GroupBox();
@@ -172,9 +172,9 @@ namespace obrevex.app
             this.label25 = new System.Windows.Forms.Label();
             this.txtStateX7B = new System.Windows.Forms.TextBox();
             this.tableLayoutPanel31 = new System.Windows.Forms.TableLayoutPanel();
-            this.button22 = new System.Windows.Forms.Button();
-            this.button23 = new System.Windows.Forms.Button();
-            this.button24 = new System.Windows.Forms.Button();
+            this.buttonGetConfigX7 = new System.Windows.Forms.Button();
+            this.buttonGetStateX7 = new System.Windows.Forms.Button();
+            this.buttonSetConfigX7 = new System.Windows.Forms.Button();
             this.tabPagePortX8 = new System.Windows.Forms.TabPage();
             this.tableLayoutPanel25 = new System.Windows.Forms.TableLayoutPanel();
             this.groupBox24 = new System.Windows.Forms.GroupBox();
@@ -188,9 +188,9 @@ namespace obrevex.app
             this.label29 = new System.Windows.Forms.Label();
             this.txtStateX8B = new System.Windows.Forms.TextBox();
             this.tableLayoutPanel32 = new System.Windows.Forms.TableLayoutPanel();
-            this.button25 = new System.Windows.Forms.Button();
-            this.button26 = new System.Windows.Forms.Button();
-            this.button27 = new System.Windows.Forms.Button();
+            this.buttonGetConfigX8 = new System.Windows.Forms.Button();
+            this.buttonGetStateX8 = new System.Windows.Forms.Button();
+            this.buttonSetConfigX8 = new System.Windows.Forms.Button();
             this.tableLayoutIolink = new System.Windows.Forms.TableLayoutPanel();
             this.tabControl = new System.Windows.Forms.TabControl();
             this.richTextBoxInformations = new System.Windows.Forms.RichTextBox();
@@ -1077,9 +1077,9 @@ namespace obrevex.app
             this.tableLayoutPanel9.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
             this.tableLayoutPanel9.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
             this.tableLayoutPanel9.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel9.Controls.Add(this.button3, 0, 0);
-            this.tableLayoutPanel9.Controls.Add(this.button2, 1, 0);
-            this.tableLayoutPanel9.Controls.Add(this.button1, 2, 0);
+            this.tableLayoutPanel9.Controls.Add(this.buttonGetConfigX1, 0, 0);
+            this.tableLayoutPanel9.Controls.Add(this.buttonGetStateX1, 1, 0);
+            this.tableLayoutPanel9.Controls.Add(this.buttonSetConfigX1, 2, 0);
             this.tableLayoutPanel9.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanel9.Location = new System.Drawing.Point(3, 3);
             this.tableLayoutPanel9.Name = "tableLayoutPanel9";
@@ -1088,41 +1088,41 @@ namespace obrevex.app
             this.tableLayoutPanel9.Size = new System.Drawing.Size(896, 34);
             this.tableLayoutPanel9.TabIndex = 2;
             // 
-            // button3
+            // buttonGetConfigX1
             // 
-            this.button3.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.button3.Location = new System.Drawing.Point(3, 3);
-            this.button3.Name = "button3";
-            this.button3.Size = new System.Drawing.Size(134, 28);
-            this.button3.TabIndex = 0;
-            this.button3.Tag = "GET_CONFIG_X1";
-            this.button3.Text = "Get configuration";
-            this.button3.UseVisualStyleBackColor = true;
-            this.button3.Click += new System.EventHandler(this.buttonGetConfig_Click);
+            this.buttonGetConfigX1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonGetConfigX1.Location = new System.Drawing.Point(3, 3);
+            this.buttonGetConfigX1.Name = "buttonGetConfigX1";
+            this.buttonGetConfigX1.Size = new System.Drawing.Size(134, 28);
+            this.buttonGetConfigX1.TabIndex = 0;
+            this.buttonGetConfigX1.Tag = "GET_CONFIG_X1";
+            this.buttonGetConfigX1.Text = "Get configuration";
+            this.buttonGetConfigX1.UseVisualStyleBackColor = true;
+            this.buttonGetConfigX1.Click += new System.EventHandler(this.buttonGetConfig_Click);
             // 
-            // button2
+            // buttonGetStateX1
             // 
-            this.button2.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.button2.Location = new System.Drawing.Point(3, 3);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(134, 28);
-            this.button2.TabIndex = 1;
-            this.button2.Tag = "GET_STATE_X1";
-            this.button2.Text = "Get state";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.buttonGetStatus_Click);
+            this.buttonGetStateX1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonGetStateX1.Location = new System.Drawing.Point(3, 3);
+            this.buttonGetStateX1.Name = "buttonGetStateX1";
+            this.buttonGetStateX1.Size = new System.Drawing.Size(134, 28);
+            this.buttonGetStateX1.TabIndex = 1;
+            this.buttonGetStateX1.Tag = "GET_STATE_X1";
+            this.buttonGetStateX1.Text = "Get state";
+            this.buttonGetStateX1.UseVisualStyleBackColor = true;
+            this.buttonGetStateX1.Click += new System.EventHandler(this.buttonGetStatus_Click);
             // 
-            // button1
+            // buttonSetConfigX1
             // 
-            this.button1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.button1.Location = new System.Drawing.Point(3, 3);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(134, 28);
-            this.button1.TabIndex = 2;
-            this.button1.Tag = "SET_CONFIG_X1";
-            this.button1.Text = "Set configuration";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.buttonSetConfig_Click);
+            this.buttonSetConfigX1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonSetConfigX1.Location = new System.Drawing.Point(3, 3);
+            this.buttonSetConfigX1.Name = "buttonSetConfigX1";
+            this.buttonSetConfigX1.Size = new System.Drawing.Size(134, 28);
+            this.buttonSetConfigX1.TabIndex = 2;
+            this.buttonSetConfigX1.Tag = "SET_CONFIG_X1";
+            this.buttonSetConfigX1.Text = "Set configuration";
+            this.buttonSetConfigX1.UseVisualStyleBackColor = true;
+            this.buttonSetConfigX1.Click += new System.EventHandler(this.buttonSetConfig_Click);
             // 
             // tabPagePortX2
             // 
@@ -1271,9 +1271,9 @@ namespace obrevex.app
             this.tableLayoutPanel18.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
             this.tableLayoutPanel18.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
             this.tableLayoutPanel18.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel18.Controls.Add(this.button4, 0, 0);
-            this.tableLayoutPanel18.Controls.Add(this.button8, 1, 0);
-            this.tableLayoutPanel18.Controls.Add(this.button9, 2, 0);
+            this.tableLayoutPanel18.Controls.Add(this.buttonGetConfigX2, 0, 0);
+            this.tableLayoutPanel18.Controls.Add(this.buttonGetStateX2, 1, 0);
+            this.tableLayoutPanel18.Controls.Add(this.buttonSetConfigX2, 2, 0);
             this.tableLayoutPanel18.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanel18.Location = new System.Drawing.Point(3, 3);
             this.tableLayoutPanel18.Name = "tableLayoutPanel18";
@@ -1282,41 +1282,41 @@ namespace obrevex.app
             this.tableLayoutPanel18.Size = new System.Drawing.Size(896, 34);
             this.tableLayoutPanel18.TabIndex = 2;
             // 
-            // button4
+            // buttonGetConfigX2
             // 
-            this.button4.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.button4.Location = new System.Drawing.Point(3, 3);
-            this.button4.Name = "button4";
-            this.button4.Size = new System.Drawing.Size(134, 28);
-            this.button4.TabIndex = 0;
-            this.button4.Tag = "GET_CONFIG_X2";
-            this.button4.Text = "Get configuration";
-            this.button4.UseVisualStyleBackColor = true;
-            this.button4.Click += new System.EventHandler(this.buttonGetConfig_Click);
+            this.buttonGetConfigX2.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonGetConfigX2.Location = new System.Drawing.Point(3, 3);
+            this.buttonGetConfigX2.Name = "buttonGetConfigX2";
+            this.buttonGetConfigX2.Size = new System.Drawing.Size(134, 28);
+            this.buttonGetConfigX2.TabIndex = 0;
+            this.buttonGetConfigX2.Tag = "GET_CONFIG_X2";
+            this.buttonGetConfigX2.Text = "Get configuration";
+            this.buttonGetConfigX2.UseVisualStyleBackColor = true;
+            this.buttonGetConfigX2.Click += new System.EventHandler(this.buttonGetConfig_Click);
             // 
-            // button8
+            // buttonGetStateX2
             // 
-            this.button8.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.button8.Location = new System.Drawing.Point(3, 3);
-            this.button8.Name = "button8";
-            this.button8.Size = new System.Drawing.Size(134, 28);
-            this.button8.TabIndex = 1;
-            this.button8.Tag = "GET_STATE_X2";
-            this.button8.Text = "Get state";
-            this.button8.UseVisualStyleBackColor = true;
-            this.button8.Click += new System.EventHandler(this.buttonGetStatus_Click);
+            this.buttonGetStateX2.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonGetStateX2.Location = new System.Drawing.Point(3, 3);
+            this.buttonGetStateX2.Name = "buttonGetStateX2";
+            this.buttonGetStateX2.Size = new System.Drawing.Size(134, 28);
+            this.buttonGetStateX2.TabIndex = 1;
+            this.buttonGetStateX2.Tag = "GET_STATE_X2";
+            this.buttonGetStateX2.Text = "Get state";
+            this.buttonGetStateX2.UseVisualStyleBackColor = true;
+            this.buttonGetStateX2.Click += new System.EventHandler(this.buttonGetStatus_Click);
             // 
-            // button9
+            // buttonSetConfigX2
             // 
-            this.button9.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.button9.Location = new System.Drawing.Point(3, 3);
-            this.button9.Name = "button9";
-            this.button9.Size = new System.Drawing.Size(134, 28);
-            this.button9.TabIndex = 2;
-            this.button9.Tag = "SET_CONFIG_X2";
-            this.button9.Text = "Set configuration";
-            this.button9.UseVisualStyleBackColor = true;
-            this.button9.Click += new System.EventHandler(this.buttonSetConfig_Click);
+            this.buttonSetConfigX2.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonSetConfigX2.Location = new System.Drawing.Point(3, 3);
+            this.buttonSetConfigX2.Name = "buttonSetConfigX2";
+            this.buttonSetConfigX2.Size = new System.Drawing.Size(134, 28);
+            this.buttonSetConfigX2.TabIndex = 2;
+            this.buttonSetConfigX2.Tag = "SET_CONFIG_X2";
+            this.buttonSetConfigX2.Text = "Set configuration";
+            this.buttonSetConfigX2.UseVisualStyleBackColor = true;
+            this.buttonSetConfigX2.Click += new System.EventHandler(this.buttonSetConfig_Click);
             // 
             // tabPagePortX3
             // 
@@ -1465,9 +1465,9 @@ namespace obrevex.app
             this.tableLayoutPanel26.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
             this.tableLayoutPanel26.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
             this.tableLayoutPanel26.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel26.Controls.Add(this.button10, 0, 0);
-            this.tableLayoutPanel26.Controls.Add(this.button11, 1, 0);
-            this.tableLayoutPanel26.Controls.Add(this.button12, 2, 0);
+            this.tableLayoutPanel26.Controls.Add(this.buttonGetConfigX3, 0, 0);
+            this.tableLayoutPanel26.Controls.Add(this.buttonGetStateX3, 1, 0);
+            this.tableLayoutPanel26.Controls.Add(this.buttonSetConfigX3, 2, 0);
             this.tableLayoutPanel26.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanel26.Location = new System.Drawing.Point(3, 3);
             this.tableLayoutPanel26.Name = "tableLayoutPanel26";
@@ -1476,41 +1476,41 @@ namespace obrevex.app
             this.tableLayoutPanel26.Size = new System.Drawing.Size(896, 34);
             this.tableLayoutPanel26.TabIndex = 2;
             // 
-            // button10
+            // buttonGetConfigX3
             // 
-            this.button10.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.button10.Location = new System.Drawing.Point(3, 3);
-            this.button10.Name = "button10";
-            this.button10.Size = new System.Drawing.Size(134, 28);
-            this.button10.TabIndex = 0;
-            this.button10.Tag = "GET_CONFIG_X3";
-            this.button10.Text = "Get configuration";
-            this.button10.UseVisualStyleBackColor = true;
-            this.button10.Click += new System.EventHandler(this.buttonGetConfig_Click);
+            this.buttonGetConfigX3.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonGetConfigX3.Location = new System.Drawing.Point(3, 3);
+            this.buttonGetConfigX3.Name = "buttonGetConfigX3";
+            this.buttonGetConfigX3.Size = new System.Drawing.Size(134, 28);
+            this.buttonGetConfigX3.TabIndex = 0;
+            this.buttonGetConfigX3.Tag = "GET_CONFIG_X3";
+            this.buttonGetConfigX3.Text = "Get configuration";
+            this.buttonGetConfigX3.UseVisualStyleBackColor = true;
+            this.buttonGetConfigX3.Click += new System.EventHandler(this.buttonGetConfig_Click);
             // 
-            // button11
+            // buttonGetStateX3
             // 
-            this.button11.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.button11.Location = new System.Drawing.Point(3, 3);
-            this.button11.Name = "button11";
-            this.button11.Size = new System.Drawing.Size(134, 28);
-            this.button11.TabIndex = 1;
-            this.button11.Tag = "GET_STATE_X3";
-            this.button11.Text = "Get state";
-            this.button11.UseVisualStyleBackColor = true;
-            this.button11.Click += new System.EventHandler(this.buttonGetStatus_Click);
+            this.buttonGetStateX3.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonGetStateX3.Location = new System.Drawing.Point(3, 3);
+            this.buttonGetStateX3.Name = "buttonGetStateX3";
+            this.buttonGetStateX3.Size = new System.Drawing.Size(134, 28);
+            this.buttonGetStateX3.TabIndex = 1;
+            this.buttonGetStateX3.Tag = "GET_STATE_X3";
+            this.buttonGetStateX3.Text = "Get state";
+            this.buttonGetStateX3.UseVisualStyleBackColor = true;
+            this.buttonGetStateX3.Click += new System.EventHandler(this.buttonGetStatus_Click);
             // 
-            // button12
+            // buttonSetConfigX3
             // 
-            this.button12.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.button12.Location = new System.Drawing.Point(3, 3);
-            this.button12.Name = "button12";
-            this.button12.Size = new System.Drawing.Size(134, 28);
-            this.button12.TabIndex = 2;
-            this.button12.Tag = "SET_CONFIG_X3";
-            this.button12.Text = "Set configuration";
-            this.button12.UseVisualStyleBackColor = true;
-            this.button12.Click += new System.EventHandler(this.buttonSetConfig_Click);
+            this.buttonSetConfigX3.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonSetConfigX3.Location = new System.Drawing.Point(3, 3);
+            this.buttonSetConfigX3.Name = "buttonSetConfigX3";
+            this.buttonSetConfigX3.Size = new System.Drawing.Size(134, 28);
+            this.buttonSetConfigX3.TabIndex = 2;
+            this.buttonSetConfigX3.Tag = "SET_CONFIG_X3";
+            this.buttonSetConfigX3.Text = "Set configuration";
+            this.buttonSetConfigX3.UseVisualStyleBackColor = true;
+            this.buttonSetConfigX3.Click += new System.EventHandler(this.buttonSetConfig_Click);
             // 
             // tabPagePortX4
             // 
@@ -1659,9 +1659,9 @@ namespace obrevex.app
             this.tableLayoutPanel28.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
             this.tableLayoutPanel28.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
             this.tableLayoutPanel28.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel28.Controls.Add(this.button13, 0, 0);
-            this.tableLayoutPanel28.Controls.Add(this.button14, 1, 0);
-            this.tableLayoutPanel28.Controls.Add(this.button15, 2, 0);
+            this.tableLayoutPanel28.Controls.Add(this.buttonGetConfigX4, 0, 0);
+            this.tableLayoutPanel28.Controls.Add(this.buttonGetStateX4, 1, 0);
+            this.tableLayoutPanel28.Controls.Add(this.buttonSetConfigX4, 2, 0);
             this.tableLayoutPanel28.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanel28.Location = new System.Drawing.Point(3, 3);
             this.tableLayoutPanel28.Name = "tableLayoutPanel28";
@@ -1670,41 +1670,41 @@ namespace obrevex.app
             this.tableLayoutPanel28.Size = new System.Drawing.Size(896, 34);
             this.tableLayoutPanel28.TabIndex = 2;
             // 
-            // button13
+            // buttonGetConfigX4
             // 
-            this.button13.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.button13.Location = new System.Drawing.Point(3, 3);
-            this.button13.Name = "button13";
-            this.button13.Size = new System.Drawing.Size(134, 28);
-            this.button13.TabIndex = 0;
-            this.button13.Tag = "GET_CONFIG_X4";
-            this.button13.Text = "Get configuration";
-            this.button13.UseVisualStyleBackColor = true;
-            this.button13.Click += new System.EventHandler(this.buttonGetConfig_Click);
+            this.buttonGetConfigX4.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonGetConfigX4.Location = new System.Drawing.Point(3, 3);
+            this.buttonGetConfigX4.Name = "buttonGetConfigX4";
+            this.buttonGetConfigX4.Size = new System.Drawing.Size(134, 28);
+            this.buttonGetConfigX4.TabIndex = 0;
+            this.buttonGetConfigX4.Tag = "GET_CONFIG_X4";
+            this.buttonGetConfigX4.Text = "Get configuration";
+            this.buttonGetConfigX4.UseVisualStyleBackColor = true;
+            this.buttonGetConfigX4.Click += new System.EventHandler(this.buttonGetConfig_Click);
             // 
-            // button14
+            // buttonGetStateX4
             // 
-            this.button14.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.button14.Location = new System.Drawing.Point(3, 3);
-            this.button14.Name = "button14";
-            this.button14.Size = new System.Drawing.Size(134, 28);
-            this.button14.TabIndex = 1;
-            this.button14.Tag = "GET_STATE_X4";
-            this.button14.Text = "Get state";
-            this.button14.UseVisualStyleBackColor = true;
-            this.button14.Click += new System.EventHandler(this.buttonGetStatus_Click);
+            this.buttonGetStateX4.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonGetStateX4.Location = new System.Drawing.Point(3, 3);
+            this.buttonGetStateX4.Name = "buttonGetStateX4";
+            this.buttonGetStateX4.Size = new System.Drawing.Size(134, 28);
+            this.buttonGetStateX4.TabIndex = 1;
+            this.buttonGetStateX4.Tag = "GET_STATE_X4";
+            this.buttonGetStateX4.Text = "Get state";
+            this.buttonGetStateX4.UseVisualStyleBackColor = true;
+            this.buttonGetStateX4.Click += new System.EventHandler(this.buttonGetStatus_Click);
             // 
-            // button15
+            // buttonSetConfigX4
             // 
-            this.button15.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.button15.Location = new System.Drawing.Point(3, 3);
-            this.button15.Name = "button15";
-            this.button15.Size = new System.Drawing.Size(134, 28);
-            this.button15.TabIndex = 2;
-            this.button15.Tag = "SET_CONFIG_X4";
-            this.button15.Text = "Set configuration";
-            this.button15.UseVisualStyleBackColor = true;
-            this.button15.Click += new System.EventHandler(this.buttonSetConfig_Click);
+            this.buttonSetConfigX4.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonSetConfigX4.Location = new System.Drawing.Point(3, 3);
+            this.buttonSetConfigX4.Name = "buttonSetConfigX4";
+            this.buttonSetConfigX4.Size = new System.Drawing.Size(134, 28);
+            this.buttonSetConfigX4.TabIndex = 2;
+            this.buttonSetConfigX4.Tag = "SET_CONFIG_X4";
+            this.buttonSetConfigX4.Text = "Set configuration";
+            this.buttonSetConfigX4.UseVisualStyleBackColor = true;
+            this.buttonSetConfigX4.Click += new System.EventHandler(this.buttonSetConfig_Click);
             // 
             // tabPagePortX5
             // 
@@ -1853,9 +1853,9 @@ namespace obrevex.app
             this.tableLayoutPanel29.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
             this.tableLayoutPanel29.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
             this.tableLayoutPanel29.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel29.Controls.Add(this.button16, 0, 0);
-            this.tableLayoutPanel29.Controls.Add(this.button17, 1, 0);
-            this.tableLayoutPanel29.Controls.Add(this.button18, 2, 0);
+            this.tableLayoutPanel29.Controls.Add(this.buttonGetConfigX5, 0, 0);
+            this.tableLayoutPanel29.Controls.Add(this.buttonGetStateX5, 1, 0);
+            this.tableLayoutPanel29.Controls.Add(this.buttonSetConfigX5, 2, 0);
             this.tableLayoutPanel29.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanel29.Location = new System.Drawing.Point(3, 3);
             this.tableLayoutPanel29.Name = "tableLayoutPanel29";
@@ -1864,41 +1864,41 @@ namespace obrevex.app
             this.tableLayoutPanel29.Size = new System.Drawing.Size(896, 34);
             this.tableLayoutPanel29.TabIndex = 2;
             // 
-            // button16
+            // buttonGetConfigX5
             // 
-            this.button16.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.button16.Location = new System.Drawing.Point(3, 3);
-            this.button16.Name = "button16";
-            this.button16.Size = new System.Drawing.Size(134, 28);
-            this.button16.TabIndex = 0;
-            this.button16.Tag = "GET_CONFIG_X5";
-            this.button16.Text = "Get configuration";
-            this.button16.UseVisualStyleBackColor = true;
-            this.button16.Click += new System.EventHandler(this.buttonGetConfig_Click);
+            this.buttonGetConfigX5.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonGetConfigX5.Location = new System.Drawing.Point(3, 3);
+            this.buttonGetConfigX5.Name = "buttonGetConfigX5";
+            this.buttonGetConfigX5.Size = new System.Drawing.Size(134, 28);
+            this.buttonGetConfigX5.TabIndex = 0;
+            this.buttonGetConfigX5.Tag = "GET_CONFIG_X5";
+            this.buttonGetConfigX5.Text = "Get configuration";
+            this.buttonGetConfigX5.UseVisualStyleBackColor = true;
+            this.buttonGetConfigX5.Click += new System.EventHandler(this.buttonGetConfig_Click);
             // 
-            // button17
+            // buttonGetStateX5
             // 
-            this.button17.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.button17.Location = new System.Drawing.Point(3, 3);
-            this.button17.Name = "button17";
-            this.button17.Size = new System.Drawing.Size(134, 28);
-            this.button17.TabIndex = 1;
-            this.button17.Tag = "GET_STATE_X5";
-            this.button17.Text = "Get state";
-            this.button17.UseVisualStyleBackColor = true;
-            this.button17.Click += new System.EventHandler(this.buttonGetStatus_Click);
+            this.buttonGetStateX5.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonGetStateX5.Location = new System.Drawing.Point(3, 3);
+            this.buttonGetStateX5.Name = "buttonGetStateX5";
+            this.buttonGetStateX5.Size = new System.Drawing.Size(134, 28);
+            this.buttonGetStateX5.TabIndex = 1;
+            this.buttonGetStateX5.Tag = "GET_STATE_X5";
+            this.buttonGetStateX5.Text = "Get state";
+            this.buttonGetStateX5.UseVisualStyleBackColor = true;
+            this.buttonGetStateX5.Click += new System.EventHandler(this.buttonGetStatus_Click);
             // 
-            // button18
+            // buttonSetConfigX5
             // 
-            this.button18.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.button18.Location = new System.Drawing.Point(3, 3);
-            this.button18.Name = "button18";
-            this.button18.Size = new System.Drawing.Size(134, 28);
-            this.button18.TabIndex = 2;
-            this.button18.Tag = "SET_CONFIG_X5";
-            this.button18.Text = "Set configuration";
-            this.button18.UseVisualStyleBackColor = true;
-            this.button18.Click += new System.EventHandler(this.buttonSetConfig_Click);
+            this.buttonSetConfigX5.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonSetConfigX5.Location = new System.Drawing.Point(3, 3);
+            this.buttonSetConfigX5.Name = "buttonSetConfigX5";
+            this.buttonSetConfigX5.Size = new System.Drawing.Size(134, 28);
+            this.buttonSetConfigX5.TabIndex = 2;
+            this.buttonSetConfigX5.Tag = "SET_CONFIG_X5";
+            this.buttonSetConfigX5.Text = "Set configuration";
+            this.buttonSetConfigX5.UseVisualStyleBackColor = true;
+            this.buttonSetConfigX5.Click += new System.EventHandler(this.buttonSetConfig_Click);
             // 
             // tabPagePortX6
             // 
@@ -2047,9 +2047,9 @@ namespace obrevex.app
             this.tableLayoutPanel30.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
             this.tableLayoutPanel30.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
             this.tableLayoutPanel30.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel30.Controls.Add(this.button19, 0, 0);
-            this.tableLayoutPanel30.Controls.Add(this.button20, 1, 0);
-            this.tableLayoutPanel30.Controls.Add(this.button21, 2, 0);
+            this.tableLayoutPanel30.Controls.Add(this.buttonGetConfigX6, 0, 0);
+            this.tableLayoutPanel30.Controls.Add(this.buttonGetStateX6, 1, 0);
+            this.tableLayoutPanel30.Controls.Add(this.buttonSetConfigX6, 2, 0);
             this.tableLayoutPanel30.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanel30.Location = new System.Drawing.Point(3, 3);
             this.tableLayoutPanel30.Name = "tableLayoutPanel30";
@@ -2058,41 +2058,41 @@ namespace obrevex.app
             this.tableLayoutPanel30.Size = new System.Drawing.Size(896, 34);
             this.tableLayoutPanel30.TabIndex = 2;
             // 
-            // button19
+            // buttonGetConfigX6
             // 
-            this.button19.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.button19.Location = new System.Drawing.Point(3, 3);
-            this.button19.Name = "button19";
-            this.button19.Size = new System.Drawing.Size(134, 28);
-            this.button19.TabIndex = 0;
-            this.button19.Tag = "GET_CONFIG_X6";
-            this.button19.Text = "Get configuration";
-            this.button19.UseVisualStyleBackColor = true;
-            this.button19.Click += new System.EventHandler(this.buttonGetConfig_Click);
+            this.buttonGetConfigX6.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonGetConfigX6.Location = new System.Drawing.Point(3, 3);
+            this.buttonGetConfigX6.Name = "buttonGetConfigX6";
+            this.buttonGetConfigX6.Size = new System.Drawing.Size(134, 28);
+            this.buttonGetConfigX6.TabIndex = 0;
+            this.buttonGetConfigX6.Tag = "GET_CONFIG_X6";
+            this.buttonGetConfigX6.Text = "Get configuration";
+            this.buttonGetConfigX6.UseVisualStyleBackColor = true;
+            this.buttonGetConfigX6.Click += new System.EventHandler(this.buttonGetConfig_Click);
             // 
-            // button20
+            // buttonGetStateX6
             // 
-            this.button20.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.button20.Location = new System.Drawing.Point(3, 3);
-            this.button20.Name = "button20";
-            this.button20.Size = new System.Drawing.Size(134, 28);
-            this.button20.TabIndex = 1;
-            this.button20.Tag = "GET_STATE_X6";
-            this.button20.Text = "Get state";
-            this.button20.UseVisualStyleBackColor = true;
-            this.button20.Click += new System.EventHandler(this.buttonGetStatus_Click);
+            this.buttonGetStateX6.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonGetStateX6.Location = new System.Drawing.Point(3, 3);
+            this.buttonGetStateX6.Name = "buttonGetStateX6";
+            this.buttonGetStateX6.Size = new System.Drawing.Size(134, 28);
+            this.buttonGetStateX6.TabIndex = 1;
+            this.buttonGetStateX6.Tag = "GET_STATE_X6";
+            this.buttonGetStateX6.Text = "Get state";
+            this.buttonGetStateX6.UseVisualStyleBackColor = true;
+            this.buttonGetStateX6.Click += new System.EventHandler(this.buttonGetStatus_Click);
             // 
-            // button21
+            // buttonSetConfigX6
             // 
-            this.button21.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.button21.Location = new System.Drawing.Point(3, 3);
-            this.button21.Name = "button21";
-            this.button21.Size = new System.Drawing.Size(134, 28);
-            this.button21.TabIndex = 2;
-            this.button21.Tag = "SET_CONFIG_X6";
-            this.button21.Text = "Set configuration";
-            this.button21.UseVisualStyleBackColor = true;
-            this.button21.Click += new System.EventHandler(this.buttonSetConfig_Click);
+            this.buttonSetConfigX6.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonSetConfigX6.Location = new System.Drawing.Point(3, 3);
+            this.buttonSetConfigX6.Name = "buttonSetConfigX6";
+            this.buttonSetConfigX6.Size = new System.Drawing.Size(134, 28);
+            this.buttonSetConfigX6.TabIndex = 2;
+            this.buttonSetConfigX6.Tag = "SET_CONFIG_X6";
+            this.buttonSetConfigX6.Text = "Set configuration";
+            this.buttonSetConfigX6.UseVisualStyleBackColor = true;
+            this.buttonSetConfigX6.Click += new System.EventHandler(this.buttonSetConfig_Click);
             // 
             // tabPagePortX7
             // 
@@ -2241,9 +2241,9 @@ namespace obrevex.app
             this.tableLayoutPanel31.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
             this.tableLayoutPanel31.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
             this.tableLayoutPanel31.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel31.Controls.Add(this.button22, 0, 0);
-            this.tableLayoutPanel31.Controls.Add(this.button23, 1, 0);
-            this.tableLayoutPanel31.Controls.Add(this.button24, 2, 0);
+            this.tableLayoutPanel31.Controls.Add(this.buttonGetConfigX7, 0, 0);
+            this.tableLayoutPanel31.Controls.Add(this.buttonGetStateX7, 1, 0);
+            this.tableLayoutPanel31.Controls.Add(this.buttonSetConfigX7, 2, 0);
             this.tableLayoutPanel31.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanel31.Location = new System.Drawing.Point(3, 3);
             this.tableLayoutPanel31.Name = "tableLayoutPanel31";
@@ -2252,41 +2252,41 @@ namespace obrevex.app
             this.tableLayoutPanel31.Size = new System.Drawing.Size(896, 34);
             this.tableLayoutPanel31.TabIndex = 2;
             // 
-            // button22
+            // buttonGetConfigX7
             // 
-            this.button22.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.button22.Location = new System.Drawing.Point(3, 3);
-            this.button22.Name = "button22";
-            this.button22.Size = new System.Drawing.Size(134, 28);
-            this.button22.TabIndex = 0;
-            this.button22.Tag = "GET_CONFIG_X7";
-            this.button22.Text = "Get configuration";
-            this.button22.UseVisualStyleBackColor = true;
-            this.button22.Click += new System.EventHandler(this.buttonGetConfig_Click);
+            this.buttonGetConfigX7.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonGetConfigX7.Location = new System.Drawing.Point(3, 3);
+            this.buttonGetConfigX7.Name = "buttonGetConfigX7";
+            this.buttonGetConfigX7.Size = new System.Drawing.Size(134, 28);
+            this.buttonGetConfigX7.TabIndex = 0;
+            this.buttonGetConfigX7.Tag = "GET_CONFIG_X7";
+            this.buttonGetConfigX7.Text = "Get configuration";
+            this.buttonGetConfigX7.UseVisualStyleBackColor = true;
+            this.buttonGetConfigX7.Click += new System.EventHandler(this.buttonGetConfig_Click);
             // 
-            // button23
+            // buttonGetStateX7
             // 
-            this.button23.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.button23.Location = new System.Drawing.Point(3, 3);
-            this.button23.Name = "button23";
-            this.button23.Size = new System.Drawing.Size(134, 28);
-            this.button23.TabIndex = 1;
-            this.button23.Tag = "GET_STATE_X7";
-            this.button23.Text = "Get state";
-            this.button23.UseVisualStyleBackColor = true;
-            this.button23.Click += new System.EventHandler(this.buttonGetStatus_Click);
+            this.buttonGetStateX7.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonGetStateX7.Location = new System.Drawing.Point(3, 3);
+            this.buttonGetStateX7.Name = "buttonGetStateX7";
+            this.buttonGetStateX7.Size = new System.Drawing.Size(134, 28);
+            this.buttonGetStateX7.TabIndex = 1;
+            this.buttonGetStateX7.Tag = "GET_STATE_X7";
+            this.buttonGetStateX7.Text = "Get state";
+            this.buttonGetStateX7.UseVisualStyleBackColor = true;
+            this.buttonGetStateX7.Click += new System.EventHandler(this.buttonGetStatus_Click);
             // 
-            // button24
+            // buttonSetConfigX7
             // 
-            this.button24.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.button24.Location = new System.Drawing.Point(3, 3);
-            this.button24.Name = "button24";
-            this.button24.Size = new System.Drawing.Size(134, 28);
-            this.button24.TabIndex = 2;
-            this.button24.Tag = "SET_CONFIG_X7";
-            this.button24.Text = "Set configuration";
-            this.button24.UseVisualStyleBackColor = true;
-            this.button24.Click += new System.EventHandler(this.buttonSetConfig_Click);
+            this.buttonSetConfigX7.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonSetConfigX7.Location = new System.Drawing.Point(3, 3);
+            this.buttonSetConfigX7.Name = "buttonSetConfigX7";
+            this.buttonSetConfigX7.Size = new System.Drawing.Size(134, 28);
+            this.buttonSetConfigX7.TabIndex = 2;
+            this.buttonSetConfigX7.Tag = "SET_CONFIG_X7";
+            this.buttonSetConfigX7.Text = "Set configuration";
+            this.buttonSetConfigX7.UseVisualStyleBackColor = true;
+            this.buttonSetConfigX7.Click += new System.EventHandler(this.buttonSetConfig_Click);
             // 
             // tabPagePortX8
             // 
@@ -2435,9 +2435,9 @@ namespace obrevex.app
             this.tableLayoutPanel32.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
             this.tableLayoutPanel32.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
             this.tableLayoutPanel32.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel32.Controls.Add(this.button25, 0, 0);
-            this.tableLayoutPanel32.Controls.Add(this.button26, 1, 0);
-            this.tableLayoutPanel32.Controls.Add(this.button27, 2, 0);
+            this.tableLayoutPanel32.Controls.Add(this.buttonGetConfigX8, 0, 0);
+            this.tableLayoutPanel32.Controls.Add(this.buttonGetStateX8, 1, 0);
+            this.tableLayoutPanel32.Controls.Add(this.buttonSetConfigX8, 2, 0);
             this.tableLayoutPanel32.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanel32.Location = new System.Drawing.Point(3, 3);
             this.tableLayoutPanel32.Name = "tableLayoutPanel32";
@@ -2446,41 +2446,41 @@ namespace obrevex.app
             this.tableLayoutPanel32.Size = new System.Drawing.Size(896, 34);
             this.tableLayoutPanel32.TabIndex = 2;
             // 
-            // button25
+            // buttonGetConfigX8
             // 
-            this.button25.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.button25.Location = new System.Drawing.Point(3, 3);
-            this.button25.Name = "button25";
-            this.button25.Size = new System.Drawing.Size(134, 28);
-            this.button25.TabIndex = 0;
-            this.button25.Tag = "GET_CONFIG_X8";
-            this.button25.Text = "Get configuration";
-            this.button25.UseVisualStyleBackColor = true;
-            this.button25.Click += new System.EventHandler(this.buttonGetConfig_Click);
+            this.buttonGetConfigX8.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonGetConfigX8.Location = new System.Drawing.Point(3, 3);
+            this.buttonGetConfigX8.Name = "buttonGetConfigX8";
+            this.buttonGetConfigX8.Size = new System.Drawing.Size(134, 28);
+            this.buttonGetConfigX8.TabIndex = 0;
+            this.buttonGetConfigX8.Tag = "GET_CONFIG_X8";
+            this.buttonGetConfigX8.Text = "Get configuration";
+            this.buttonGetConfigX8.UseVisualStyleBackColor = true;
+            this.buttonGetConfigX8.Click += new System.EventHandler(this.buttonGetConfig_Click);
             // 
-            // button26
+            // buttonGetStateX8
             // 
-            this.button26.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.button26.Location = new System.Drawing.Point(3, 3);
-            this.button26.Name = "button26";
-            this.button26.Size = new System.Drawing.Size(134, 28);
-            this.button26.TabIndex = 1;
-            this.button26.Tag = "GET_STATE_X8";
-            this.button26.Text = "Get state";
-            this.button26.UseVisualStyleBackColor = true;
-            this.button26.Click += new System.EventHandler(this.buttonGetStatus_Click);
+            this.buttonGetStateX8.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonGetStateX8.Location = new System.Drawing.Point(3, 3);
+            this.buttonGetStateX8.Name = "buttonGetStateX8";
+            this.buttonGetStateX8.Size = new System.Drawing.Size(134, 28);
+            this.buttonGetStateX8.TabIndex = 1;
+            this.buttonGetStateX8.Tag = "GET_STATE_X8";
+            this.buttonGetStateX8.Text = "Get state";
+            this.buttonGetStateX8.UseVisualStyleBackColor = true;
+            this.buttonGetStateX8.Click += new System.EventHandler(this.buttonGetStatus_Click);
             // 
-            // button27
+            // buttonSetConfigX8
             // 
-            this.button27.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.button27.Location = new System.Drawing.Point(3, 3);
-            this.button27.Name = "button27";
-            this.button27.Size = new System.Drawing.Size(134, 28);
-            this.button27.TabIndex = 2;
-            this.button27.Tag = "SET_CONFIG_X8";
-            this.button27.Text = "Set configuration";
-            this.button27.UseVisualStyleBackColor = true;
-            this.button27.Click += new System.EventHandler(this.buttonSetConfig_Click);
+            this.buttonSetConfigX8.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonSetConfigX8.Location = new System.Drawing.Point(3, 3);
+            this.buttonSetConfigX8.Name = "buttonSetConfigX8";
+            this.buttonSetConfigX8.Size = new System.Drawing.Size(134, 28);
+            this.buttonSetConfigX8.TabIndex = 2;
+            this.buttonSetConfigX8.Tag = "SET_CONFIG_X8";
+            this.buttonSetConfigX8.Text = "Set configuration";
+            this.buttonSetConfigX8.UseVisualStyleBackColor = true;
+            this.buttonSetConfigX8.Click += new System.EventHandler(this.buttonSetConfig_Click);
             // 
             // tableLayoutIolink
             // 

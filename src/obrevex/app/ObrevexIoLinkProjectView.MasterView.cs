@@ -908,42 +908,42 @@ namespace obrevex.app
 
             if (tag == "CONFIG_X1")
             {
-                button = button1;
+                button = buttonSetConfigX1;
                 currentPort = 1;
             }
             else if (tag == "CONFIG_X2")
             {
-                button = button9;
+                button = buttonSetConfigX2;
                 currentPort = 2;
             }
             else if (tag == "CONFIG_X3")
             {
-                button = button12;
+                button = buttonSetConfigX3;
                 currentPort = 3;
             }
             else if (tag == "CONFIG_X4")
             {
-                button = button15;
+                button = buttonSetConfigX4;
                 currentPort = 4;
             }
             else if (tag == "CONFIG_X5")
             {
-                button = button18;
+                button = buttonSetConfigX5;
                 currentPort = 5;
             }
             else if (tag == "CONFIG_X6")
             {
-                button = button21;
+                button = buttonSetConfigX6;
                 currentPort = 6;
             }
             else if (tag == "CONFIG_X7")
             {
-                button = button24;
+                button = buttonSetConfigX7;
                 currentPort = 7;
             }
             else if (tag == "CONFIG_X8")
             {
-                button = button27;
+                button = buttonSetConfigX8;
                 currentPort = 8;
             }
 

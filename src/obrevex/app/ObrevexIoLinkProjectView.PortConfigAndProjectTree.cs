@@ -263,21 +263,21 @@ namespace obrevex.app
             // Each SET_CONFIG_Xn button has a matching read button; calling that handler reads the
             // port back, so the page shows what the hardware holds rather than what was requested.
             if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X1"))
-                buttonGetConfig_Click(button3, EventArgs.Empty);
+                buttonGetConfig_Click(buttonGetConfigX1, EventArgs.Empty);
             else if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X2"))
-                buttonGetConfig_Click(button4, EventArgs.Empty);
+                buttonGetConfig_Click(buttonGetConfigX2, EventArgs.Empty);
             else if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X3"))
-                buttonGetConfig_Click(button10, EventArgs.Empty);
+                buttonGetConfig_Click(buttonGetConfigX3, EventArgs.Empty);
             else if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X4"))
-                buttonGetConfig_Click(button13, EventArgs.Empty);
+                buttonGetConfig_Click(buttonGetConfigX4, EventArgs.Empty);
             else if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X5"))
-                buttonGetConfig_Click(button16, EventArgs.Empty);
+                buttonGetConfig_Click(buttonGetConfigX5, EventArgs.Empty);
             else if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X6"))
-                buttonGetConfig_Click(button19, EventArgs.Empty);
+                buttonGetConfig_Click(buttonGetConfigX6, EventArgs.Empty);
             else if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X7"))
-                buttonGetConfig_Click(button22, EventArgs.Empty);
+                buttonGetConfig_Click(buttonGetConfigX7, EventArgs.Empty);
             else if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X8"))
-                buttonGetConfig_Click(button25, EventArgs.Empty);
+                buttonGetConfig_Click(buttonGetConfigX8, EventArgs.Empty);
 
             logEntry.Text = "Refresh the project tree...";
             logEntry.Color = Color.Green;

@@ -64,130 +64,130 @@ namespace obrevex.app
             this.cmbChannelBall = new System.Windows.Forms.ComboBox();
             this.buttonSetAllPorts = new System.Windows.Forms.Button();
             this.tabPagePortX1 = new System.Windows.Forms.TabPage();
-            this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
-            this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.label5 = new System.Windows.Forms.Label();
+            this.tableLayoutPortX1 = new System.Windows.Forms.TableLayoutPanel();
+            this.groupBoxChannelX1A = new System.Windows.Forms.GroupBox();
+            this.labelModeX1A = new System.Windows.Forms.Label();
             this.comboBoxConfigX1A = new System.Windows.Forms.ComboBox();
-            this.label4 = new System.Windows.Forms.Label();
+            this.labelStateX1A = new System.Windows.Forms.Label();
             this.txtStateX1A = new System.Windows.Forms.TextBox();
-            this.groupBox2 = new System.Windows.Forms.GroupBox();
-            this.label2 = new System.Windows.Forms.Label();
+            this.groupBoxChannelX1B = new System.Windows.Forms.GroupBox();
+            this.labelModeX1B = new System.Windows.Forms.Label();
             this.comboBoxConfigX1B = new System.Windows.Forms.ComboBox();
-            this.label1 = new System.Windows.Forms.Label();
+            this.labelStateX1B = new System.Windows.Forms.Label();
             this.txtStateX1B = new System.Windows.Forms.TextBox();
-            this.tableLayoutPanel9 = new System.Windows.Forms.TableLayoutPanel();
+            this.tableLayoutButtonsX1 = new System.Windows.Forms.TableLayoutPanel();
             this.buttonGetConfigX1 = new System.Windows.Forms.Button();
             this.buttonGetStateX1 = new System.Windows.Forms.Button();
             this.buttonSetConfigX1 = new System.Windows.Forms.Button();
             this.tabPagePortX2 = new System.Windows.Forms.TabPage();
-            this.tableLayoutPanel19 = new System.Windows.Forms.TableLayoutPanel();
-            this.groupBox6 = new System.Windows.Forms.GroupBox();
-            this.label8 = new System.Windows.Forms.Label();
+            this.tableLayoutPortX2 = new System.Windows.Forms.TableLayoutPanel();
+            this.groupBoxChannelX2A = new System.Windows.Forms.GroupBox();
+            this.labelModeX2A = new System.Windows.Forms.Label();
             this.comboBoxConfigX2A = new System.Windows.Forms.ComboBox();
-            this.label7 = new System.Windows.Forms.Label();
+            this.labelStateX2A = new System.Windows.Forms.Label();
             this.txtStateX2A = new System.Windows.Forms.TextBox();
-            this.groupBox5 = new System.Windows.Forms.GroupBox();
-            this.label6 = new System.Windows.Forms.Label();
+            this.groupBoxChannelX2B = new System.Windows.Forms.GroupBox();
+            this.labelModeX2B = new System.Windows.Forms.Label();
             this.comboBoxConfigX2B = new System.Windows.Forms.ComboBox();
-            this.label3 = new System.Windows.Forms.Label();
+            this.labelStateX2B = new System.Windows.Forms.Label();
             this.txtStateX2B = new System.Windows.Forms.TextBox();
-            this.tableLayoutPanel18 = new System.Windows.Forms.TableLayoutPanel();
+            this.tableLayoutButtonsX2 = new System.Windows.Forms.TableLayoutPanel();
             this.buttonGetConfigX2 = new System.Windows.Forms.Button();
             this.buttonGetStateX2 = new System.Windows.Forms.Button();
             this.buttonSetConfigX2 = new System.Windows.Forms.Button();
             this.tabPagePortX3 = new System.Windows.Forms.TabPage();
-            this.tableLayoutPanel20 = new System.Windows.Forms.TableLayoutPanel();
-            this.groupBox9 = new System.Windows.Forms.GroupBox();
-            this.label12 = new System.Windows.Forms.Label();
+            this.tableLayoutPortX3 = new System.Windows.Forms.TableLayoutPanel();
+            this.groupBoxChannelX3A = new System.Windows.Forms.GroupBox();
+            this.labelModeX3A = new System.Windows.Forms.Label();
             this.comboBoxConfigX3A = new System.Windows.Forms.ComboBox();
-            this.label11 = new System.Windows.Forms.Label();
+            this.labelStateX3A = new System.Windows.Forms.Label();
             this.txtStateX3A = new System.Windows.Forms.TextBox();
-            this.groupBox8 = new System.Windows.Forms.GroupBox();
-            this.label10 = new System.Windows.Forms.Label();
+            this.groupBoxChannelX3B = new System.Windows.Forms.GroupBox();
+            this.labelModeX3B = new System.Windows.Forms.Label();
             this.comboBoxConfigX3B = new System.Windows.Forms.ComboBox();
-            this.label9 = new System.Windows.Forms.Label();
+            this.labelStateX3B = new System.Windows.Forms.Label();
             this.txtStateX3B = new System.Windows.Forms.TextBox();
-            this.tableLayoutPanel26 = new System.Windows.Forms.TableLayoutPanel();
+            this.tableLayoutButtonsX3 = new System.Windows.Forms.TableLayoutPanel();
             this.buttonGetConfigX3 = new System.Windows.Forms.Button();
             this.buttonGetStateX3 = new System.Windows.Forms.Button();
             this.buttonSetConfigX3 = new System.Windows.Forms.Button();
             this.tabPagePortX4 = new System.Windows.Forms.TabPage();
-            this.tableLayoutPanel21 = new System.Windows.Forms.TableLayoutPanel();
-            this.groupBox12 = new System.Windows.Forms.GroupBox();
-            this.label16 = new System.Windows.Forms.Label();
+            this.tableLayoutPortX4 = new System.Windows.Forms.TableLayoutPanel();
+            this.groupBoxChannelX4A = new System.Windows.Forms.GroupBox();
+            this.labelModeX4A = new System.Windows.Forms.Label();
             this.comboBoxConfigX4A = new System.Windows.Forms.ComboBox();
-            this.label15 = new System.Windows.Forms.Label();
+            this.labelStateX4A = new System.Windows.Forms.Label();
             this.txtStateX4A = new System.Windows.Forms.TextBox();
-            this.groupBox11 = new System.Windows.Forms.GroupBox();
-            this.label14 = new System.Windows.Forms.Label();
+            this.groupBoxChannelX4B = new System.Windows.Forms.GroupBox();
+            this.labelModeX4B = new System.Windows.Forms.Label();
             this.comboBoxConfigX4B = new System.Windows.Forms.ComboBox();
-            this.label13 = new System.Windows.Forms.Label();
+            this.labelStateX4B = new System.Windows.Forms.Label();
             this.txtStateX4B = new System.Windows.Forms.TextBox();
-            this.tableLayoutPanel28 = new System.Windows.Forms.TableLayoutPanel();
+            this.tableLayoutButtonsX4 = new System.Windows.Forms.TableLayoutPanel();
             this.buttonGetConfigX4 = new System.Windows.Forms.Button();
             this.buttonGetStateX4 = new System.Windows.Forms.Button();
             this.buttonSetConfigX4 = new System.Windows.Forms.Button();
             this.tabPagePortX5 = new System.Windows.Forms.TabPage();
-            this.tableLayoutPanel22 = new System.Windows.Forms.TableLayoutPanel();
-            this.groupBox15 = new System.Windows.Forms.GroupBox();
-            this.label20 = new System.Windows.Forms.Label();
+            this.tableLayoutPortX5 = new System.Windows.Forms.TableLayoutPanel();
+            this.groupBoxChannelX5A = new System.Windows.Forms.GroupBox();
+            this.labelModeX5A = new System.Windows.Forms.Label();
             this.comboBoxConfigX5A = new System.Windows.Forms.ComboBox();
-            this.label19 = new System.Windows.Forms.Label();
+            this.labelStateX5A = new System.Windows.Forms.Label();
             this.txtStateX5A = new System.Windows.Forms.TextBox();
-            this.groupBox14 = new System.Windows.Forms.GroupBox();
-            this.label18 = new System.Windows.Forms.Label();
+            this.groupBoxChannelX5B = new System.Windows.Forms.GroupBox();
+            this.labelModeX5B = new System.Windows.Forms.Label();
             this.comboBoxConfigX5B = new System.Windows.Forms.ComboBox();
-            this.label17 = new System.Windows.Forms.Label();
+            this.labelStateX5B = new System.Windows.Forms.Label();
             this.txtStateX5B = new System.Windows.Forms.TextBox();
-            this.tableLayoutPanel29 = new System.Windows.Forms.TableLayoutPanel();
+            this.tableLayoutButtonsX5 = new System.Windows.Forms.TableLayoutPanel();
             this.buttonGetConfigX5 = new System.Windows.Forms.Button();
             this.buttonGetStateX5 = new System.Windows.Forms.Button();
             this.buttonSetConfigX5 = new System.Windows.Forms.Button();
             this.tabPagePortX6 = new System.Windows.Forms.TabPage();
-            this.tableLayoutPanel23 = new System.Windows.Forms.TableLayoutPanel();
-            this.groupBox18 = new System.Windows.Forms.GroupBox();
-            this.label24 = new System.Windows.Forms.Label();
+            this.tableLayoutPortX6 = new System.Windows.Forms.TableLayoutPanel();
+            this.groupBoxChannelX6A = new System.Windows.Forms.GroupBox();
+            this.labelModeX6A = new System.Windows.Forms.Label();
             this.comboBoxConfigX6A = new System.Windows.Forms.ComboBox();
-            this.label23 = new System.Windows.Forms.Label();
+            this.labelStateX6A = new System.Windows.Forms.Label();
             this.txtStateX6A = new System.Windows.Forms.TextBox();
-            this.groupBox17 = new System.Windows.Forms.GroupBox();
-            this.label22 = new System.Windows.Forms.Label();
+            this.groupBoxChannelX6B = new System.Windows.Forms.GroupBox();
+            this.labelModeX6B = new System.Windows.Forms.Label();
             this.comboBoxConfigX6B = new System.Windows.Forms.ComboBox();
-            this.label21 = new System.Windows.Forms.Label();
+            this.labelStateX6B = new System.Windows.Forms.Label();
             this.txtStateX6B = new System.Windows.Forms.TextBox();
-            this.tableLayoutPanel30 = new System.Windows.Forms.TableLayoutPanel();
+            this.tableLayoutButtonsX6 = new System.Windows.Forms.TableLayoutPanel();
             this.buttonGetConfigX6 = new System.Windows.Forms.Button();
             this.buttonGetStateX6 = new System.Windows.Forms.Button();
             this.buttonSetConfigX6 = new System.Windows.Forms.Button();
             this.tabPagePortX7 = new System.Windows.Forms.TabPage();
-            this.tableLayoutPanel24 = new System.Windows.Forms.TableLayoutPanel();
-            this.groupBox21 = new System.Windows.Forms.GroupBox();
-            this.label28 = new System.Windows.Forms.Label();
+            this.tableLayoutPortX7 = new System.Windows.Forms.TableLayoutPanel();
+            this.groupBoxChannelX7A = new System.Windows.Forms.GroupBox();
+            this.labelModeX7A = new System.Windows.Forms.Label();
             this.comboBoxConfigX7A = new System.Windows.Forms.ComboBox();
-            this.label27 = new System.Windows.Forms.Label();
+            this.labelStateX7A = new System.Windows.Forms.Label();
             this.txtStateX7A = new System.Windows.Forms.TextBox();
-            this.groupBox20 = new System.Windows.Forms.GroupBox();
-            this.label26 = new System.Windows.Forms.Label();
+            this.groupBoxChannelX7B = new System.Windows.Forms.GroupBox();
+            this.labelModeX7B = new System.Windows.Forms.Label();
             this.comboBoxConfigX7B = new System.Windows.Forms.ComboBox();
-            this.label25 = new System.Windows.Forms.Label();
+            this.labelStateX7B = new System.Windows.Forms.Label();
             this.txtStateX7B = new System.Windows.Forms.TextBox();
-            this.tableLayoutPanel31 = new System.Windows.Forms.TableLayoutPanel();
+            this.tableLayoutButtonsX7 = new System.Windows.Forms.TableLayoutPanel();
             this.buttonGetConfigX7 = new System.Windows.Forms.Button();
             this.buttonGetStateX7 = new System.Windows.Forms.Button();
             this.buttonSetConfigX7 = new System.Windows.Forms.Button();
             this.tabPagePortX8 = new System.Windows.Forms.TabPage();
-            this.tableLayoutPanel25 = new System.Windows.Forms.TableLayoutPanel();
-            this.groupBox24 = new System.Windows.Forms.GroupBox();
-            this.label32 = new System.Windows.Forms.Label();
+            this.tableLayoutPortX8 = new System.Windows.Forms.TableLayoutPanel();
+            this.groupBoxChannelX8A = new System.Windows.Forms.GroupBox();
+            this.labelModeX8A = new System.Windows.Forms.Label();
             this.comboBoxConfigX8A = new System.Windows.Forms.ComboBox();
-            this.label31 = new System.Windows.Forms.Label();
+            this.labelStateX8A = new System.Windows.Forms.Label();
             this.txtStateX8A = new System.Windows.Forms.TextBox();
-            this.groupBox23 = new System.Windows.Forms.GroupBox();
-            this.label30 = new System.Windows.Forms.Label();
+            this.groupBoxChannelX8B = new System.Windows.Forms.GroupBox();
+            this.labelModeX8B = new System.Windows.Forms.Label();
             this.comboBoxConfigX8B = new System.Windows.Forms.ComboBox();
-            this.label29 = new System.Windows.Forms.Label();
+            this.labelStateX8B = new System.Windows.Forms.Label();
             this.txtStateX8B = new System.Windows.Forms.TextBox();
-            this.tableLayoutPanel32 = new System.Windows.Forms.TableLayoutPanel();
+            this.tableLayoutButtonsX8 = new System.Windows.Forms.TableLayoutPanel();
             this.buttonGetConfigX8 = new System.Windows.Forms.Button();
             this.buttonGetStateX8 = new System.Windows.Forms.Button();
             this.buttonSetConfigX8 = new System.Windows.Forms.Button();
@@ -310,45 +310,45 @@ namespace obrevex.app
             this.gpbMaster.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.picMaster)).BeginInit();
             this.tabPagePortX1.SuspendLayout();
-            this.tableLayoutPanel1.SuspendLayout();
-            this.groupBox1.SuspendLayout();
-            this.groupBox2.SuspendLayout();
-            this.tableLayoutPanel9.SuspendLayout();
+            this.tableLayoutPortX1.SuspendLayout();
+            this.groupBoxChannelX1A.SuspendLayout();
+            this.groupBoxChannelX1B.SuspendLayout();
+            this.tableLayoutButtonsX1.SuspendLayout();
             this.tabPagePortX2.SuspendLayout();
-            this.tableLayoutPanel19.SuspendLayout();
-            this.groupBox6.SuspendLayout();
-            this.groupBox5.SuspendLayout();
-            this.tableLayoutPanel18.SuspendLayout();
+            this.tableLayoutPortX2.SuspendLayout();
+            this.groupBoxChannelX2A.SuspendLayout();
+            this.groupBoxChannelX2B.SuspendLayout();
+            this.tableLayoutButtonsX2.SuspendLayout();
             this.tabPagePortX3.SuspendLayout();
-            this.tableLayoutPanel20.SuspendLayout();
-            this.groupBox9.SuspendLayout();
-            this.groupBox8.SuspendLayout();
-            this.tableLayoutPanel26.SuspendLayout();
+            this.tableLayoutPortX3.SuspendLayout();
+            this.groupBoxChannelX3A.SuspendLayout();
+            this.groupBoxChannelX3B.SuspendLayout();
+            this.tableLayoutButtonsX3.SuspendLayout();
             this.tabPagePortX4.SuspendLayout();
-            this.tableLayoutPanel21.SuspendLayout();
-            this.groupBox12.SuspendLayout();
-            this.groupBox11.SuspendLayout();
-            this.tableLayoutPanel28.SuspendLayout();
+            this.tableLayoutPortX4.SuspendLayout();
+            this.groupBoxChannelX4A.SuspendLayout();
+            this.groupBoxChannelX4B.SuspendLayout();
+            this.tableLayoutButtonsX4.SuspendLayout();
             this.tabPagePortX5.SuspendLayout();
-            this.tableLayoutPanel22.SuspendLayout();
-            this.groupBox15.SuspendLayout();
-            this.groupBox14.SuspendLayout();
-            this.tableLayoutPanel29.SuspendLayout();
+            this.tableLayoutPortX5.SuspendLayout();
+            this.groupBoxChannelX5A.SuspendLayout();
+            this.groupBoxChannelX5B.SuspendLayout();
+            this.tableLayoutButtonsX5.SuspendLayout();
             this.tabPagePortX6.SuspendLayout();
-            this.tableLayoutPanel23.SuspendLayout();
-            this.groupBox18.SuspendLayout();
-            this.groupBox17.SuspendLayout();
-            this.tableLayoutPanel30.SuspendLayout();
+            this.tableLayoutPortX6.SuspendLayout();
+            this.groupBoxChannelX6A.SuspendLayout();
+            this.groupBoxChannelX6B.SuspendLayout();
+            this.tableLayoutButtonsX6.SuspendLayout();
             this.tabPagePortX7.SuspendLayout();
-            this.tableLayoutPanel24.SuspendLayout();
-            this.groupBox21.SuspendLayout();
-            this.groupBox20.SuspendLayout();
-            this.tableLayoutPanel31.SuspendLayout();
+            this.tableLayoutPortX7.SuspendLayout();
+            this.groupBoxChannelX7A.SuspendLayout();
+            this.groupBoxChannelX7B.SuspendLayout();
+            this.tableLayoutButtonsX7.SuspendLayout();
             this.tabPagePortX8.SuspendLayout();
-            this.tableLayoutPanel25.SuspendLayout();
-            this.groupBox24.SuspendLayout();
-            this.groupBox23.SuspendLayout();
-            this.tableLayoutPanel32.SuspendLayout();
+            this.tableLayoutPortX8.SuspendLayout();
+            this.groupBoxChannelX8A.SuspendLayout();
+            this.groupBoxChannelX8B.SuspendLayout();
+            this.tableLayoutButtonsX8.SuspendLayout();
             this.tableLayoutIolink.SuspendLayout();
             this.tabControl.SuspendLayout();
             this.tabPageDeviceBasicInfo.SuspendLayout();
@@ -932,7 +932,7 @@ namespace obrevex.app
             // 
             // tabPagePortX1
             // 
-            this.tabPagePortX1.Controls.Add(this.tableLayoutPanel1);
+            this.tabPagePortX1.Controls.Add(this.tableLayoutPortX1);
             this.tabPagePortX1.Location = new System.Drawing.Point(4, 22);
             this.tabPagePortX1.Name = "tabPagePortX1";
             this.tabPagePortX1.Padding = new System.Windows.Forms.Padding(3);
@@ -941,47 +941,47 @@ namespace obrevex.app
             this.tabPagePortX1.Text = "X1";
             this.tabPagePortX1.UseVisualStyleBackColor = true;
             // 
-            // tableLayoutPanel1
+            // tableLayoutPortX1
             // 
-            this.tableLayoutPanel1.ColumnCount = 2;
-            this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tableLayoutPanel1.Controls.Add(this.groupBox1, 0, 0);
-            this.tableLayoutPanel1.Controls.Add(this.groupBox2, 1, 0);
-            this.tableLayoutPanel1.Controls.Add(this.tableLayoutPanel9, 0, 1);
-            this.tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tableLayoutPanel1.Location = new System.Drawing.Point(3, 3);
-            this.tableLayoutPanel1.Name = "tableLayoutPanel1";
-            this.tableLayoutPanel1.RowCount = 3;
-            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 90F));
-            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
-            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel1.SetColumnSpan(this.tableLayoutPanel9, 2);
-            this.tableLayoutPanel1.Size = new System.Drawing.Size(902, 258);
-            this.tableLayoutPanel1.TabIndex = 0;
+            this.tableLayoutPortX1.ColumnCount = 2;
+            this.tableLayoutPortX1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPortX1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPortX1.Controls.Add(this.groupBoxChannelX1A, 0, 0);
+            this.tableLayoutPortX1.Controls.Add(this.groupBoxChannelX1B, 1, 0);
+            this.tableLayoutPortX1.Controls.Add(this.tableLayoutButtonsX1, 0, 1);
+            this.tableLayoutPortX1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPortX1.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutPortX1.Name = "tableLayoutPortX1";
+            this.tableLayoutPortX1.RowCount = 3;
+            this.tableLayoutPortX1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 90F));
+            this.tableLayoutPortX1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPortX1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPortX1.SetColumnSpan(this.tableLayoutButtonsX1, 2);
+            this.tableLayoutPortX1.Size = new System.Drawing.Size(902, 258);
+            this.tableLayoutPortX1.TabIndex = 0;
             // 
-            // groupBox1
+            // groupBoxChannelX1A
             // 
-            this.groupBox1.Controls.Add(this.txtStateX1A);
-            this.groupBox1.Controls.Add(this.label4);
-            this.groupBox1.Controls.Add(this.comboBoxConfigX1A);
-            this.groupBox1.Controls.Add(this.label5);
-            this.groupBox1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.groupBox1.Location = new System.Drawing.Point(3, 3);
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(445, 84);
-            this.groupBox1.TabIndex = 0;
-            this.groupBox1.TabStop = false;
-            this.groupBox1.Text = "Channel A (pin 4)";
+            this.groupBoxChannelX1A.Controls.Add(this.txtStateX1A);
+            this.groupBoxChannelX1A.Controls.Add(this.labelStateX1A);
+            this.groupBoxChannelX1A.Controls.Add(this.comboBoxConfigX1A);
+            this.groupBoxChannelX1A.Controls.Add(this.labelModeX1A);
+            this.groupBoxChannelX1A.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBoxChannelX1A.Location = new System.Drawing.Point(3, 3);
+            this.groupBoxChannelX1A.Name = "groupBoxChannelX1A";
+            this.groupBoxChannelX1A.Size = new System.Drawing.Size(445, 84);
+            this.groupBoxChannelX1A.TabIndex = 0;
+            this.groupBoxChannelX1A.TabStop = false;
+            this.groupBoxChannelX1A.Text = "Channel A (pin 4)";
             // 
-            // label5
+            // labelModeX1A
             // 
-            this.label5.AutoSize = true;
-            this.label5.Location = new System.Drawing.Point(12, 25);
-            this.label5.Name = "label5";
-            this.label5.Size = new System.Drawing.Size(35, 13);
-            this.label5.TabIndex = 0;
-            this.label5.Text = "Mode:";
+            this.labelModeX1A.AutoSize = true;
+            this.labelModeX1A.Location = new System.Drawing.Point(12, 25);
+            this.labelModeX1A.Name = "labelModeX1A";
+            this.labelModeX1A.Size = new System.Drawing.Size(35, 13);
+            this.labelModeX1A.TabIndex = 0;
+            this.labelModeX1A.Text = "Mode:";
             // 
             // comboBoxConfigX1A
             // 
@@ -999,14 +999,14 @@ namespace obrevex.app
             this.comboBoxConfigX1A.Tag = "CONFIG_X1";
             this.comboBoxConfigX1A.SelectedIndexChanged += new System.EventHandler(this.comboBoxConfig_SelectedIndexChanged);
             // 
-            // label4
+            // labelStateX1A
             // 
-            this.label4.AutoSize = true;
-            this.label4.Location = new System.Drawing.Point(12, 52);
-            this.label4.Name = "label4";
-            this.label4.Size = new System.Drawing.Size(42, 13);
-            this.label4.TabIndex = 2;
-            this.label4.Text = "State:";
+            this.labelStateX1A.AutoSize = true;
+            this.labelStateX1A.Location = new System.Drawing.Point(12, 52);
+            this.labelStateX1A.Name = "labelStateX1A";
+            this.labelStateX1A.Size = new System.Drawing.Size(42, 13);
+            this.labelStateX1A.TabIndex = 2;
+            this.labelStateX1A.Text = "State:";
             // 
             // txtStateX1A
             // 
@@ -1016,28 +1016,28 @@ namespace obrevex.app
             this.txtStateX1A.Size = new System.Drawing.Size(200, 20);
             this.txtStateX1A.TabIndex = 3;
             // 
-            // groupBox2
+            // groupBoxChannelX1B
             // 
-            this.groupBox2.Controls.Add(this.txtStateX1B);
-            this.groupBox2.Controls.Add(this.label1);
-            this.groupBox2.Controls.Add(this.comboBoxConfigX1B);
-            this.groupBox2.Controls.Add(this.label2);
-            this.groupBox2.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.groupBox2.Location = new System.Drawing.Point(3, 3);
-            this.groupBox2.Name = "groupBox2";
-            this.groupBox2.Size = new System.Drawing.Size(445, 84);
-            this.groupBox2.TabIndex = 1;
-            this.groupBox2.TabStop = false;
-            this.groupBox2.Text = "Channel B (pin 2)";
+            this.groupBoxChannelX1B.Controls.Add(this.txtStateX1B);
+            this.groupBoxChannelX1B.Controls.Add(this.labelStateX1B);
+            this.groupBoxChannelX1B.Controls.Add(this.comboBoxConfigX1B);
+            this.groupBoxChannelX1B.Controls.Add(this.labelModeX1B);
+            this.groupBoxChannelX1B.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBoxChannelX1B.Location = new System.Drawing.Point(3, 3);
+            this.groupBoxChannelX1B.Name = "groupBoxChannelX1B";
+            this.groupBoxChannelX1B.Size = new System.Drawing.Size(445, 84);
+            this.groupBoxChannelX1B.TabIndex = 1;
+            this.groupBoxChannelX1B.TabStop = false;
+            this.groupBoxChannelX1B.Text = "Channel B (pin 2)";
             // 
-            // label2
+            // labelModeX1B
             // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(12, 25);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(35, 13);
-            this.label2.TabIndex = 0;
-            this.label2.Text = "Mode:";
+            this.labelModeX1B.AutoSize = true;
+            this.labelModeX1B.Location = new System.Drawing.Point(12, 25);
+            this.labelModeX1B.Name = "labelModeX1B";
+            this.labelModeX1B.Size = new System.Drawing.Size(35, 13);
+            this.labelModeX1B.TabIndex = 0;
+            this.labelModeX1B.Text = "Mode:";
             // 
             // comboBoxConfigX1B
             // 
@@ -1053,14 +1053,14 @@ namespace obrevex.app
             this.comboBoxConfigX1B.Tag = "CONFIG_X1";
             this.comboBoxConfigX1B.SelectedIndexChanged += new System.EventHandler(this.comboBoxConfig_SelectedIndexChanged);
             // 
-            // label1
+            // labelStateX1B
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(12, 52);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(42, 13);
-            this.label1.TabIndex = 2;
-            this.label1.Text = "State:";
+            this.labelStateX1B.AutoSize = true;
+            this.labelStateX1B.Location = new System.Drawing.Point(12, 52);
+            this.labelStateX1B.Name = "labelStateX1B";
+            this.labelStateX1B.Size = new System.Drawing.Size(42, 13);
+            this.labelStateX1B.TabIndex = 2;
+            this.labelStateX1B.Text = "State:";
             // 
             // txtStateX1B
             // 
@@ -1070,23 +1070,23 @@ namespace obrevex.app
             this.txtStateX1B.Size = new System.Drawing.Size(200, 20);
             this.txtStateX1B.TabIndex = 3;
             // 
-            // tableLayoutPanel9
+            // tableLayoutButtonsX1
             // 
-            this.tableLayoutPanel9.ColumnCount = 4;
-            this.tableLayoutPanel9.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
-            this.tableLayoutPanel9.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
-            this.tableLayoutPanel9.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
-            this.tableLayoutPanel9.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel9.Controls.Add(this.buttonGetConfigX1, 0, 0);
-            this.tableLayoutPanel9.Controls.Add(this.buttonGetStateX1, 1, 0);
-            this.tableLayoutPanel9.Controls.Add(this.buttonSetConfigX1, 2, 0);
-            this.tableLayoutPanel9.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tableLayoutPanel9.Location = new System.Drawing.Point(3, 3);
-            this.tableLayoutPanel9.Name = "tableLayoutPanel9";
-            this.tableLayoutPanel9.RowCount = 1;
-            this.tableLayoutPanel9.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel9.Size = new System.Drawing.Size(896, 34);
-            this.tableLayoutPanel9.TabIndex = 2;
+            this.tableLayoutButtonsX1.ColumnCount = 4;
+            this.tableLayoutButtonsX1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutButtonsX1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutButtonsX1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutButtonsX1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutButtonsX1.Controls.Add(this.buttonGetConfigX1, 0, 0);
+            this.tableLayoutButtonsX1.Controls.Add(this.buttonGetStateX1, 1, 0);
+            this.tableLayoutButtonsX1.Controls.Add(this.buttonSetConfigX1, 2, 0);
+            this.tableLayoutButtonsX1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutButtonsX1.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutButtonsX1.Name = "tableLayoutButtonsX1";
+            this.tableLayoutButtonsX1.RowCount = 1;
+            this.tableLayoutButtonsX1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutButtonsX1.Size = new System.Drawing.Size(896, 34);
+            this.tableLayoutButtonsX1.TabIndex = 2;
             // 
             // buttonGetConfigX1
             // 
@@ -1126,7 +1126,7 @@ namespace obrevex.app
             // 
             // tabPagePortX2
             // 
-            this.tabPagePortX2.Controls.Add(this.tableLayoutPanel19);
+            this.tabPagePortX2.Controls.Add(this.tableLayoutPortX2);
             this.tabPagePortX2.Location = new System.Drawing.Point(4, 22);
             this.tabPagePortX2.Name = "tabPagePortX2";
             this.tabPagePortX2.Padding = new System.Windows.Forms.Padding(3);
@@ -1135,47 +1135,47 @@ namespace obrevex.app
             this.tabPagePortX2.Text = "X2";
             this.tabPagePortX2.UseVisualStyleBackColor = true;
             // 
-            // tableLayoutPanel19
+            // tableLayoutPortX2
             // 
-            this.tableLayoutPanel19.ColumnCount = 2;
-            this.tableLayoutPanel19.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tableLayoutPanel19.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tableLayoutPanel19.Controls.Add(this.groupBox6, 0, 0);
-            this.tableLayoutPanel19.Controls.Add(this.groupBox5, 1, 0);
-            this.tableLayoutPanel19.Controls.Add(this.tableLayoutPanel18, 0, 1);
-            this.tableLayoutPanel19.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tableLayoutPanel19.Location = new System.Drawing.Point(3, 3);
-            this.tableLayoutPanel19.Name = "tableLayoutPanel19";
-            this.tableLayoutPanel19.RowCount = 3;
-            this.tableLayoutPanel19.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 90F));
-            this.tableLayoutPanel19.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
-            this.tableLayoutPanel19.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel19.SetColumnSpan(this.tableLayoutPanel18, 2);
-            this.tableLayoutPanel19.Size = new System.Drawing.Size(902, 258);
-            this.tableLayoutPanel19.TabIndex = 0;
+            this.tableLayoutPortX2.ColumnCount = 2;
+            this.tableLayoutPortX2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPortX2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPortX2.Controls.Add(this.groupBoxChannelX2A, 0, 0);
+            this.tableLayoutPortX2.Controls.Add(this.groupBoxChannelX2B, 1, 0);
+            this.tableLayoutPortX2.Controls.Add(this.tableLayoutButtonsX2, 0, 1);
+            this.tableLayoutPortX2.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPortX2.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutPortX2.Name = "tableLayoutPortX2";
+            this.tableLayoutPortX2.RowCount = 3;
+            this.tableLayoutPortX2.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 90F));
+            this.tableLayoutPortX2.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPortX2.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPortX2.SetColumnSpan(this.tableLayoutButtonsX2, 2);
+            this.tableLayoutPortX2.Size = new System.Drawing.Size(902, 258);
+            this.tableLayoutPortX2.TabIndex = 0;
             // 
-            // groupBox6
+            // groupBoxChannelX2A
             // 
-            this.groupBox6.Controls.Add(this.txtStateX2A);
-            this.groupBox6.Controls.Add(this.label7);
-            this.groupBox6.Controls.Add(this.comboBoxConfigX2A);
-            this.groupBox6.Controls.Add(this.label8);
-            this.groupBox6.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.groupBox6.Location = new System.Drawing.Point(3, 3);
-            this.groupBox6.Name = "groupBox6";
-            this.groupBox6.Size = new System.Drawing.Size(445, 84);
-            this.groupBox6.TabIndex = 0;
-            this.groupBox6.TabStop = false;
-            this.groupBox6.Text = "Channel A (pin 4)";
+            this.groupBoxChannelX2A.Controls.Add(this.txtStateX2A);
+            this.groupBoxChannelX2A.Controls.Add(this.labelStateX2A);
+            this.groupBoxChannelX2A.Controls.Add(this.comboBoxConfigX2A);
+            this.groupBoxChannelX2A.Controls.Add(this.labelModeX2A);
+            this.groupBoxChannelX2A.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBoxChannelX2A.Location = new System.Drawing.Point(3, 3);
+            this.groupBoxChannelX2A.Name = "groupBoxChannelX2A";
+            this.groupBoxChannelX2A.Size = new System.Drawing.Size(445, 84);
+            this.groupBoxChannelX2A.TabIndex = 0;
+            this.groupBoxChannelX2A.TabStop = false;
+            this.groupBoxChannelX2A.Text = "Channel A (pin 4)";
             // 
-            // label8
+            // labelModeX2A
             // 
-            this.label8.AutoSize = true;
-            this.label8.Location = new System.Drawing.Point(12, 25);
-            this.label8.Name = "label8";
-            this.label8.Size = new System.Drawing.Size(35, 13);
-            this.label8.TabIndex = 0;
-            this.label8.Text = "Mode:";
+            this.labelModeX2A.AutoSize = true;
+            this.labelModeX2A.Location = new System.Drawing.Point(12, 25);
+            this.labelModeX2A.Name = "labelModeX2A";
+            this.labelModeX2A.Size = new System.Drawing.Size(35, 13);
+            this.labelModeX2A.TabIndex = 0;
+            this.labelModeX2A.Text = "Mode:";
             // 
             // comboBoxConfigX2A
             // 
@@ -1193,14 +1193,14 @@ namespace obrevex.app
             this.comboBoxConfigX2A.Tag = "CONFIG_X2";
             this.comboBoxConfigX2A.SelectedIndexChanged += new System.EventHandler(this.comboBoxConfig_SelectedIndexChanged);
             // 
-            // label7
+            // labelStateX2A
             // 
-            this.label7.AutoSize = true;
-            this.label7.Location = new System.Drawing.Point(12, 52);
-            this.label7.Name = "label7";
-            this.label7.Size = new System.Drawing.Size(42, 13);
-            this.label7.TabIndex = 2;
-            this.label7.Text = "State:";
+            this.labelStateX2A.AutoSize = true;
+            this.labelStateX2A.Location = new System.Drawing.Point(12, 52);
+            this.labelStateX2A.Name = "labelStateX2A";
+            this.labelStateX2A.Size = new System.Drawing.Size(42, 13);
+            this.labelStateX2A.TabIndex = 2;
+            this.labelStateX2A.Text = "State:";
             // 
             // txtStateX2A
             // 
@@ -1210,28 +1210,28 @@ namespace obrevex.app
             this.txtStateX2A.Size = new System.Drawing.Size(200, 20);
             this.txtStateX2A.TabIndex = 3;
             // 
-            // groupBox5
+            // groupBoxChannelX2B
             // 
-            this.groupBox5.Controls.Add(this.txtStateX2B);
-            this.groupBox5.Controls.Add(this.label3);
-            this.groupBox5.Controls.Add(this.comboBoxConfigX2B);
-            this.groupBox5.Controls.Add(this.label6);
-            this.groupBox5.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.groupBox5.Location = new System.Drawing.Point(3, 3);
-            this.groupBox5.Name = "groupBox5";
-            this.groupBox5.Size = new System.Drawing.Size(445, 84);
-            this.groupBox5.TabIndex = 1;
-            this.groupBox5.TabStop = false;
-            this.groupBox5.Text = "Channel B (pin 2)";
+            this.groupBoxChannelX2B.Controls.Add(this.txtStateX2B);
+            this.groupBoxChannelX2B.Controls.Add(this.labelStateX2B);
+            this.groupBoxChannelX2B.Controls.Add(this.comboBoxConfigX2B);
+            this.groupBoxChannelX2B.Controls.Add(this.labelModeX2B);
+            this.groupBoxChannelX2B.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBoxChannelX2B.Location = new System.Drawing.Point(3, 3);
+            this.groupBoxChannelX2B.Name = "groupBoxChannelX2B";
+            this.groupBoxChannelX2B.Size = new System.Drawing.Size(445, 84);
+            this.groupBoxChannelX2B.TabIndex = 1;
+            this.groupBoxChannelX2B.TabStop = false;
+            this.groupBoxChannelX2B.Text = "Channel B (pin 2)";
             // 
-            // label6
+            // labelModeX2B
             // 
-            this.label6.AutoSize = true;
-            this.label6.Location = new System.Drawing.Point(12, 25);
-            this.label6.Name = "label6";
-            this.label6.Size = new System.Drawing.Size(35, 13);
-            this.label6.TabIndex = 0;
-            this.label6.Text = "Mode:";
+            this.labelModeX2B.AutoSize = true;
+            this.labelModeX2B.Location = new System.Drawing.Point(12, 25);
+            this.labelModeX2B.Name = "labelModeX2B";
+            this.labelModeX2B.Size = new System.Drawing.Size(35, 13);
+            this.labelModeX2B.TabIndex = 0;
+            this.labelModeX2B.Text = "Mode:";
             // 
             // comboBoxConfigX2B
             // 
@@ -1247,14 +1247,14 @@ namespace obrevex.app
             this.comboBoxConfigX2B.Tag = "CONFIG_X2";
             this.comboBoxConfigX2B.SelectedIndexChanged += new System.EventHandler(this.comboBoxConfig_SelectedIndexChanged);
             // 
-            // label3
+            // labelStateX2B
             // 
-            this.label3.AutoSize = true;
-            this.label3.Location = new System.Drawing.Point(12, 52);
-            this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(42, 13);
-            this.label3.TabIndex = 2;
-            this.label3.Text = "State:";
+            this.labelStateX2B.AutoSize = true;
+            this.labelStateX2B.Location = new System.Drawing.Point(12, 52);
+            this.labelStateX2B.Name = "labelStateX2B";
+            this.labelStateX2B.Size = new System.Drawing.Size(42, 13);
+            this.labelStateX2B.TabIndex = 2;
+            this.labelStateX2B.Text = "State:";
             // 
             // txtStateX2B
             // 
@@ -1264,23 +1264,23 @@ namespace obrevex.app
             this.txtStateX2B.Size = new System.Drawing.Size(200, 20);
             this.txtStateX2B.TabIndex = 3;
             // 
-            // tableLayoutPanel18
+            // tableLayoutButtonsX2
             // 
-            this.tableLayoutPanel18.ColumnCount = 4;
-            this.tableLayoutPanel18.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
-            this.tableLayoutPanel18.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
-            this.tableLayoutPanel18.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
-            this.tableLayoutPanel18.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel18.Controls.Add(this.buttonGetConfigX2, 0, 0);
-            this.tableLayoutPanel18.Controls.Add(this.buttonGetStateX2, 1, 0);
-            this.tableLayoutPanel18.Controls.Add(this.buttonSetConfigX2, 2, 0);
-            this.tableLayoutPanel18.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tableLayoutPanel18.Location = new System.Drawing.Point(3, 3);
-            this.tableLayoutPanel18.Name = "tableLayoutPanel18";
-            this.tableLayoutPanel18.RowCount = 1;
-            this.tableLayoutPanel18.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel18.Size = new System.Drawing.Size(896, 34);
-            this.tableLayoutPanel18.TabIndex = 2;
+            this.tableLayoutButtonsX2.ColumnCount = 4;
+            this.tableLayoutButtonsX2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutButtonsX2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutButtonsX2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutButtonsX2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutButtonsX2.Controls.Add(this.buttonGetConfigX2, 0, 0);
+            this.tableLayoutButtonsX2.Controls.Add(this.buttonGetStateX2, 1, 0);
+            this.tableLayoutButtonsX2.Controls.Add(this.buttonSetConfigX2, 2, 0);
+            this.tableLayoutButtonsX2.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutButtonsX2.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutButtonsX2.Name = "tableLayoutButtonsX2";
+            this.tableLayoutButtonsX2.RowCount = 1;
+            this.tableLayoutButtonsX2.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutButtonsX2.Size = new System.Drawing.Size(896, 34);
+            this.tableLayoutButtonsX2.TabIndex = 2;
             // 
             // buttonGetConfigX2
             // 
@@ -1320,7 +1320,7 @@ namespace obrevex.app
             // 
             // tabPagePortX3
             // 
-            this.tabPagePortX3.Controls.Add(this.tableLayoutPanel20);
+            this.tabPagePortX3.Controls.Add(this.tableLayoutPortX3);
             this.tabPagePortX3.Location = new System.Drawing.Point(4, 22);
             this.tabPagePortX3.Name = "tabPagePortX3";
             this.tabPagePortX3.Padding = new System.Windows.Forms.Padding(3);
@@ -1329,47 +1329,47 @@ namespace obrevex.app
             this.tabPagePortX3.Text = "X3";
             this.tabPagePortX3.UseVisualStyleBackColor = true;
             // 
-            // tableLayoutPanel20
+            // tableLayoutPortX3
             // 
-            this.tableLayoutPanel20.ColumnCount = 2;
-            this.tableLayoutPanel20.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tableLayoutPanel20.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tableLayoutPanel20.Controls.Add(this.groupBox9, 0, 0);
-            this.tableLayoutPanel20.Controls.Add(this.groupBox8, 1, 0);
-            this.tableLayoutPanel20.Controls.Add(this.tableLayoutPanel26, 0, 1);
-            this.tableLayoutPanel20.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tableLayoutPanel20.Location = new System.Drawing.Point(3, 3);
-            this.tableLayoutPanel20.Name = "tableLayoutPanel20";
-            this.tableLayoutPanel20.RowCount = 3;
-            this.tableLayoutPanel20.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 90F));
-            this.tableLayoutPanel20.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
-            this.tableLayoutPanel20.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel20.SetColumnSpan(this.tableLayoutPanel26, 2);
-            this.tableLayoutPanel20.Size = new System.Drawing.Size(902, 258);
-            this.tableLayoutPanel20.TabIndex = 0;
+            this.tableLayoutPortX3.ColumnCount = 2;
+            this.tableLayoutPortX3.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPortX3.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPortX3.Controls.Add(this.groupBoxChannelX3A, 0, 0);
+            this.tableLayoutPortX3.Controls.Add(this.groupBoxChannelX3B, 1, 0);
+            this.tableLayoutPortX3.Controls.Add(this.tableLayoutButtonsX3, 0, 1);
+            this.tableLayoutPortX3.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPortX3.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutPortX3.Name = "tableLayoutPortX3";
+            this.tableLayoutPortX3.RowCount = 3;
+            this.tableLayoutPortX3.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 90F));
+            this.tableLayoutPortX3.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPortX3.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPortX3.SetColumnSpan(this.tableLayoutButtonsX3, 2);
+            this.tableLayoutPortX3.Size = new System.Drawing.Size(902, 258);
+            this.tableLayoutPortX3.TabIndex = 0;
             // 
-            // groupBox9
+            // groupBoxChannelX3A
             // 
-            this.groupBox9.Controls.Add(this.txtStateX3A);
-            this.groupBox9.Controls.Add(this.label11);
-            this.groupBox9.Controls.Add(this.comboBoxConfigX3A);
-            this.groupBox9.Controls.Add(this.label12);
-            this.groupBox9.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.groupBox9.Location = new System.Drawing.Point(3, 3);
-            this.groupBox9.Name = "groupBox9";
-            this.groupBox9.Size = new System.Drawing.Size(445, 84);
-            this.groupBox9.TabIndex = 0;
-            this.groupBox9.TabStop = false;
-            this.groupBox9.Text = "Channel A (pin 4)";
+            this.groupBoxChannelX3A.Controls.Add(this.txtStateX3A);
+            this.groupBoxChannelX3A.Controls.Add(this.labelStateX3A);
+            this.groupBoxChannelX3A.Controls.Add(this.comboBoxConfigX3A);
+            this.groupBoxChannelX3A.Controls.Add(this.labelModeX3A);
+            this.groupBoxChannelX3A.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBoxChannelX3A.Location = new System.Drawing.Point(3, 3);
+            this.groupBoxChannelX3A.Name = "groupBoxChannelX3A";
+            this.groupBoxChannelX3A.Size = new System.Drawing.Size(445, 84);
+            this.groupBoxChannelX3A.TabIndex = 0;
+            this.groupBoxChannelX3A.TabStop = false;
+            this.groupBoxChannelX3A.Text = "Channel A (pin 4)";
             // 
-            // label12
+            // labelModeX3A
             // 
-            this.label12.AutoSize = true;
-            this.label12.Location = new System.Drawing.Point(12, 25);
-            this.label12.Name = "label12";
-            this.label12.Size = new System.Drawing.Size(35, 13);
-            this.label12.TabIndex = 0;
-            this.label12.Text = "Mode:";
+            this.labelModeX3A.AutoSize = true;
+            this.labelModeX3A.Location = new System.Drawing.Point(12, 25);
+            this.labelModeX3A.Name = "labelModeX3A";
+            this.labelModeX3A.Size = new System.Drawing.Size(35, 13);
+            this.labelModeX3A.TabIndex = 0;
+            this.labelModeX3A.Text = "Mode:";
             // 
             // comboBoxConfigX3A
             // 
@@ -1387,14 +1387,14 @@ namespace obrevex.app
             this.comboBoxConfigX3A.Tag = "CONFIG_X3";
             this.comboBoxConfigX3A.SelectedIndexChanged += new System.EventHandler(this.comboBoxConfig_SelectedIndexChanged);
             // 
-            // label11
+            // labelStateX3A
             // 
-            this.label11.AutoSize = true;
-            this.label11.Location = new System.Drawing.Point(12, 52);
-            this.label11.Name = "label11";
-            this.label11.Size = new System.Drawing.Size(42, 13);
-            this.label11.TabIndex = 2;
-            this.label11.Text = "State:";
+            this.labelStateX3A.AutoSize = true;
+            this.labelStateX3A.Location = new System.Drawing.Point(12, 52);
+            this.labelStateX3A.Name = "labelStateX3A";
+            this.labelStateX3A.Size = new System.Drawing.Size(42, 13);
+            this.labelStateX3A.TabIndex = 2;
+            this.labelStateX3A.Text = "State:";
             // 
             // txtStateX3A
             // 
@@ -1404,28 +1404,28 @@ namespace obrevex.app
             this.txtStateX3A.Size = new System.Drawing.Size(200, 20);
             this.txtStateX3A.TabIndex = 3;
             // 
-            // groupBox8
+            // groupBoxChannelX3B
             // 
-            this.groupBox8.Controls.Add(this.txtStateX3B);
-            this.groupBox8.Controls.Add(this.label9);
-            this.groupBox8.Controls.Add(this.comboBoxConfigX3B);
-            this.groupBox8.Controls.Add(this.label10);
-            this.groupBox8.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.groupBox8.Location = new System.Drawing.Point(3, 3);
-            this.groupBox8.Name = "groupBox8";
-            this.groupBox8.Size = new System.Drawing.Size(445, 84);
-            this.groupBox8.TabIndex = 1;
-            this.groupBox8.TabStop = false;
-            this.groupBox8.Text = "Channel B (pin 2)";
+            this.groupBoxChannelX3B.Controls.Add(this.txtStateX3B);
+            this.groupBoxChannelX3B.Controls.Add(this.labelStateX3B);
+            this.groupBoxChannelX3B.Controls.Add(this.comboBoxConfigX3B);
+            this.groupBoxChannelX3B.Controls.Add(this.labelModeX3B);
+            this.groupBoxChannelX3B.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBoxChannelX3B.Location = new System.Drawing.Point(3, 3);
+            this.groupBoxChannelX3B.Name = "groupBoxChannelX3B";
+            this.groupBoxChannelX3B.Size = new System.Drawing.Size(445, 84);
+            this.groupBoxChannelX3B.TabIndex = 1;
+            this.groupBoxChannelX3B.TabStop = false;
+            this.groupBoxChannelX3B.Text = "Channel B (pin 2)";
             // 
-            // label10
+            // labelModeX3B
             // 
-            this.label10.AutoSize = true;
-            this.label10.Location = new System.Drawing.Point(12, 25);
-            this.label10.Name = "label10";
-            this.label10.Size = new System.Drawing.Size(35, 13);
-            this.label10.TabIndex = 0;
-            this.label10.Text = "Mode:";
+            this.labelModeX3B.AutoSize = true;
+            this.labelModeX3B.Location = new System.Drawing.Point(12, 25);
+            this.labelModeX3B.Name = "labelModeX3B";
+            this.labelModeX3B.Size = new System.Drawing.Size(35, 13);
+            this.labelModeX3B.TabIndex = 0;
+            this.labelModeX3B.Text = "Mode:";
             // 
             // comboBoxConfigX3B
             // 
@@ -1441,14 +1441,14 @@ namespace obrevex.app
             this.comboBoxConfigX3B.Tag = "CONFIG_X3";
             this.comboBoxConfigX3B.SelectedIndexChanged += new System.EventHandler(this.comboBoxConfig_SelectedIndexChanged);
             // 
-            // label9
+            // labelStateX3B
             // 
-            this.label9.AutoSize = true;
-            this.label9.Location = new System.Drawing.Point(12, 52);
-            this.label9.Name = "label9";
-            this.label9.Size = new System.Drawing.Size(42, 13);
-            this.label9.TabIndex = 2;
-            this.label9.Text = "State:";
+            this.labelStateX3B.AutoSize = true;
+            this.labelStateX3B.Location = new System.Drawing.Point(12, 52);
+            this.labelStateX3B.Name = "labelStateX3B";
+            this.labelStateX3B.Size = new System.Drawing.Size(42, 13);
+            this.labelStateX3B.TabIndex = 2;
+            this.labelStateX3B.Text = "State:";
             // 
             // txtStateX3B
             // 
@@ -1458,23 +1458,23 @@ namespace obrevex.app
             this.txtStateX3B.Size = new System.Drawing.Size(200, 20);
             this.txtStateX3B.TabIndex = 3;
             // 
-            // tableLayoutPanel26
+            // tableLayoutButtonsX3
             // 
-            this.tableLayoutPanel26.ColumnCount = 4;
-            this.tableLayoutPanel26.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
-            this.tableLayoutPanel26.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
-            this.tableLayoutPanel26.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
-            this.tableLayoutPanel26.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel26.Controls.Add(this.buttonGetConfigX3, 0, 0);
-            this.tableLayoutPanel26.Controls.Add(this.buttonGetStateX3, 1, 0);
-            this.tableLayoutPanel26.Controls.Add(this.buttonSetConfigX3, 2, 0);
-            this.tableLayoutPanel26.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tableLayoutPanel26.Location = new System.Drawing.Point(3, 3);
-            this.tableLayoutPanel26.Name = "tableLayoutPanel26";
-            this.tableLayoutPanel26.RowCount = 1;
-            this.tableLayoutPanel26.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel26.Size = new System.Drawing.Size(896, 34);
-            this.tableLayoutPanel26.TabIndex = 2;
+            this.tableLayoutButtonsX3.ColumnCount = 4;
+            this.tableLayoutButtonsX3.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutButtonsX3.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutButtonsX3.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutButtonsX3.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutButtonsX3.Controls.Add(this.buttonGetConfigX3, 0, 0);
+            this.tableLayoutButtonsX3.Controls.Add(this.buttonGetStateX3, 1, 0);
+            this.tableLayoutButtonsX3.Controls.Add(this.buttonSetConfigX3, 2, 0);
+            this.tableLayoutButtonsX3.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutButtonsX3.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutButtonsX3.Name = "tableLayoutButtonsX3";
+            this.tableLayoutButtonsX3.RowCount = 1;
+            this.tableLayoutButtonsX3.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutButtonsX3.Size = new System.Drawing.Size(896, 34);
+            this.tableLayoutButtonsX3.TabIndex = 2;
             // 
             // buttonGetConfigX3
             // 
@@ -1514,7 +1514,7 @@ namespace obrevex.app
             // 
             // tabPagePortX4
             // 
-            this.tabPagePortX4.Controls.Add(this.tableLayoutPanel21);
+            this.tabPagePortX4.Controls.Add(this.tableLayoutPortX4);
             this.tabPagePortX4.Location = new System.Drawing.Point(4, 22);
             this.tabPagePortX4.Name = "tabPagePortX4";
             this.tabPagePortX4.Padding = new System.Windows.Forms.Padding(3);
@@ -1523,47 +1523,47 @@ namespace obrevex.app
             this.tabPagePortX4.Text = "X4";
             this.tabPagePortX4.UseVisualStyleBackColor = true;
             // 
-            // tableLayoutPanel21
+            // tableLayoutPortX4
             // 
-            this.tableLayoutPanel21.ColumnCount = 2;
-            this.tableLayoutPanel21.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tableLayoutPanel21.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tableLayoutPanel21.Controls.Add(this.groupBox12, 0, 0);
-            this.tableLayoutPanel21.Controls.Add(this.groupBox11, 1, 0);
-            this.tableLayoutPanel21.Controls.Add(this.tableLayoutPanel28, 0, 1);
-            this.tableLayoutPanel21.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tableLayoutPanel21.Location = new System.Drawing.Point(3, 3);
-            this.tableLayoutPanel21.Name = "tableLayoutPanel21";
-            this.tableLayoutPanel21.RowCount = 3;
-            this.tableLayoutPanel21.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 90F));
-            this.tableLayoutPanel21.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
-            this.tableLayoutPanel21.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel21.SetColumnSpan(this.tableLayoutPanel28, 2);
-            this.tableLayoutPanel21.Size = new System.Drawing.Size(902, 258);
-            this.tableLayoutPanel21.TabIndex = 0;
+            this.tableLayoutPortX4.ColumnCount = 2;
+            this.tableLayoutPortX4.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPortX4.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPortX4.Controls.Add(this.groupBoxChannelX4A, 0, 0);
+            this.tableLayoutPortX4.Controls.Add(this.groupBoxChannelX4B, 1, 0);
+            this.tableLayoutPortX4.Controls.Add(this.tableLayoutButtonsX4, 0, 1);
+            this.tableLayoutPortX4.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPortX4.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutPortX4.Name = "tableLayoutPortX4";
+            this.tableLayoutPortX4.RowCount = 3;
+            this.tableLayoutPortX4.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 90F));
+            this.tableLayoutPortX4.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPortX4.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPortX4.SetColumnSpan(this.tableLayoutButtonsX4, 2);
+            this.tableLayoutPortX4.Size = new System.Drawing.Size(902, 258);
+            this.tableLayoutPortX4.TabIndex = 0;
             // 
-            // groupBox12
+            // groupBoxChannelX4A
             // 
-            this.groupBox12.Controls.Add(this.txtStateX4A);
-            this.groupBox12.Controls.Add(this.label15);
-            this.groupBox12.Controls.Add(this.comboBoxConfigX4A);
-            this.groupBox12.Controls.Add(this.label16);
-            this.groupBox12.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.groupBox12.Location = new System.Drawing.Point(3, 3);
-            this.groupBox12.Name = "groupBox12";
-            this.groupBox12.Size = new System.Drawing.Size(445, 84);
-            this.groupBox12.TabIndex = 0;
-            this.groupBox12.TabStop = false;
-            this.groupBox12.Text = "Channel A (pin 4)";
+            this.groupBoxChannelX4A.Controls.Add(this.txtStateX4A);
+            this.groupBoxChannelX4A.Controls.Add(this.labelStateX4A);
+            this.groupBoxChannelX4A.Controls.Add(this.comboBoxConfigX4A);
+            this.groupBoxChannelX4A.Controls.Add(this.labelModeX4A);
+            this.groupBoxChannelX4A.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBoxChannelX4A.Location = new System.Drawing.Point(3, 3);
+            this.groupBoxChannelX4A.Name = "groupBoxChannelX4A";
+            this.groupBoxChannelX4A.Size = new System.Drawing.Size(445, 84);
+            this.groupBoxChannelX4A.TabIndex = 0;
+            this.groupBoxChannelX4A.TabStop = false;
+            this.groupBoxChannelX4A.Text = "Channel A (pin 4)";
             // 
-            // label16
+            // labelModeX4A
             // 
-            this.label16.AutoSize = true;
-            this.label16.Location = new System.Drawing.Point(12, 25);
-            this.label16.Name = "label16";
-            this.label16.Size = new System.Drawing.Size(35, 13);
-            this.label16.TabIndex = 0;
-            this.label16.Text = "Mode:";
+            this.labelModeX4A.AutoSize = true;
+            this.labelModeX4A.Location = new System.Drawing.Point(12, 25);
+            this.labelModeX4A.Name = "labelModeX4A";
+            this.labelModeX4A.Size = new System.Drawing.Size(35, 13);
+            this.labelModeX4A.TabIndex = 0;
+            this.labelModeX4A.Text = "Mode:";
             // 
             // comboBoxConfigX4A
             // 
@@ -1581,14 +1581,14 @@ namespace obrevex.app
             this.comboBoxConfigX4A.Tag = "CONFIG_X4";
             this.comboBoxConfigX4A.SelectedIndexChanged += new System.EventHandler(this.comboBoxConfig_SelectedIndexChanged);
             // 
-            // label15
+            // labelStateX4A
             // 
-            this.label15.AutoSize = true;
-            this.label15.Location = new System.Drawing.Point(12, 52);
-            this.label15.Name = "label15";
-            this.label15.Size = new System.Drawing.Size(42, 13);
-            this.label15.TabIndex = 2;
-            this.label15.Text = "State:";
+            this.labelStateX4A.AutoSize = true;
+            this.labelStateX4A.Location = new System.Drawing.Point(12, 52);
+            this.labelStateX4A.Name = "labelStateX4A";
+            this.labelStateX4A.Size = new System.Drawing.Size(42, 13);
+            this.labelStateX4A.TabIndex = 2;
+            this.labelStateX4A.Text = "State:";
             // 
             // txtStateX4A
             // 
@@ -1598,28 +1598,28 @@ namespace obrevex.app
             this.txtStateX4A.Size = new System.Drawing.Size(200, 20);
             this.txtStateX4A.TabIndex = 3;
             // 
-            // groupBox11
+            // groupBoxChannelX4B
             // 
-            this.groupBox11.Controls.Add(this.txtStateX4B);
-            this.groupBox11.Controls.Add(this.label13);
-            this.groupBox11.Controls.Add(this.comboBoxConfigX4B);
-            this.groupBox11.Controls.Add(this.label14);
-            this.groupBox11.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.groupBox11.Location = new System.Drawing.Point(3, 3);
-            this.groupBox11.Name = "groupBox11";
-            this.groupBox11.Size = new System.Drawing.Size(445, 84);
-            this.groupBox11.TabIndex = 1;
-            this.groupBox11.TabStop = false;
-            this.groupBox11.Text = "Channel B (pin 2)";
+            this.groupBoxChannelX4B.Controls.Add(this.txtStateX4B);
+            this.groupBoxChannelX4B.Controls.Add(this.labelStateX4B);
+            this.groupBoxChannelX4B.Controls.Add(this.comboBoxConfigX4B);
+            this.groupBoxChannelX4B.Controls.Add(this.labelModeX4B);
+            this.groupBoxChannelX4B.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBoxChannelX4B.Location = new System.Drawing.Point(3, 3);
+            this.groupBoxChannelX4B.Name = "groupBoxChannelX4B";
+            this.groupBoxChannelX4B.Size = new System.Drawing.Size(445, 84);
+            this.groupBoxChannelX4B.TabIndex = 1;
+            this.groupBoxChannelX4B.TabStop = false;
+            this.groupBoxChannelX4B.Text = "Channel B (pin 2)";
             // 
-            // label14
+            // labelModeX4B
             // 
-            this.label14.AutoSize = true;
-            this.label14.Location = new System.Drawing.Point(12, 25);
-            this.label14.Name = "label14";
-            this.label14.Size = new System.Drawing.Size(35, 13);
-            this.label14.TabIndex = 0;
-            this.label14.Text = "Mode:";
+            this.labelModeX4B.AutoSize = true;
+            this.labelModeX4B.Location = new System.Drawing.Point(12, 25);
+            this.labelModeX4B.Name = "labelModeX4B";
+            this.labelModeX4B.Size = new System.Drawing.Size(35, 13);
+            this.labelModeX4B.TabIndex = 0;
+            this.labelModeX4B.Text = "Mode:";
             // 
             // comboBoxConfigX4B
             // 
@@ -1635,14 +1635,14 @@ namespace obrevex.app
             this.comboBoxConfigX4B.Tag = "CONFIG_X4";
             this.comboBoxConfigX4B.SelectedIndexChanged += new System.EventHandler(this.comboBoxConfig_SelectedIndexChanged);
             // 
-            // label13
+            // labelStateX4B
             // 
-            this.label13.AutoSize = true;
-            this.label13.Location = new System.Drawing.Point(12, 52);
-            this.label13.Name = "label13";
-            this.label13.Size = new System.Drawing.Size(42, 13);
-            this.label13.TabIndex = 2;
-            this.label13.Text = "State:";
+            this.labelStateX4B.AutoSize = true;
+            this.labelStateX4B.Location = new System.Drawing.Point(12, 52);
+            this.labelStateX4B.Name = "labelStateX4B";
+            this.labelStateX4B.Size = new System.Drawing.Size(42, 13);
+            this.labelStateX4B.TabIndex = 2;
+            this.labelStateX4B.Text = "State:";
             // 
             // txtStateX4B
             // 
@@ -1652,23 +1652,23 @@ namespace obrevex.app
             this.txtStateX4B.Size = new System.Drawing.Size(200, 20);
             this.txtStateX4B.TabIndex = 3;
             // 
-            // tableLayoutPanel28
+            // tableLayoutButtonsX4
             // 
-            this.tableLayoutPanel28.ColumnCount = 4;
-            this.tableLayoutPanel28.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
-            this.tableLayoutPanel28.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
-            this.tableLayoutPanel28.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
-            this.tableLayoutPanel28.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel28.Controls.Add(this.buttonGetConfigX4, 0, 0);
-            this.tableLayoutPanel28.Controls.Add(this.buttonGetStateX4, 1, 0);
-            this.tableLayoutPanel28.Controls.Add(this.buttonSetConfigX4, 2, 0);
-            this.tableLayoutPanel28.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tableLayoutPanel28.Location = new System.Drawing.Point(3, 3);
-            this.tableLayoutPanel28.Name = "tableLayoutPanel28";
-            this.tableLayoutPanel28.RowCount = 1;
-            this.tableLayoutPanel28.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel28.Size = new System.Drawing.Size(896, 34);
-            this.tableLayoutPanel28.TabIndex = 2;
+            this.tableLayoutButtonsX4.ColumnCount = 4;
+            this.tableLayoutButtonsX4.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutButtonsX4.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutButtonsX4.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutButtonsX4.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutButtonsX4.Controls.Add(this.buttonGetConfigX4, 0, 0);
+            this.tableLayoutButtonsX4.Controls.Add(this.buttonGetStateX4, 1, 0);
+            this.tableLayoutButtonsX4.Controls.Add(this.buttonSetConfigX4, 2, 0);
+            this.tableLayoutButtonsX4.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutButtonsX4.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutButtonsX4.Name = "tableLayoutButtonsX4";
+            this.tableLayoutButtonsX4.RowCount = 1;
+            this.tableLayoutButtonsX4.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutButtonsX4.Size = new System.Drawing.Size(896, 34);
+            this.tableLayoutButtonsX4.TabIndex = 2;
             // 
             // buttonGetConfigX4
             // 
@@ -1708,7 +1708,7 @@ namespace obrevex.app
             // 
             // tabPagePortX5
             // 
-            this.tabPagePortX5.Controls.Add(this.tableLayoutPanel22);
+            this.tabPagePortX5.Controls.Add(this.tableLayoutPortX5);
             this.tabPagePortX5.Location = new System.Drawing.Point(4, 22);
             this.tabPagePortX5.Name = "tabPagePortX5";
             this.tabPagePortX5.Padding = new System.Windows.Forms.Padding(3);
@@ -1717,47 +1717,47 @@ namespace obrevex.app
             this.tabPagePortX5.Text = "X5";
             this.tabPagePortX5.UseVisualStyleBackColor = true;
             // 
-            // tableLayoutPanel22
+            // tableLayoutPortX5
             // 
-            this.tableLayoutPanel22.ColumnCount = 2;
-            this.tableLayoutPanel22.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tableLayoutPanel22.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tableLayoutPanel22.Controls.Add(this.groupBox15, 0, 0);
-            this.tableLayoutPanel22.Controls.Add(this.groupBox14, 1, 0);
-            this.tableLayoutPanel22.Controls.Add(this.tableLayoutPanel29, 0, 1);
-            this.tableLayoutPanel22.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tableLayoutPanel22.Location = new System.Drawing.Point(3, 3);
-            this.tableLayoutPanel22.Name = "tableLayoutPanel22";
-            this.tableLayoutPanel22.RowCount = 3;
-            this.tableLayoutPanel22.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 90F));
-            this.tableLayoutPanel22.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
-            this.tableLayoutPanel22.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel22.SetColumnSpan(this.tableLayoutPanel29, 2);
-            this.tableLayoutPanel22.Size = new System.Drawing.Size(902, 258);
-            this.tableLayoutPanel22.TabIndex = 0;
+            this.tableLayoutPortX5.ColumnCount = 2;
+            this.tableLayoutPortX5.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPortX5.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPortX5.Controls.Add(this.groupBoxChannelX5A, 0, 0);
+            this.tableLayoutPortX5.Controls.Add(this.groupBoxChannelX5B, 1, 0);
+            this.tableLayoutPortX5.Controls.Add(this.tableLayoutButtonsX5, 0, 1);
+            this.tableLayoutPortX5.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPortX5.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutPortX5.Name = "tableLayoutPortX5";
+            this.tableLayoutPortX5.RowCount = 3;
+            this.tableLayoutPortX5.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 90F));
+            this.tableLayoutPortX5.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPortX5.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPortX5.SetColumnSpan(this.tableLayoutButtonsX5, 2);
+            this.tableLayoutPortX5.Size = new System.Drawing.Size(902, 258);
+            this.tableLayoutPortX5.TabIndex = 0;
             // 
-            // groupBox15
+            // groupBoxChannelX5A
             // 
-            this.groupBox15.Controls.Add(this.txtStateX5A);
-            this.groupBox15.Controls.Add(this.label19);
-            this.groupBox15.Controls.Add(this.comboBoxConfigX5A);
-            this.groupBox15.Controls.Add(this.label20);
-            this.groupBox15.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.groupBox15.Location = new System.Drawing.Point(3, 3);
-            this.groupBox15.Name = "groupBox15";
-            this.groupBox15.Size = new System.Drawing.Size(445, 84);
-            this.groupBox15.TabIndex = 0;
-            this.groupBox15.TabStop = false;
-            this.groupBox15.Text = "Channel A (pin 4)";
+            this.groupBoxChannelX5A.Controls.Add(this.txtStateX5A);
+            this.groupBoxChannelX5A.Controls.Add(this.labelStateX5A);
+            this.groupBoxChannelX5A.Controls.Add(this.comboBoxConfigX5A);
+            this.groupBoxChannelX5A.Controls.Add(this.labelModeX5A);
+            this.groupBoxChannelX5A.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBoxChannelX5A.Location = new System.Drawing.Point(3, 3);
+            this.groupBoxChannelX5A.Name = "groupBoxChannelX5A";
+            this.groupBoxChannelX5A.Size = new System.Drawing.Size(445, 84);
+            this.groupBoxChannelX5A.TabIndex = 0;
+            this.groupBoxChannelX5A.TabStop = false;
+            this.groupBoxChannelX5A.Text = "Channel A (pin 4)";
             // 
-            // label20
+            // labelModeX5A
             // 
-            this.label20.AutoSize = true;
-            this.label20.Location = new System.Drawing.Point(12, 25);
-            this.label20.Name = "label20";
-            this.label20.Size = new System.Drawing.Size(35, 13);
-            this.label20.TabIndex = 0;
-            this.label20.Text = "Mode:";
+            this.labelModeX5A.AutoSize = true;
+            this.labelModeX5A.Location = new System.Drawing.Point(12, 25);
+            this.labelModeX5A.Name = "labelModeX5A";
+            this.labelModeX5A.Size = new System.Drawing.Size(35, 13);
+            this.labelModeX5A.TabIndex = 0;
+            this.labelModeX5A.Text = "Mode:";
             // 
             // comboBoxConfigX5A
             // 
@@ -1775,14 +1775,14 @@ namespace obrevex.app
             this.comboBoxConfigX5A.Tag = "CONFIG_X5";
             this.comboBoxConfigX5A.SelectedIndexChanged += new System.EventHandler(this.comboBoxConfig_SelectedIndexChanged);
             // 
-            // label19
+            // labelStateX5A
             // 
-            this.label19.AutoSize = true;
-            this.label19.Location = new System.Drawing.Point(12, 52);
-            this.label19.Name = "label19";
-            this.label19.Size = new System.Drawing.Size(42, 13);
-            this.label19.TabIndex = 2;
-            this.label19.Text = "State:";
+            this.labelStateX5A.AutoSize = true;
+            this.labelStateX5A.Location = new System.Drawing.Point(12, 52);
+            this.labelStateX5A.Name = "labelStateX5A";
+            this.labelStateX5A.Size = new System.Drawing.Size(42, 13);
+            this.labelStateX5A.TabIndex = 2;
+            this.labelStateX5A.Text = "State:";
             // 
             // txtStateX5A
             // 
@@ -1792,28 +1792,28 @@ namespace obrevex.app
             this.txtStateX5A.Size = new System.Drawing.Size(200, 20);
             this.txtStateX5A.TabIndex = 3;
             // 
-            // groupBox14
+            // groupBoxChannelX5B
             // 
-            this.groupBox14.Controls.Add(this.txtStateX5B);
-            this.groupBox14.Controls.Add(this.label17);
-            this.groupBox14.Controls.Add(this.comboBoxConfigX5B);
-            this.groupBox14.Controls.Add(this.label18);
-            this.groupBox14.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.groupBox14.Location = new System.Drawing.Point(3, 3);
-            this.groupBox14.Name = "groupBox14";
-            this.groupBox14.Size = new System.Drawing.Size(445, 84);
-            this.groupBox14.TabIndex = 1;
-            this.groupBox14.TabStop = false;
-            this.groupBox14.Text = "Channel B (pin 2)";
+            this.groupBoxChannelX5B.Controls.Add(this.txtStateX5B);
+            this.groupBoxChannelX5B.Controls.Add(this.labelStateX5B);
+            this.groupBoxChannelX5B.Controls.Add(this.comboBoxConfigX5B);
+            this.groupBoxChannelX5B.Controls.Add(this.labelModeX5B);
+            this.groupBoxChannelX5B.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBoxChannelX5B.Location = new System.Drawing.Point(3, 3);
+            this.groupBoxChannelX5B.Name = "groupBoxChannelX5B";
+            this.groupBoxChannelX5B.Size = new System.Drawing.Size(445, 84);
+            this.groupBoxChannelX5B.TabIndex = 1;
+            this.groupBoxChannelX5B.TabStop = false;
+            this.groupBoxChannelX5B.Text = "Channel B (pin 2)";
             // 
-            // label18
+            // labelModeX5B
             // 
-            this.label18.AutoSize = true;
-            this.label18.Location = new System.Drawing.Point(12, 25);
-            this.label18.Name = "label18";
-            this.label18.Size = new System.Drawing.Size(35, 13);
-            this.label18.TabIndex = 0;
-            this.label18.Text = "Mode:";
+            this.labelModeX5B.AutoSize = true;
+            this.labelModeX5B.Location = new System.Drawing.Point(12, 25);
+            this.labelModeX5B.Name = "labelModeX5B";
+            this.labelModeX5B.Size = new System.Drawing.Size(35, 13);
+            this.labelModeX5B.TabIndex = 0;
+            this.labelModeX5B.Text = "Mode:";
             // 
             // comboBoxConfigX5B
             // 
@@ -1829,14 +1829,14 @@ namespace obrevex.app
             this.comboBoxConfigX5B.Tag = "CONFIG_X5";
             this.comboBoxConfigX5B.SelectedIndexChanged += new System.EventHandler(this.comboBoxConfig_SelectedIndexChanged);
             // 
-            // label17
+            // labelStateX5B
             // 
-            this.label17.AutoSize = true;
-            this.label17.Location = new System.Drawing.Point(12, 52);
-            this.label17.Name = "label17";
-            this.label17.Size = new System.Drawing.Size(42, 13);
-            this.label17.TabIndex = 2;
-            this.label17.Text = "State:";
+            this.labelStateX5B.AutoSize = true;
+            this.labelStateX5B.Location = new System.Drawing.Point(12, 52);
+            this.labelStateX5B.Name = "labelStateX5B";
+            this.labelStateX5B.Size = new System.Drawing.Size(42, 13);
+            this.labelStateX5B.TabIndex = 2;
+            this.labelStateX5B.Text = "State:";
             // 
             // txtStateX5B
             // 
@@ -1846,23 +1846,23 @@ namespace obrevex.app
             this.txtStateX5B.Size = new System.Drawing.Size(200, 20);
             this.txtStateX5B.TabIndex = 3;
             // 
-            // tableLayoutPanel29
+            // tableLayoutButtonsX5
             // 
-            this.tableLayoutPanel29.ColumnCount = 4;
-            this.tableLayoutPanel29.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
-            this.tableLayoutPanel29.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
-            this.tableLayoutPanel29.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
-            this.tableLayoutPanel29.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel29.Controls.Add(this.buttonGetConfigX5, 0, 0);
-            this.tableLayoutPanel29.Controls.Add(this.buttonGetStateX5, 1, 0);
-            this.tableLayoutPanel29.Controls.Add(this.buttonSetConfigX5, 2, 0);
-            this.tableLayoutPanel29.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tableLayoutPanel29.Location = new System.Drawing.Point(3, 3);
-            this.tableLayoutPanel29.Name = "tableLayoutPanel29";
-            this.tableLayoutPanel29.RowCount = 1;
-            this.tableLayoutPanel29.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel29.Size = new System.Drawing.Size(896, 34);
-            this.tableLayoutPanel29.TabIndex = 2;
+            this.tableLayoutButtonsX5.ColumnCount = 4;
+            this.tableLayoutButtonsX5.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutButtonsX5.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutButtonsX5.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutButtonsX5.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutButtonsX5.Controls.Add(this.buttonGetConfigX5, 0, 0);
+            this.tableLayoutButtonsX5.Controls.Add(this.buttonGetStateX5, 1, 0);
+            this.tableLayoutButtonsX5.Controls.Add(this.buttonSetConfigX5, 2, 0);
+            this.tableLayoutButtonsX5.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutButtonsX5.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutButtonsX5.Name = "tableLayoutButtonsX5";
+            this.tableLayoutButtonsX5.RowCount = 1;
+            this.tableLayoutButtonsX5.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutButtonsX5.Size = new System.Drawing.Size(896, 34);
+            this.tableLayoutButtonsX5.TabIndex = 2;
             // 
             // buttonGetConfigX5
             // 
@@ -1902,7 +1902,7 @@ namespace obrevex.app
             // 
             // tabPagePortX6
             // 
-            this.tabPagePortX6.Controls.Add(this.tableLayoutPanel23);
+            this.tabPagePortX6.Controls.Add(this.tableLayoutPortX6);
             this.tabPagePortX6.Location = new System.Drawing.Point(4, 22);
             this.tabPagePortX6.Name = "tabPagePortX6";
             this.tabPagePortX6.Padding = new System.Windows.Forms.Padding(3);
@@ -1911,47 +1911,47 @@ namespace obrevex.app
             this.tabPagePortX6.Text = "X6";
             this.tabPagePortX6.UseVisualStyleBackColor = true;
             // 
-            // tableLayoutPanel23
+            // tableLayoutPortX6
             // 
-            this.tableLayoutPanel23.ColumnCount = 2;
-            this.tableLayoutPanel23.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tableLayoutPanel23.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tableLayoutPanel23.Controls.Add(this.groupBox18, 0, 0);
-            this.tableLayoutPanel23.Controls.Add(this.groupBox17, 1, 0);
-            this.tableLayoutPanel23.Controls.Add(this.tableLayoutPanel30, 0, 1);
-            this.tableLayoutPanel23.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tableLayoutPanel23.Location = new System.Drawing.Point(3, 3);
-            this.tableLayoutPanel23.Name = "tableLayoutPanel23";
-            this.tableLayoutPanel23.RowCount = 3;
-            this.tableLayoutPanel23.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 90F));
-            this.tableLayoutPanel23.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
-            this.tableLayoutPanel23.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel23.SetColumnSpan(this.tableLayoutPanel30, 2);
-            this.tableLayoutPanel23.Size = new System.Drawing.Size(902, 258);
-            this.tableLayoutPanel23.TabIndex = 0;
+            this.tableLayoutPortX6.ColumnCount = 2;
+            this.tableLayoutPortX6.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPortX6.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPortX6.Controls.Add(this.groupBoxChannelX6A, 0, 0);
+            this.tableLayoutPortX6.Controls.Add(this.groupBoxChannelX6B, 1, 0);
+            this.tableLayoutPortX6.Controls.Add(this.tableLayoutButtonsX6, 0, 1);
+            this.tableLayoutPortX6.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPortX6.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutPortX6.Name = "tableLayoutPortX6";
+            this.tableLayoutPortX6.RowCount = 3;
+            this.tableLayoutPortX6.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 90F));
+            this.tableLayoutPortX6.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPortX6.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPortX6.SetColumnSpan(this.tableLayoutButtonsX6, 2);
+            this.tableLayoutPortX6.Size = new System.Drawing.Size(902, 258);
+            this.tableLayoutPortX6.TabIndex = 0;
             // 
-            // groupBox18
+            // groupBoxChannelX6A
             // 
-            this.groupBox18.Controls.Add(this.txtStateX6A);
-            this.groupBox18.Controls.Add(this.label23);
-            this.groupBox18.Controls.Add(this.comboBoxConfigX6A);
-            this.groupBox18.Controls.Add(this.label24);
-            this.groupBox18.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.groupBox18.Location = new System.Drawing.Point(3, 3);
-            this.groupBox18.Name = "groupBox18";
-            this.groupBox18.Size = new System.Drawing.Size(445, 84);
-            this.groupBox18.TabIndex = 0;
-            this.groupBox18.TabStop = false;
-            this.groupBox18.Text = "Channel A (pin 4)";
+            this.groupBoxChannelX6A.Controls.Add(this.txtStateX6A);
+            this.groupBoxChannelX6A.Controls.Add(this.labelStateX6A);
+            this.groupBoxChannelX6A.Controls.Add(this.comboBoxConfigX6A);
+            this.groupBoxChannelX6A.Controls.Add(this.labelModeX6A);
+            this.groupBoxChannelX6A.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBoxChannelX6A.Location = new System.Drawing.Point(3, 3);
+            this.groupBoxChannelX6A.Name = "groupBoxChannelX6A";
+            this.groupBoxChannelX6A.Size = new System.Drawing.Size(445, 84);
+            this.groupBoxChannelX6A.TabIndex = 0;
+            this.groupBoxChannelX6A.TabStop = false;
+            this.groupBoxChannelX6A.Text = "Channel A (pin 4)";
             // 
-            // label24
+            // labelModeX6A
             // 
-            this.label24.AutoSize = true;
-            this.label24.Location = new System.Drawing.Point(12, 25);
-            this.label24.Name = "label24";
-            this.label24.Size = new System.Drawing.Size(35, 13);
-            this.label24.TabIndex = 0;
-            this.label24.Text = "Mode:";
+            this.labelModeX6A.AutoSize = true;
+            this.labelModeX6A.Location = new System.Drawing.Point(12, 25);
+            this.labelModeX6A.Name = "labelModeX6A";
+            this.labelModeX6A.Size = new System.Drawing.Size(35, 13);
+            this.labelModeX6A.TabIndex = 0;
+            this.labelModeX6A.Text = "Mode:";
             // 
             // comboBoxConfigX6A
             // 
@@ -1969,14 +1969,14 @@ namespace obrevex.app
             this.comboBoxConfigX6A.Tag = "CONFIG_X6";
             this.comboBoxConfigX6A.SelectedIndexChanged += new System.EventHandler(this.comboBoxConfig_SelectedIndexChanged);
             // 
-            // label23
+            // labelStateX6A
             // 
-            this.label23.AutoSize = true;
-            this.label23.Location = new System.Drawing.Point(12, 52);
-            this.label23.Name = "label23";
-            this.label23.Size = new System.Drawing.Size(42, 13);
-            this.label23.TabIndex = 2;
-            this.label23.Text = "State:";
+            this.labelStateX6A.AutoSize = true;
+            this.labelStateX6A.Location = new System.Drawing.Point(12, 52);
+            this.labelStateX6A.Name = "labelStateX6A";
+            this.labelStateX6A.Size = new System.Drawing.Size(42, 13);
+            this.labelStateX6A.TabIndex = 2;
+            this.labelStateX6A.Text = "State:";
             // 
             // txtStateX6A
             // 
@@ -1986,28 +1986,28 @@ namespace obrevex.app
             this.txtStateX6A.Size = new System.Drawing.Size(200, 20);
             this.txtStateX6A.TabIndex = 3;
             // 
-            // groupBox17
+            // groupBoxChannelX6B
             // 
-            this.groupBox17.Controls.Add(this.txtStateX6B);
-            this.groupBox17.Controls.Add(this.label21);
-            this.groupBox17.Controls.Add(this.comboBoxConfigX6B);
-            this.groupBox17.Controls.Add(this.label22);
-            this.groupBox17.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.groupBox17.Location = new System.Drawing.Point(3, 3);
-            this.groupBox17.Name = "groupBox17";
-            this.groupBox17.Size = new System.Drawing.Size(445, 84);
-            this.groupBox17.TabIndex = 1;
-            this.groupBox17.TabStop = false;
-            this.groupBox17.Text = "Channel B (pin 2)";
+            this.groupBoxChannelX6B.Controls.Add(this.txtStateX6B);
+            this.groupBoxChannelX6B.Controls.Add(this.labelStateX6B);
+            this.groupBoxChannelX6B.Controls.Add(this.comboBoxConfigX6B);
+            this.groupBoxChannelX6B.Controls.Add(this.labelModeX6B);
+            this.groupBoxChannelX6B.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBoxChannelX6B.Location = new System.Drawing.Point(3, 3);
+            this.groupBoxChannelX6B.Name = "groupBoxChannelX6B";
+            this.groupBoxChannelX6B.Size = new System.Drawing.Size(445, 84);
+            this.groupBoxChannelX6B.TabIndex = 1;
+            this.groupBoxChannelX6B.TabStop = false;
+            this.groupBoxChannelX6B.Text = "Channel B (pin 2)";
             // 
-            // label22
+            // labelModeX6B
             // 
-            this.label22.AutoSize = true;
-            this.label22.Location = new System.Drawing.Point(12, 25);
-            this.label22.Name = "label22";
-            this.label22.Size = new System.Drawing.Size(35, 13);
-            this.label22.TabIndex = 0;
-            this.label22.Text = "Mode:";
+            this.labelModeX6B.AutoSize = true;
+            this.labelModeX6B.Location = new System.Drawing.Point(12, 25);
+            this.labelModeX6B.Name = "labelModeX6B";
+            this.labelModeX6B.Size = new System.Drawing.Size(35, 13);
+            this.labelModeX6B.TabIndex = 0;
+            this.labelModeX6B.Text = "Mode:";
             // 
             // comboBoxConfigX6B
             // 
@@ -2023,14 +2023,14 @@ namespace obrevex.app
             this.comboBoxConfigX6B.Tag = "CONFIG_X6";
             this.comboBoxConfigX6B.SelectedIndexChanged += new System.EventHandler(this.comboBoxConfig_SelectedIndexChanged);
             // 
-            // label21
+            // labelStateX6B
             // 
-            this.label21.AutoSize = true;
-            this.label21.Location = new System.Drawing.Point(12, 52);
-            this.label21.Name = "label21";
-            this.label21.Size = new System.Drawing.Size(42, 13);
-            this.label21.TabIndex = 2;
-            this.label21.Text = "State:";
+            this.labelStateX6B.AutoSize = true;
+            this.labelStateX6B.Location = new System.Drawing.Point(12, 52);
+            this.labelStateX6B.Name = "labelStateX6B";
+            this.labelStateX6B.Size = new System.Drawing.Size(42, 13);
+            this.labelStateX6B.TabIndex = 2;
+            this.labelStateX6B.Text = "State:";
             // 
             // txtStateX6B
             // 
@@ -2040,23 +2040,23 @@ namespace obrevex.app
             this.txtStateX6B.Size = new System.Drawing.Size(200, 20);
             this.txtStateX6B.TabIndex = 3;
             // 
-            // tableLayoutPanel30
+            // tableLayoutButtonsX6
             // 
-            this.tableLayoutPanel30.ColumnCount = 4;
-            this.tableLayoutPanel30.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
-            this.tableLayoutPanel30.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
-            this.tableLayoutPanel30.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
-            this.tableLayoutPanel30.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel30.Controls.Add(this.buttonGetConfigX6, 0, 0);
-            this.tableLayoutPanel30.Controls.Add(this.buttonGetStateX6, 1, 0);
-            this.tableLayoutPanel30.Controls.Add(this.buttonSetConfigX6, 2, 0);
-            this.tableLayoutPanel30.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tableLayoutPanel30.Location = new System.Drawing.Point(3, 3);
-            this.tableLayoutPanel30.Name = "tableLayoutPanel30";
-            this.tableLayoutPanel30.RowCount = 1;
-            this.tableLayoutPanel30.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel30.Size = new System.Drawing.Size(896, 34);
-            this.tableLayoutPanel30.TabIndex = 2;
+            this.tableLayoutButtonsX6.ColumnCount = 4;
+            this.tableLayoutButtonsX6.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutButtonsX6.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutButtonsX6.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutButtonsX6.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutButtonsX6.Controls.Add(this.buttonGetConfigX6, 0, 0);
+            this.tableLayoutButtonsX6.Controls.Add(this.buttonGetStateX6, 1, 0);
+            this.tableLayoutButtonsX6.Controls.Add(this.buttonSetConfigX6, 2, 0);
+            this.tableLayoutButtonsX6.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutButtonsX6.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutButtonsX6.Name = "tableLayoutButtonsX6";
+            this.tableLayoutButtonsX6.RowCount = 1;
+            this.tableLayoutButtonsX6.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutButtonsX6.Size = new System.Drawing.Size(896, 34);
+            this.tableLayoutButtonsX6.TabIndex = 2;
             // 
             // buttonGetConfigX6
             // 
@@ -2096,7 +2096,7 @@ namespace obrevex.app
             // 
             // tabPagePortX7
             // 
-            this.tabPagePortX7.Controls.Add(this.tableLayoutPanel24);
+            this.tabPagePortX7.Controls.Add(this.tableLayoutPortX7);
             this.tabPagePortX7.Location = new System.Drawing.Point(4, 22);
             this.tabPagePortX7.Name = "tabPagePortX7";
             this.tabPagePortX7.Padding = new System.Windows.Forms.Padding(3);
@@ -2105,47 +2105,47 @@ namespace obrevex.app
             this.tabPagePortX7.Text = "X7";
             this.tabPagePortX7.UseVisualStyleBackColor = true;
             // 
-            // tableLayoutPanel24
+            // tableLayoutPortX7
             // 
-            this.tableLayoutPanel24.ColumnCount = 2;
-            this.tableLayoutPanel24.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tableLayoutPanel24.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tableLayoutPanel24.Controls.Add(this.groupBox21, 0, 0);
-            this.tableLayoutPanel24.Controls.Add(this.groupBox20, 1, 0);
-            this.tableLayoutPanel24.Controls.Add(this.tableLayoutPanel31, 0, 1);
-            this.tableLayoutPanel24.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tableLayoutPanel24.Location = new System.Drawing.Point(3, 3);
-            this.tableLayoutPanel24.Name = "tableLayoutPanel24";
-            this.tableLayoutPanel24.RowCount = 3;
-            this.tableLayoutPanel24.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 90F));
-            this.tableLayoutPanel24.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
-            this.tableLayoutPanel24.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel24.SetColumnSpan(this.tableLayoutPanel31, 2);
-            this.tableLayoutPanel24.Size = new System.Drawing.Size(902, 258);
-            this.tableLayoutPanel24.TabIndex = 0;
+            this.tableLayoutPortX7.ColumnCount = 2;
+            this.tableLayoutPortX7.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPortX7.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPortX7.Controls.Add(this.groupBoxChannelX7A, 0, 0);
+            this.tableLayoutPortX7.Controls.Add(this.groupBoxChannelX7B, 1, 0);
+            this.tableLayoutPortX7.Controls.Add(this.tableLayoutButtonsX7, 0, 1);
+            this.tableLayoutPortX7.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPortX7.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutPortX7.Name = "tableLayoutPortX7";
+            this.tableLayoutPortX7.RowCount = 3;
+            this.tableLayoutPortX7.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 90F));
+            this.tableLayoutPortX7.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPortX7.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPortX7.SetColumnSpan(this.tableLayoutButtonsX7, 2);
+            this.tableLayoutPortX7.Size = new System.Drawing.Size(902, 258);
+            this.tableLayoutPortX7.TabIndex = 0;
             // 
-            // groupBox21
+            // groupBoxChannelX7A
             // 
-            this.groupBox21.Controls.Add(this.txtStateX7A);
-            this.groupBox21.Controls.Add(this.label27);
-            this.groupBox21.Controls.Add(this.comboBoxConfigX7A);
-            this.groupBox21.Controls.Add(this.label28);
-            this.groupBox21.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.groupBox21.Location = new System.Drawing.Point(3, 3);
-            this.groupBox21.Name = "groupBox21";
-            this.groupBox21.Size = new System.Drawing.Size(445, 84);
-            this.groupBox21.TabIndex = 0;
-            this.groupBox21.TabStop = false;
-            this.groupBox21.Text = "Channel A (pin 4)";
+            this.groupBoxChannelX7A.Controls.Add(this.txtStateX7A);
+            this.groupBoxChannelX7A.Controls.Add(this.labelStateX7A);
+            this.groupBoxChannelX7A.Controls.Add(this.comboBoxConfigX7A);
+            this.groupBoxChannelX7A.Controls.Add(this.labelModeX7A);
+            this.groupBoxChannelX7A.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBoxChannelX7A.Location = new System.Drawing.Point(3, 3);
+            this.groupBoxChannelX7A.Name = "groupBoxChannelX7A";
+            this.groupBoxChannelX7A.Size = new System.Drawing.Size(445, 84);
+            this.groupBoxChannelX7A.TabIndex = 0;
+            this.groupBoxChannelX7A.TabStop = false;
+            this.groupBoxChannelX7A.Text = "Channel A (pin 4)";
             // 
-            // label28
+            // labelModeX7A
             // 
-            this.label28.AutoSize = true;
-            this.label28.Location = new System.Drawing.Point(12, 25);
-            this.label28.Name = "label28";
-            this.label28.Size = new System.Drawing.Size(35, 13);
-            this.label28.TabIndex = 0;
-            this.label28.Text = "Mode:";
+            this.labelModeX7A.AutoSize = true;
+            this.labelModeX7A.Location = new System.Drawing.Point(12, 25);
+            this.labelModeX7A.Name = "labelModeX7A";
+            this.labelModeX7A.Size = new System.Drawing.Size(35, 13);
+            this.labelModeX7A.TabIndex = 0;
+            this.labelModeX7A.Text = "Mode:";
             // 
             // comboBoxConfigX7A
             // 
@@ -2163,14 +2163,14 @@ namespace obrevex.app
             this.comboBoxConfigX7A.Tag = "CONFIG_X7";
             this.comboBoxConfigX7A.SelectedIndexChanged += new System.EventHandler(this.comboBoxConfig_SelectedIndexChanged);
             // 
-            // label27
+            // labelStateX7A
             // 
-            this.label27.AutoSize = true;
-            this.label27.Location = new System.Drawing.Point(12, 52);
-            this.label27.Name = "label27";
-            this.label27.Size = new System.Drawing.Size(42, 13);
-            this.label27.TabIndex = 2;
-            this.label27.Text = "State:";
+            this.labelStateX7A.AutoSize = true;
+            this.labelStateX7A.Location = new System.Drawing.Point(12, 52);
+            this.labelStateX7A.Name = "labelStateX7A";
+            this.labelStateX7A.Size = new System.Drawing.Size(42, 13);
+            this.labelStateX7A.TabIndex = 2;
+            this.labelStateX7A.Text = "State:";
             // 
             // txtStateX7A
             // 
@@ -2180,28 +2180,28 @@ namespace obrevex.app
             this.txtStateX7A.Size = new System.Drawing.Size(200, 20);
             this.txtStateX7A.TabIndex = 3;
             // 
-            // groupBox20
+            // groupBoxChannelX7B
             // 
-            this.groupBox20.Controls.Add(this.txtStateX7B);
-            this.groupBox20.Controls.Add(this.label25);
-            this.groupBox20.Controls.Add(this.comboBoxConfigX7B);
-            this.groupBox20.Controls.Add(this.label26);
-            this.groupBox20.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.groupBox20.Location = new System.Drawing.Point(3, 3);
-            this.groupBox20.Name = "groupBox20";
-            this.groupBox20.Size = new System.Drawing.Size(445, 84);
-            this.groupBox20.TabIndex = 1;
-            this.groupBox20.TabStop = false;
-            this.groupBox20.Text = "Channel B (pin 2)";
+            this.groupBoxChannelX7B.Controls.Add(this.txtStateX7B);
+            this.groupBoxChannelX7B.Controls.Add(this.labelStateX7B);
+            this.groupBoxChannelX7B.Controls.Add(this.comboBoxConfigX7B);
+            this.groupBoxChannelX7B.Controls.Add(this.labelModeX7B);
+            this.groupBoxChannelX7B.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBoxChannelX7B.Location = new System.Drawing.Point(3, 3);
+            this.groupBoxChannelX7B.Name = "groupBoxChannelX7B";
+            this.groupBoxChannelX7B.Size = new System.Drawing.Size(445, 84);
+            this.groupBoxChannelX7B.TabIndex = 1;
+            this.groupBoxChannelX7B.TabStop = false;
+            this.groupBoxChannelX7B.Text = "Channel B (pin 2)";
             // 
-            // label26
+            // labelModeX7B
             // 
-            this.label26.AutoSize = true;
-            this.label26.Location = new System.Drawing.Point(12, 25);
-            this.label26.Name = "label26";
-            this.label26.Size = new System.Drawing.Size(35, 13);
-            this.label26.TabIndex = 0;
-            this.label26.Text = "Mode:";
+            this.labelModeX7B.AutoSize = true;
+            this.labelModeX7B.Location = new System.Drawing.Point(12, 25);
+            this.labelModeX7B.Name = "labelModeX7B";
+            this.labelModeX7B.Size = new System.Drawing.Size(35, 13);
+            this.labelModeX7B.TabIndex = 0;
+            this.labelModeX7B.Text = "Mode:";
             // 
             // comboBoxConfigX7B
             // 
@@ -2217,14 +2217,14 @@ namespace obrevex.app
             this.comboBoxConfigX7B.Tag = "CONFIG_X7";
             this.comboBoxConfigX7B.SelectedIndexChanged += new System.EventHandler(this.comboBoxConfig_SelectedIndexChanged);
             // 
-            // label25
+            // labelStateX7B
             // 
-            this.label25.AutoSize = true;
-            this.label25.Location = new System.Drawing.Point(12, 52);
-            this.label25.Name = "label25";
-            this.label25.Size = new System.Drawing.Size(42, 13);
-            this.label25.TabIndex = 2;
-            this.label25.Text = "State:";
+            this.labelStateX7B.AutoSize = true;
+            this.labelStateX7B.Location = new System.Drawing.Point(12, 52);
+            this.labelStateX7B.Name = "labelStateX7B";
+            this.labelStateX7B.Size = new System.Drawing.Size(42, 13);
+            this.labelStateX7B.TabIndex = 2;
+            this.labelStateX7B.Text = "State:";
             // 
             // txtStateX7B
             // 
@@ -2234,23 +2234,23 @@ namespace obrevex.app
             this.txtStateX7B.Size = new System.Drawing.Size(200, 20);
             this.txtStateX7B.TabIndex = 3;
             // 
-            // tableLayoutPanel31
+            // tableLayoutButtonsX7
             // 
-            this.tableLayoutPanel31.ColumnCount = 4;
-            this.tableLayoutPanel31.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
-            this.tableLayoutPanel31.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
-            this.tableLayoutPanel31.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
-            this.tableLayoutPanel31.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel31.Controls.Add(this.buttonGetConfigX7, 0, 0);
-            this.tableLayoutPanel31.Controls.Add(this.buttonGetStateX7, 1, 0);
-            this.tableLayoutPanel31.Controls.Add(this.buttonSetConfigX7, 2, 0);
-            this.tableLayoutPanel31.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tableLayoutPanel31.Location = new System.Drawing.Point(3, 3);
-            this.tableLayoutPanel31.Name = "tableLayoutPanel31";
-            this.tableLayoutPanel31.RowCount = 1;
-            this.tableLayoutPanel31.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel31.Size = new System.Drawing.Size(896, 34);
-            this.tableLayoutPanel31.TabIndex = 2;
+            this.tableLayoutButtonsX7.ColumnCount = 4;
+            this.tableLayoutButtonsX7.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutButtonsX7.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutButtonsX7.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutButtonsX7.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutButtonsX7.Controls.Add(this.buttonGetConfigX7, 0, 0);
+            this.tableLayoutButtonsX7.Controls.Add(this.buttonGetStateX7, 1, 0);
+            this.tableLayoutButtonsX7.Controls.Add(this.buttonSetConfigX7, 2, 0);
+            this.tableLayoutButtonsX7.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutButtonsX7.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutButtonsX7.Name = "tableLayoutButtonsX7";
+            this.tableLayoutButtonsX7.RowCount = 1;
+            this.tableLayoutButtonsX7.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutButtonsX7.Size = new System.Drawing.Size(896, 34);
+            this.tableLayoutButtonsX7.TabIndex = 2;
             // 
             // buttonGetConfigX7
             // 
@@ -2290,7 +2290,7 @@ namespace obrevex.app
             // 
             // tabPagePortX8
             // 
-            this.tabPagePortX8.Controls.Add(this.tableLayoutPanel25);
+            this.tabPagePortX8.Controls.Add(this.tableLayoutPortX8);
             this.tabPagePortX8.Location = new System.Drawing.Point(4, 22);
             this.tabPagePortX8.Name = "tabPagePortX8";
             this.tabPagePortX8.Padding = new System.Windows.Forms.Padding(3);
@@ -2299,47 +2299,47 @@ namespace obrevex.app
             this.tabPagePortX8.Text = "X8";
             this.tabPagePortX8.UseVisualStyleBackColor = true;
             // 
-            // tableLayoutPanel25
+            // tableLayoutPortX8
             // 
-            this.tableLayoutPanel25.ColumnCount = 2;
-            this.tableLayoutPanel25.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tableLayoutPanel25.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tableLayoutPanel25.Controls.Add(this.groupBox24, 0, 0);
-            this.tableLayoutPanel25.Controls.Add(this.groupBox23, 1, 0);
-            this.tableLayoutPanel25.Controls.Add(this.tableLayoutPanel32, 0, 1);
-            this.tableLayoutPanel25.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tableLayoutPanel25.Location = new System.Drawing.Point(3, 3);
-            this.tableLayoutPanel25.Name = "tableLayoutPanel25";
-            this.tableLayoutPanel25.RowCount = 3;
-            this.tableLayoutPanel25.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 90F));
-            this.tableLayoutPanel25.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
-            this.tableLayoutPanel25.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel25.SetColumnSpan(this.tableLayoutPanel32, 2);
-            this.tableLayoutPanel25.Size = new System.Drawing.Size(902, 258);
-            this.tableLayoutPanel25.TabIndex = 0;
+            this.tableLayoutPortX8.ColumnCount = 2;
+            this.tableLayoutPortX8.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPortX8.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPortX8.Controls.Add(this.groupBoxChannelX8A, 0, 0);
+            this.tableLayoutPortX8.Controls.Add(this.groupBoxChannelX8B, 1, 0);
+            this.tableLayoutPortX8.Controls.Add(this.tableLayoutButtonsX8, 0, 1);
+            this.tableLayoutPortX8.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPortX8.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutPortX8.Name = "tableLayoutPortX8";
+            this.tableLayoutPortX8.RowCount = 3;
+            this.tableLayoutPortX8.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 90F));
+            this.tableLayoutPortX8.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPortX8.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPortX8.SetColumnSpan(this.tableLayoutButtonsX8, 2);
+            this.tableLayoutPortX8.Size = new System.Drawing.Size(902, 258);
+            this.tableLayoutPortX8.TabIndex = 0;
             // 
-            // groupBox24
+            // groupBoxChannelX8A
             // 
-            this.groupBox24.Controls.Add(this.txtStateX8A);
-            this.groupBox24.Controls.Add(this.label31);
-            this.groupBox24.Controls.Add(this.comboBoxConfigX8A);
-            this.groupBox24.Controls.Add(this.label32);
-            this.groupBox24.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.groupBox24.Location = new System.Drawing.Point(3, 3);
-            this.groupBox24.Name = "groupBox24";
-            this.groupBox24.Size = new System.Drawing.Size(445, 84);
-            this.groupBox24.TabIndex = 0;
-            this.groupBox24.TabStop = false;
-            this.groupBox24.Text = "Channel A (pin 4)";
+            this.groupBoxChannelX8A.Controls.Add(this.txtStateX8A);
+            this.groupBoxChannelX8A.Controls.Add(this.labelStateX8A);
+            this.groupBoxChannelX8A.Controls.Add(this.comboBoxConfigX8A);
+            this.groupBoxChannelX8A.Controls.Add(this.labelModeX8A);
+            this.groupBoxChannelX8A.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBoxChannelX8A.Location = new System.Drawing.Point(3, 3);
+            this.groupBoxChannelX8A.Name = "groupBoxChannelX8A";
+            this.groupBoxChannelX8A.Size = new System.Drawing.Size(445, 84);
+            this.groupBoxChannelX8A.TabIndex = 0;
+            this.groupBoxChannelX8A.TabStop = false;
+            this.groupBoxChannelX8A.Text = "Channel A (pin 4)";
             // 
-            // label32
+            // labelModeX8A
             // 
-            this.label32.AutoSize = true;
-            this.label32.Location = new System.Drawing.Point(12, 25);
-            this.label32.Name = "label32";
-            this.label32.Size = new System.Drawing.Size(35, 13);
-            this.label32.TabIndex = 0;
-            this.label32.Text = "Mode:";
+            this.labelModeX8A.AutoSize = true;
+            this.labelModeX8A.Location = new System.Drawing.Point(12, 25);
+            this.labelModeX8A.Name = "labelModeX8A";
+            this.labelModeX8A.Size = new System.Drawing.Size(35, 13);
+            this.labelModeX8A.TabIndex = 0;
+            this.labelModeX8A.Text = "Mode:";
             // 
             // comboBoxConfigX8A
             // 
@@ -2357,14 +2357,14 @@ namespace obrevex.app
             this.comboBoxConfigX8A.Tag = "CONFIG_X8";
             this.comboBoxConfigX8A.SelectedIndexChanged += new System.EventHandler(this.comboBoxConfig_SelectedIndexChanged);
             // 
-            // label31
+            // labelStateX8A
             // 
-            this.label31.AutoSize = true;
-            this.label31.Location = new System.Drawing.Point(12, 52);
-            this.label31.Name = "label31";
-            this.label31.Size = new System.Drawing.Size(42, 13);
-            this.label31.TabIndex = 2;
-            this.label31.Text = "State:";
+            this.labelStateX8A.AutoSize = true;
+            this.labelStateX8A.Location = new System.Drawing.Point(12, 52);
+            this.labelStateX8A.Name = "labelStateX8A";
+            this.labelStateX8A.Size = new System.Drawing.Size(42, 13);
+            this.labelStateX8A.TabIndex = 2;
+            this.labelStateX8A.Text = "State:";
             // 
             // txtStateX8A
             // 
@@ -2374,28 +2374,28 @@ namespace obrevex.app
             this.txtStateX8A.Size = new System.Drawing.Size(200, 20);
             this.txtStateX8A.TabIndex = 3;
             // 
-            // groupBox23
+            // groupBoxChannelX8B
             // 
-            this.groupBox23.Controls.Add(this.txtStateX8B);
-            this.groupBox23.Controls.Add(this.label29);
-            this.groupBox23.Controls.Add(this.comboBoxConfigX8B);
-            this.groupBox23.Controls.Add(this.label30);
-            this.groupBox23.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.groupBox23.Location = new System.Drawing.Point(3, 3);
-            this.groupBox23.Name = "groupBox23";
-            this.groupBox23.Size = new System.Drawing.Size(445, 84);
-            this.groupBox23.TabIndex = 1;
-            this.groupBox23.TabStop = false;
-            this.groupBox23.Text = "Channel B (pin 2)";
+            this.groupBoxChannelX8B.Controls.Add(this.txtStateX8B);
+            this.groupBoxChannelX8B.Controls.Add(this.labelStateX8B);
+            this.groupBoxChannelX8B.Controls.Add(this.comboBoxConfigX8B);
+            this.groupBoxChannelX8B.Controls.Add(this.labelModeX8B);
+            this.groupBoxChannelX8B.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupBoxChannelX8B.Location = new System.Drawing.Point(3, 3);
+            this.groupBoxChannelX8B.Name = "groupBoxChannelX8B";
+            this.groupBoxChannelX8B.Size = new System.Drawing.Size(445, 84);
+            this.groupBoxChannelX8B.TabIndex = 1;
+            this.groupBoxChannelX8B.TabStop = false;
+            this.groupBoxChannelX8B.Text = "Channel B (pin 2)";
             // 
-            // label30
+            // labelModeX8B
             // 
-            this.label30.AutoSize = true;
-            this.label30.Location = new System.Drawing.Point(12, 25);
-            this.label30.Name = "label30";
-            this.label30.Size = new System.Drawing.Size(35, 13);
-            this.label30.TabIndex = 0;
-            this.label30.Text = "Mode:";
+            this.labelModeX8B.AutoSize = true;
+            this.labelModeX8B.Location = new System.Drawing.Point(12, 25);
+            this.labelModeX8B.Name = "labelModeX8B";
+            this.labelModeX8B.Size = new System.Drawing.Size(35, 13);
+            this.labelModeX8B.TabIndex = 0;
+            this.labelModeX8B.Text = "Mode:";
             // 
             // comboBoxConfigX8B
             // 
@@ -2411,14 +2411,14 @@ namespace obrevex.app
             this.comboBoxConfigX8B.Tag = "CONFIG_X8";
             this.comboBoxConfigX8B.SelectedIndexChanged += new System.EventHandler(this.comboBoxConfig_SelectedIndexChanged);
             // 
-            // label29
+            // labelStateX8B
             // 
-            this.label29.AutoSize = true;
-            this.label29.Location = new System.Drawing.Point(12, 52);
-            this.label29.Name = "label29";
-            this.label29.Size = new System.Drawing.Size(42, 13);
-            this.label29.TabIndex = 2;
-            this.label29.Text = "State:";
+            this.labelStateX8B.AutoSize = true;
+            this.labelStateX8B.Location = new System.Drawing.Point(12, 52);
+            this.labelStateX8B.Name = "labelStateX8B";
+            this.labelStateX8B.Size = new System.Drawing.Size(42, 13);
+            this.labelStateX8B.TabIndex = 2;
+            this.labelStateX8B.Text = "State:";
             // 
             // txtStateX8B
             // 
@@ -2428,23 +2428,23 @@ namespace obrevex.app
             this.txtStateX8B.Size = new System.Drawing.Size(200, 20);
             this.txtStateX8B.TabIndex = 3;
             // 
-            // tableLayoutPanel32
+            // tableLayoutButtonsX8
             // 
-            this.tableLayoutPanel32.ColumnCount = 4;
-            this.tableLayoutPanel32.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
-            this.tableLayoutPanel32.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
-            this.tableLayoutPanel32.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
-            this.tableLayoutPanel32.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel32.Controls.Add(this.buttonGetConfigX8, 0, 0);
-            this.tableLayoutPanel32.Controls.Add(this.buttonGetStateX8, 1, 0);
-            this.tableLayoutPanel32.Controls.Add(this.buttonSetConfigX8, 2, 0);
-            this.tableLayoutPanel32.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tableLayoutPanel32.Location = new System.Drawing.Point(3, 3);
-            this.tableLayoutPanel32.Name = "tableLayoutPanel32";
-            this.tableLayoutPanel32.RowCount = 1;
-            this.tableLayoutPanel32.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel32.Size = new System.Drawing.Size(896, 34);
-            this.tableLayoutPanel32.TabIndex = 2;
+            this.tableLayoutButtonsX8.ColumnCount = 4;
+            this.tableLayoutButtonsX8.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutButtonsX8.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutButtonsX8.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 140F));
+            this.tableLayoutButtonsX8.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutButtonsX8.Controls.Add(this.buttonGetConfigX8, 0, 0);
+            this.tableLayoutButtonsX8.Controls.Add(this.buttonGetStateX8, 1, 0);
+            this.tableLayoutButtonsX8.Controls.Add(this.buttonSetConfigX8, 2, 0);
+            this.tableLayoutButtonsX8.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutButtonsX8.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutButtonsX8.Name = "tableLayoutButtonsX8";
+            this.tableLayoutButtonsX8.RowCount = 1;
+            this.tableLayoutButtonsX8.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutButtonsX8.Size = new System.Drawing.Size(896, 34);
+            this.tableLayoutButtonsX8.TabIndex = 2;
             // 
             // buttonGetConfigX8
             // 
@@ -3631,69 +3631,69 @@ namespace obrevex.app
             this.gpbMaster.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.picMaster)).EndInit();
             this.tabPagePortX1.ResumeLayout(false);
-            this.tableLayoutPanel1.ResumeLayout(false);
-            this.tableLayoutPanel1.PerformLayout();
-            this.groupBox1.ResumeLayout(false);
-            this.groupBox1.PerformLayout();
-            this.groupBox2.ResumeLayout(false);
-            this.groupBox2.PerformLayout();
-            this.tableLayoutPanel9.ResumeLayout(false);
+            this.tableLayoutPortX1.ResumeLayout(false);
+            this.tableLayoutPortX1.PerformLayout();
+            this.groupBoxChannelX1A.ResumeLayout(false);
+            this.groupBoxChannelX1A.PerformLayout();
+            this.groupBoxChannelX1B.ResumeLayout(false);
+            this.groupBoxChannelX1B.PerformLayout();
+            this.tableLayoutButtonsX1.ResumeLayout(false);
             this.tabPagePortX2.ResumeLayout(false);
-            this.tableLayoutPanel19.ResumeLayout(false);
-            this.tableLayoutPanel19.PerformLayout();
-            this.groupBox6.ResumeLayout(false);
-            this.groupBox6.PerformLayout();
-            this.groupBox5.ResumeLayout(false);
-            this.groupBox5.PerformLayout();
-            this.tableLayoutPanel18.ResumeLayout(false);
+            this.tableLayoutPortX2.ResumeLayout(false);
+            this.tableLayoutPortX2.PerformLayout();
+            this.groupBoxChannelX2A.ResumeLayout(false);
+            this.groupBoxChannelX2A.PerformLayout();
+            this.groupBoxChannelX2B.ResumeLayout(false);
+            this.groupBoxChannelX2B.PerformLayout();
+            this.tableLayoutButtonsX2.ResumeLayout(false);
             this.tabPagePortX3.ResumeLayout(false);
-            this.tableLayoutPanel20.ResumeLayout(false);
-            this.tableLayoutPanel20.PerformLayout();
-            this.groupBox9.ResumeLayout(false);
-            this.groupBox9.PerformLayout();
-            this.groupBox8.ResumeLayout(false);
-            this.groupBox8.PerformLayout();
-            this.tableLayoutPanel26.ResumeLayout(false);
+            this.tableLayoutPortX3.ResumeLayout(false);
+            this.tableLayoutPortX3.PerformLayout();
+            this.groupBoxChannelX3A.ResumeLayout(false);
+            this.groupBoxChannelX3A.PerformLayout();
+            this.groupBoxChannelX3B.ResumeLayout(false);
+            this.groupBoxChannelX3B.PerformLayout();
+            this.tableLayoutButtonsX3.ResumeLayout(false);
             this.tabPagePortX4.ResumeLayout(false);
-            this.tableLayoutPanel21.ResumeLayout(false);
-            this.tableLayoutPanel21.PerformLayout();
-            this.groupBox12.ResumeLayout(false);
-            this.groupBox12.PerformLayout();
-            this.groupBox11.ResumeLayout(false);
-            this.groupBox11.PerformLayout();
-            this.tableLayoutPanel28.ResumeLayout(false);
+            this.tableLayoutPortX4.ResumeLayout(false);
+            this.tableLayoutPortX4.PerformLayout();
+            this.groupBoxChannelX4A.ResumeLayout(false);
+            this.groupBoxChannelX4A.PerformLayout();
+            this.groupBoxChannelX4B.ResumeLayout(false);
+            this.groupBoxChannelX4B.PerformLayout();
+            this.tableLayoutButtonsX4.ResumeLayout(false);
             this.tabPagePortX5.ResumeLayout(false);
-            this.tableLayoutPanel22.ResumeLayout(false);
-            this.tableLayoutPanel22.PerformLayout();
-            this.groupBox15.ResumeLayout(false);
-            this.groupBox15.PerformLayout();
-            this.groupBox14.ResumeLayout(false);
-            this.groupBox14.PerformLayout();
-            this.tableLayoutPanel29.ResumeLayout(false);
+            this.tableLayoutPortX5.ResumeLayout(false);
+            this.tableLayoutPortX5.PerformLayout();
+            this.groupBoxChannelX5A.ResumeLayout(false);
+            this.groupBoxChannelX5A.PerformLayout();
+            this.groupBoxChannelX5B.ResumeLayout(false);
+            this.groupBoxChannelX5B.PerformLayout();
+            this.tableLayoutButtonsX5.ResumeLayout(false);
             this.tabPagePortX6.ResumeLayout(false);
-            this.tableLayoutPanel23.ResumeLayout(false);
-            this.tableLayoutPanel23.PerformLayout();
-            this.groupBox18.ResumeLayout(false);
-            this.groupBox18.PerformLayout();
-            this.groupBox17.ResumeLayout(false);
-            this.groupBox17.PerformLayout();
-            this.tableLayoutPanel30.ResumeLayout(false);
+            this.tableLayoutPortX6.ResumeLayout(false);
+            this.tableLayoutPortX6.PerformLayout();
+            this.groupBoxChannelX6A.ResumeLayout(false);
+            this.groupBoxChannelX6A.PerformLayout();
+            this.groupBoxChannelX6B.ResumeLayout(false);
+            this.groupBoxChannelX6B.PerformLayout();
+            this.tableLayoutButtonsX6.ResumeLayout(false);
             this.tabPagePortX7.ResumeLayout(false);
-            this.tableLayoutPanel24.ResumeLayout(false);
-            this.tableLayoutPanel24.PerformLayout();
-            this.groupBox21.ResumeLayout(false);
-            this.groupBox21.PerformLayout();
-            this.groupBox20.ResumeLayout(false);
-            this.groupBox20.PerformLayout();
-            this.tableLayoutPanel31.ResumeLayout(false);
+            this.tableLayoutPortX7.ResumeLayout(false);
+            this.tableLayoutPortX7.PerformLayout();
+            this.groupBoxChannelX7A.ResumeLayout(false);
+            this.groupBoxChannelX7A.PerformLayout();
+            this.groupBoxChannelX7B.ResumeLayout(false);
+            this.groupBoxChannelX7B.PerformLayout();
+            this.tableLayoutButtonsX7.ResumeLayout(false);
             this.tabPagePortX8.ResumeLayout(false);
-            this.tableLayoutPanel25.ResumeLayout(false);
-            this.tableLayoutPanel25.PerformLayout();
-            this.groupBox24.ResumeLayout(false);
-            this.groupBox24.PerformLayout();
-            this.groupBox23.ResumeLayout(false);
-            this.groupBox23.PerformLayout();
-            this.tableLayoutPanel32.ResumeLayout(false);
+            this.tableLayoutPortX8.ResumeLayout(false);
+            this.tableLayoutPortX8.PerformLayout();
+            this.groupBoxChannelX8A.ResumeLayout(false);
+            this.groupBoxChannelX8A.PerformLayout();
+            this.groupBoxChannelX8B.ResumeLayout(false);
+            this.groupBoxChannelX8B.PerformLayout();
+            this.tableLayoutButtonsX8.ResumeLayout(false);
             this.tableLayoutIolink.ResumeLayout(false);
             this.tabControl.ResumeLayout(false);
             this.tabPageDeviceBasicInfo.ResumeLayout(false);

@@ -45,22 +45,22 @@ namespace obrevex.app
             this.tabPageOverview = new System.Windows.Forms.TabPage();
             this.gpbMaster = new System.Windows.Forms.GroupBox();
             this.picMaster = new System.Windows.Forms.PictureBox();
-            this.label33 = new System.Windows.Forms.Label();
+            this.labelProductId = new System.Windows.Forms.Label();
             this.txtProductId = new System.Windows.Forms.TextBox();
-            this.label34 = new System.Windows.Forms.Label();
+            this.labelProductName = new System.Windows.Forms.Label();
             this.txtProductName = new System.Windows.Forms.TextBox();
-            this.label35 = new System.Windows.Forms.Label();
+            this.labelItemDescription = new System.Windows.Forms.Label();
             this.txtItemDescription = new System.Windows.Forms.TextBox();
-            this.label36 = new System.Windows.Forms.Label();
+            this.labelFieldbus = new System.Windows.Forms.Label();
             this.txtFieldbus = new System.Windows.Forms.TextBox();
-            this.label39 = new System.Windows.Forms.Label();
+            this.labelIp = new System.Windows.Forms.Label();
             this.txtIp = new System.Windows.Forms.TextBox();
-            this.label40 = new System.Windows.Forms.Label();
+            this.labelMac = new System.Windows.Forms.Label();
             this.txtMac = new System.Windows.Forms.TextBox();
             this.buttonSetCredentials = new System.Windows.Forms.Button();
-            this.label37 = new System.Windows.Forms.Label();
+            this.labelChannelAall = new System.Windows.Forms.Label();
             this.cmbChannelAall = new System.Windows.Forms.ComboBox();
-            this.label38 = new System.Windows.Forms.Label();
+            this.labelChannelBall = new System.Windows.Forms.Label();
             this.cmbChannelBall = new System.Windows.Forms.ComboBox();
             this.buttonSetAllPorts = new System.Windows.Forms.Button();
             this.tabPagePortX1 = new System.Windows.Forms.TabPage();
@@ -729,22 +729,22 @@ namespace obrevex.app
             // 
             this.gpbMaster.Controls.Add(this.buttonSetCredentials);
             this.gpbMaster.Controls.Add(this.buttonSetAllPorts);
-            this.gpbMaster.Controls.Add(this.label38);
+            this.gpbMaster.Controls.Add(this.labelChannelBall);
             this.gpbMaster.Controls.Add(this.cmbChannelBall);
-            this.gpbMaster.Controls.Add(this.label37);
+            this.gpbMaster.Controls.Add(this.labelChannelAall);
             this.gpbMaster.Controls.Add(this.cmbChannelAall);
             this.gpbMaster.Controls.Add(this.txtMac);
-            this.gpbMaster.Controls.Add(this.label40);
+            this.gpbMaster.Controls.Add(this.labelMac);
             this.gpbMaster.Controls.Add(this.txtIp);
-            this.gpbMaster.Controls.Add(this.label39);
+            this.gpbMaster.Controls.Add(this.labelIp);
             this.gpbMaster.Controls.Add(this.txtFieldbus);
-            this.gpbMaster.Controls.Add(this.label36);
+            this.gpbMaster.Controls.Add(this.labelFieldbus);
             this.gpbMaster.Controls.Add(this.txtItemDescription);
-            this.gpbMaster.Controls.Add(this.label35);
+            this.gpbMaster.Controls.Add(this.labelItemDescription);
             this.gpbMaster.Controls.Add(this.txtProductName);
-            this.gpbMaster.Controls.Add(this.label34);
+            this.gpbMaster.Controls.Add(this.labelProductName);
             this.gpbMaster.Controls.Add(this.txtProductId);
-            this.gpbMaster.Controls.Add(this.label33);
+            this.gpbMaster.Controls.Add(this.labelProductId);
             this.gpbMaster.Controls.Add(this.picMaster);
             this.gpbMaster.Dock = System.Windows.Forms.DockStyle.Fill;
             this.gpbMaster.Location = new System.Drawing.Point(3, 3);
@@ -764,14 +764,14 @@ namespace obrevex.app
             this.picMaster.TabIndex = 0;
             this.picMaster.TabStop = false;
             // 
-            // label33
+            // labelProductId
             // 
-            this.label33.AutoSize = true;
-            this.label33.Location = new System.Drawing.Point(230, 25);
-            this.label33.Name = "label33";
-            this.label33.Size = new System.Drawing.Size(77, 13);
-            this.label33.TabIndex = 1;
-            this.label33.Text = "Product ID:";
+            this.labelProductId.AutoSize = true;
+            this.labelProductId.Location = new System.Drawing.Point(230, 25);
+            this.labelProductId.Name = "labelProductId";
+            this.labelProductId.Size = new System.Drawing.Size(77, 13);
+            this.labelProductId.TabIndex = 1;
+            this.labelProductId.Text = "Product ID:";
             // 
             // txtProductId
             // 
@@ -781,14 +781,14 @@ namespace obrevex.app
             this.txtProductId.Size = new System.Drawing.Size(240, 20);
             this.txtProductId.TabIndex = 2;
             // 
-            // label34
+            // labelProductName
             // 
-            this.label34.AutoSize = true;
-            this.label34.Location = new System.Drawing.Point(230, 51);
-            this.label34.Name = "label34";
-            this.label34.Size = new System.Drawing.Size(91, 13);
-            this.label34.TabIndex = 3;
-            this.label34.Text = "Product name:";
+            this.labelProductName.AutoSize = true;
+            this.labelProductName.Location = new System.Drawing.Point(230, 51);
+            this.labelProductName.Name = "labelProductName";
+            this.labelProductName.Size = new System.Drawing.Size(91, 13);
+            this.labelProductName.TabIndex = 3;
+            this.labelProductName.Text = "Product name:";
             // 
             // txtProductName
             // 
@@ -798,14 +798,14 @@ namespace obrevex.app
             this.txtProductName.Size = new System.Drawing.Size(240, 20);
             this.txtProductName.TabIndex = 4;
             // 
-            // label35
+            // labelItemDescription
             // 
-            this.label35.AutoSize = true;
-            this.label35.Location = new System.Drawing.Point(230, 77);
-            this.label35.Name = "label35";
-            this.label35.Size = new System.Drawing.Size(84, 13);
-            this.label35.TabIndex = 5;
-            this.label35.Text = "Description:";
+            this.labelItemDescription.AutoSize = true;
+            this.labelItemDescription.Location = new System.Drawing.Point(230, 77);
+            this.labelItemDescription.Name = "labelItemDescription";
+            this.labelItemDescription.Size = new System.Drawing.Size(84, 13);
+            this.labelItemDescription.TabIndex = 5;
+            this.labelItemDescription.Text = "Description:";
             // 
             // txtItemDescription
             // 
@@ -815,14 +815,14 @@ namespace obrevex.app
             this.txtItemDescription.Size = new System.Drawing.Size(240, 20);
             this.txtItemDescription.TabIndex = 6;
             // 
-            // label36
+            // labelFieldbus
             // 
-            this.label36.AutoSize = true;
-            this.label36.Location = new System.Drawing.Point(230, 103);
-            this.label36.Name = "label36";
-            this.label36.Size = new System.Drawing.Size(63, 13);
-            this.label36.TabIndex = 7;
-            this.label36.Text = "Fieldbus:";
+            this.labelFieldbus.AutoSize = true;
+            this.labelFieldbus.Location = new System.Drawing.Point(230, 103);
+            this.labelFieldbus.Name = "labelFieldbus";
+            this.labelFieldbus.Size = new System.Drawing.Size(63, 13);
+            this.labelFieldbus.TabIndex = 7;
+            this.labelFieldbus.Text = "Fieldbus:";
             // 
             // txtFieldbus
             // 
@@ -832,14 +832,14 @@ namespace obrevex.app
             this.txtFieldbus.Size = new System.Drawing.Size(240, 20);
             this.txtFieldbus.TabIndex = 8;
             // 
-            // label39
+            // labelIp
             // 
-            this.label39.AutoSize = true;
-            this.label39.Location = new System.Drawing.Point(230, 129);
-            this.label39.Name = "label39";
-            this.label39.Size = new System.Drawing.Size(77, 13);
-            this.label39.TabIndex = 9;
-            this.label39.Text = "IP address:";
+            this.labelIp.AutoSize = true;
+            this.labelIp.Location = new System.Drawing.Point(230, 129);
+            this.labelIp.Name = "labelIp";
+            this.labelIp.Size = new System.Drawing.Size(77, 13);
+            this.labelIp.TabIndex = 9;
+            this.labelIp.Text = "IP address:";
             // 
             // txtIp
             // 
@@ -849,14 +849,14 @@ namespace obrevex.app
             this.txtIp.Size = new System.Drawing.Size(240, 20);
             this.txtIp.TabIndex = 10;
             // 
-            // label40
+            // labelMac
             // 
-            this.label40.AutoSize = true;
-            this.label40.Location = new System.Drawing.Point(230, 155);
-            this.label40.Name = "label40";
-            this.label40.Size = new System.Drawing.Size(84, 13);
-            this.label40.TabIndex = 11;
-            this.label40.Text = "MAC address:";
+            this.labelMac.AutoSize = true;
+            this.labelMac.Location = new System.Drawing.Point(230, 155);
+            this.labelMac.Name = "labelMac";
+            this.labelMac.Size = new System.Drawing.Size(84, 13);
+            this.labelMac.TabIndex = 11;
+            this.labelMac.Text = "MAC address:";
             // 
             // txtMac
             // 
@@ -876,14 +876,14 @@ namespace obrevex.app
             this.buttonSetCredentials.UseVisualStyleBackColor = true;
             this.buttonSetCredentials.Click += new System.EventHandler(this.buttonSetCredentials_Click);
             // 
-            // label37
+            // labelChannelAall
             // 
-            this.label37.AutoSize = true;
-            this.label37.Location = new System.Drawing.Point(600, 25);
-            this.label37.Name = "label37";
-            this.label37.Size = new System.Drawing.Size(203, 13);
-            this.label37.TabIndex = 14;
-            this.label37.Text = "Channel A (pin 4), all ports:";
+            this.labelChannelAall.AutoSize = true;
+            this.labelChannelAall.Location = new System.Drawing.Point(600, 25);
+            this.labelChannelAall.Name = "labelChannelAall";
+            this.labelChannelAall.Size = new System.Drawing.Size(203, 13);
+            this.labelChannelAall.TabIndex = 14;
+            this.labelChannelAall.Text = "Channel A (pin 4), all ports:";
             // 
             // cmbChannelAall
             // 
@@ -899,14 +899,14 @@ namespace obrevex.app
             this.cmbChannelAall.Size = new System.Drawing.Size(160, 21);
             this.cmbChannelAall.TabIndex = 15;
             // 
-            // label38
+            // labelChannelBall
             // 
-            this.label38.AutoSize = true;
-            this.label38.Location = new System.Drawing.Point(600, 51);
-            this.label38.Name = "label38";
-            this.label38.Size = new System.Drawing.Size(203, 13);
-            this.label38.TabIndex = 16;
-            this.label38.Text = "Channel B (pin 2), all ports:";
+            this.labelChannelBall.AutoSize = true;
+            this.labelChannelBall.Location = new System.Drawing.Point(600, 51);
+            this.labelChannelBall.Name = "labelChannelBall";
+            this.labelChannelBall.Size = new System.Drawing.Size(203, 13);
+            this.labelChannelBall.TabIndex = 16;
+            this.labelChannelBall.Text = "Channel B (pin 2), all ports:";
             // 
             // cmbChannelBall
             // 

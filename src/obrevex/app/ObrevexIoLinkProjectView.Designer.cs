@@ -13,34 +13,34 @@ namespace obrevex.app
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.menuStrip1 = new System.Windows.Forms.MenuStrip();
+            this.menuStripSearch = new System.Windows.Forms.MenuStrip();
             this.buttonSearchMasterOnNetwork = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStrip1 = new System.Windows.Forms.ToolStrip();
-            this.toolStripLabel1 = new System.Windows.Forms.ToolStripLabel();
+            this.toolStripNetworkCard = new System.Windows.Forms.ToolStrip();
+            this.toolStripLabelNetworkCard = new System.Windows.Forms.ToolStripLabel();
             this.cmbInterFaceList = new System.Windows.Forms.ToolStripComboBox();
             this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
             this.buttonReloadInterfaces = new System.Windows.Forms.ToolStripButton();
-            this.statusStrip1 = new System.Windows.Forms.StatusStrip();
+            this.statusStripActions = new System.Windows.Forms.StatusStrip();
             this.lblStatusText = new System.Windows.Forms.ToolStripStatusLabel();
             this.ActionStatusLabel = new System.Windows.Forms.ToolStripStatusLabel();
             this.ActionStatusProgress = new System.Windows.Forms.ToolStripProgressBar();
             this.ActionImageSearchNetwork = new System.Windows.Forms.ToolStripStatusLabel();
             this.ActionImageReadWriteParam = new System.Windows.Forms.ToolStripStatusLabel();
-            this.tableLayoutPanel7 = new System.Windows.Forms.TableLayoutPanel();
+            this.tableLayoutIoddToolbar = new System.Windows.Forms.TableLayoutPanel();
             this.buttonOpenIODD = new System.Windows.Forms.Button();
             this.labelUserRole = new System.Windows.Forms.Label();
             this.comboBoxRoleSelector = new System.Windows.Forms.ComboBox();
             this.labelCurrentLanguage = new System.Windows.Forms.Label();
             this.comboBoxLanguageSelector = new System.Windows.Forms.ComboBox();
-            this.splitContainer3 = new System.Windows.Forms.SplitContainer();
+            this.splitContainerMain = new System.Windows.Forms.SplitContainer();
             this.tvProjectImageList = new System.Windows.Forms.ImageList(this.components);
             this.tvProject = new System.Windows.Forms.TreeView();
             this.tabCatalogue = new System.Windows.Forms.TabControl();
             this.tabMaster = new System.Windows.Forms.TabPage();
-            this.treeView1 = new System.Windows.Forms.TreeView();
+            this.tvMasterCatalogue = new System.Windows.Forms.TreeView();
             this.tabDevice = new System.Windows.Forms.TabPage();
             this.tvDeviceCatalogue = new System.Windows.Forms.TreeView();
-            this.splitContainer2 = new System.Windows.Forms.SplitContainer();
+            this.splitContainerDetail = new System.Windows.Forms.SplitContainer();
             this.tabControlPort = new System.Windows.Forms.TabControl();
             this.tabPageOverview = new System.Windows.Forms.TabPage();
             this.gpbMaster = new System.Windows.Forms.GroupBox();
@@ -290,21 +290,21 @@ namespace obrevex.app
             this.olvColumnEventName = new BrightIdeasSoftware.OLVColumn();
             this.bgwIdentification = new System.ComponentModel.BackgroundWorker();
             this.bgwCyclicData = new System.ComponentModel.BackgroundWorker();
-            this.menuStrip1.SuspendLayout();
-            this.toolStrip1.SuspendLayout();
-            this.statusStrip1.SuspendLayout();
-            this.tableLayoutPanel7.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.splitContainer3)).BeginInit();
-            this.splitContainer3.Panel1.SuspendLayout();
-            this.splitContainer3.Panel2.SuspendLayout();
-            this.splitContainer3.SuspendLayout();
+            this.menuStripSearch.SuspendLayout();
+            this.toolStripNetworkCard.SuspendLayout();
+            this.statusStripActions.SuspendLayout();
+            this.tableLayoutIoddToolbar.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.splitContainerMain)).BeginInit();
+            this.splitContainerMain.Panel1.SuspendLayout();
+            this.splitContainerMain.Panel2.SuspendLayout();
+            this.splitContainerMain.SuspendLayout();
             this.tabCatalogue.SuspendLayout();
             this.tabMaster.SuspendLayout();
             this.tabDevice.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.splitContainer2)).BeginInit();
-            this.splitContainer2.Panel1.SuspendLayout();
-            this.splitContainer2.Panel2.SuspendLayout();
-            this.splitContainer2.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.splitContainerDetail)).BeginInit();
+            this.splitContainerDetail.Panel1.SuspendLayout();
+            this.splitContainerDetail.Panel2.SuspendLayout();
+            this.splitContainerDetail.SuspendLayout();
             this.tabControlPort.SuspendLayout();
             this.tabPageOverview.SuspendLayout();
             this.gpbMaster.SuspendLayout();
@@ -390,15 +390,15 @@ namespace obrevex.app
             ((System.ComponentModel.ISupportInitialize)(this.objectListViewEvents)).BeginInit();
             this.SuspendLayout();
             // 
-            // menuStrip1
+            // menuStripSearch
             // 
-            this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.menuStripSearch.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.buttonSearchMasterOnNetwork});
-            this.menuStrip1.Location = new System.Drawing.Point(0, 0);
-            this.menuStrip1.Name = "menuStrip1";
-            this.menuStrip1.Size = new System.Drawing.Size(1200, 24);
-            this.menuStrip1.TabIndex = 0;
-            this.menuStrip1.Text = "menuStrip1";
+            this.menuStripSearch.Location = new System.Drawing.Point(0, 0);
+            this.menuStripSearch.Name = "menuStripSearch";
+            this.menuStripSearch.Size = new System.Drawing.Size(1200, 24);
+            this.menuStripSearch.TabIndex = 0;
+            this.menuStripSearch.Text = "menuStrip1";
             // 
             // buttonSearchMasterOnNetwork
             // 
@@ -410,24 +410,24 @@ namespace obrevex.app
             this.buttonSearchMasterOnNetwork.MouseEnter += new System.EventHandler(this.buttonSearchMasterOnNetwork_MouseEnter);
             this.buttonSearchMasterOnNetwork.MouseLeave += new System.EventHandler(this.buttonSearchMasterOnNetwork_MouseLeave);
             // 
-            // toolStrip1
+            // toolStripNetworkCard
             // 
-            this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripLabel1,
+            this.toolStripNetworkCard.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripLabelNetworkCard,
             this.cmbInterFaceList,
             this.toolStripSeparator3,
             this.buttonReloadInterfaces});
-            this.toolStrip1.Location = new System.Drawing.Point(0, 24);
-            this.toolStrip1.Name = "toolStrip1";
-            this.toolStrip1.Size = new System.Drawing.Size(1200, 25);
-            this.toolStrip1.TabIndex = 1;
-            this.toolStrip1.Text = "toolStrip1";
+            this.toolStripNetworkCard.Location = new System.Drawing.Point(0, 24);
+            this.toolStripNetworkCard.Name = "toolStripNetworkCard";
+            this.toolStripNetworkCard.Size = new System.Drawing.Size(1200, 25);
+            this.toolStripNetworkCard.TabIndex = 1;
+            this.toolStripNetworkCard.Text = "toolStrip1";
             // 
-            // toolStripLabel1
+            // toolStripLabelNetworkCard
             // 
-            this.toolStripLabel1.Name = "toolStripLabel1";
-            this.toolStripLabel1.Size = new System.Drawing.Size(80, 22);
-            this.toolStripLabel1.Text = "Network card:";
+            this.toolStripLabelNetworkCard.Name = "toolStripLabelNetworkCard";
+            this.toolStripLabelNetworkCard.Size = new System.Drawing.Size(80, 22);
+            this.toolStripLabelNetworkCard.Text = "Network card:";
             // 
             // cmbInterFaceList
             // 
@@ -451,19 +451,19 @@ namespace obrevex.app
             this.buttonReloadInterfaces.ToolTipText = "Reload the list of network cards";
             this.buttonReloadInterfaces.Click += new System.EventHandler(this.buttonReloadInterfaces_Click);
             // 
-            // statusStrip1
+            // statusStripActions
             // 
-            this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.statusStripActions.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.lblStatusText,
             this.ActionStatusLabel,
             this.ActionStatusProgress,
             this.ActionImageSearchNetwork,
             this.ActionImageReadWriteParam});
-            this.statusStrip1.Location = new System.Drawing.Point(0, 738);
-            this.statusStrip1.Name = "statusStrip1";
-            this.statusStrip1.Size = new System.Drawing.Size(1200, 22);
-            this.statusStrip1.TabIndex = 4;
-            this.statusStrip1.Text = "statusStrip1";
+            this.statusStripActions.Location = new System.Drawing.Point(0, 738);
+            this.statusStripActions.Name = "statusStripActions";
+            this.statusStripActions.Size = new System.Drawing.Size(1200, 22);
+            this.statusStripActions.TabIndex = 4;
+            this.statusStripActions.Text = "statusStrip1";
             // 
             // lblStatusText
             // 
@@ -505,27 +505,27 @@ namespace obrevex.app
             this.ActionImageReadWriteParam.Text = "Read/Write";
             this.ActionImageReadWriteParam.ToolTipText = "Reading or writing device parameters";
             // 
-            // tableLayoutPanel7
+            // tableLayoutIoddToolbar
             // 
-            this.tableLayoutPanel7.ColumnCount = 6;
-            this.tableLayoutPanel7.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
-            this.tableLayoutPanel7.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
-            this.tableLayoutPanel7.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 170F));
-            this.tableLayoutPanel7.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
-            this.tableLayoutPanel7.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
-            this.tableLayoutPanel7.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel7.Controls.Add(this.buttonOpenIODD, 0, 0);
-            this.tableLayoutPanel7.Controls.Add(this.labelUserRole, 1, 0);
-            this.tableLayoutPanel7.Controls.Add(this.comboBoxRoleSelector, 2, 0);
-            this.tableLayoutPanel7.Controls.Add(this.labelCurrentLanguage, 3, 0);
-            this.tableLayoutPanel7.Controls.Add(this.comboBoxLanguageSelector, 4, 0);
-            this.tableLayoutPanel7.Dock = System.Windows.Forms.DockStyle.Top;
-            this.tableLayoutPanel7.Location = new System.Drawing.Point(0, 49);
-            this.tableLayoutPanel7.Name = "tableLayoutPanel7";
-            this.tableLayoutPanel7.RowCount = 1;
-            this.tableLayoutPanel7.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 32F));
-            this.tableLayoutPanel7.Size = new System.Drawing.Size(1200, 32);
-            this.tableLayoutPanel7.TabIndex = 2;
+            this.tableLayoutIoddToolbar.ColumnCount = 6;
+            this.tableLayoutIoddToolbar.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
+            this.tableLayoutIoddToolbar.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+            this.tableLayoutIoddToolbar.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 170F));
+            this.tableLayoutIoddToolbar.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+            this.tableLayoutIoddToolbar.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
+            this.tableLayoutIoddToolbar.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutIoddToolbar.Controls.Add(this.buttonOpenIODD, 0, 0);
+            this.tableLayoutIoddToolbar.Controls.Add(this.labelUserRole, 1, 0);
+            this.tableLayoutIoddToolbar.Controls.Add(this.comboBoxRoleSelector, 2, 0);
+            this.tableLayoutIoddToolbar.Controls.Add(this.labelCurrentLanguage, 3, 0);
+            this.tableLayoutIoddToolbar.Controls.Add(this.comboBoxLanguageSelector, 4, 0);
+            this.tableLayoutIoddToolbar.Dock = System.Windows.Forms.DockStyle.Top;
+            this.tableLayoutIoddToolbar.Location = new System.Drawing.Point(0, 49);
+            this.tableLayoutIoddToolbar.Name = "tableLayoutIoddToolbar";
+            this.tableLayoutIoddToolbar.RowCount = 1;
+            this.tableLayoutIoddToolbar.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 32F));
+            this.tableLayoutIoddToolbar.Size = new System.Drawing.Size(1200, 32);
+            this.tableLayoutIoddToolbar.TabIndex = 2;
             // 
             // buttonOpenIODD
             // 
@@ -581,24 +581,24 @@ namespace obrevex.app
             this.comboBoxLanguageSelector.TabIndex = 4;
             this.comboBoxLanguageSelector.SelectedIndexChanged += new System.EventHandler(this.comboBoxLanguageSelector_SelectedIndexChanged);
             // 
-            // splitContainer3
+            // splitContainerMain
             // 
-            this.splitContainer3.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.splitContainer3.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
-            this.splitContainer3.Location = new System.Drawing.Point(0, 81);
-            this.splitContainer3.Name = "splitContainer3";
+            this.splitContainerMain.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.splitContainerMain.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
+            this.splitContainerMain.Location = new System.Drawing.Point(0, 81);
+            this.splitContainerMain.Name = "splitContainerMain";
             // 
-            // splitContainer3.Panel1
+            // splitContainerMain.Panel1
             // 
-            this.splitContainer3.Panel1.Controls.Add(this.tvProject);
-            this.splitContainer3.Panel1.Controls.Add(this.tabCatalogue);
+            this.splitContainerMain.Panel1.Controls.Add(this.tvProject);
+            this.splitContainerMain.Panel1.Controls.Add(this.tabCatalogue);
             // 
-            // splitContainer3.Panel2
+            // splitContainerMain.Panel2
             // 
-            this.splitContainer3.Panel2.Controls.Add(this.splitContainer2);
-            this.splitContainer3.Size = new System.Drawing.Size(1200, 657);
-            this.splitContainer3.SplitterDistance = 280;
-            this.splitContainer3.TabIndex = 3;
+            this.splitContainerMain.Panel2.Controls.Add(this.splitContainerDetail);
+            this.splitContainerMain.Size = new System.Drawing.Size(1200, 657);
+            this.splitContainerMain.SplitterDistance = 280;
+            this.splitContainerMain.TabIndex = 3;
             // 
             // tvProjectImageList
             // 
@@ -638,7 +638,7 @@ namespace obrevex.app
             // 
             // tabMaster
             // 
-            this.tabMaster.Controls.Add(this.treeView1);
+            this.tabMaster.Controls.Add(this.tvMasterCatalogue);
             this.tabMaster.Location = new System.Drawing.Point(4, 22);
             this.tabMaster.Name = "tabMaster";
             this.tabMaster.Padding = new System.Windows.Forms.Padding(3);
@@ -647,14 +647,14 @@ namespace obrevex.app
             this.tabMaster.Text = "Master catalogue";
             this.tabMaster.UseVisualStyleBackColor = true;
             // 
-            // treeView1
+            // tvMasterCatalogue
             // 
-            this.treeView1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.treeView1.Location = new System.Drawing.Point(0, 0);
-            this.treeView1.Name = "treeView1";
-            this.treeView1.Size = new System.Drawing.Size(266, 168);
-            this.treeView1.TabIndex = 0;
-            this.treeView1.ItemDrag += new System.Windows.Forms.ItemDragEventHandler(this.treeView1_ItemDrag);
+            this.tvMasterCatalogue.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tvMasterCatalogue.Location = new System.Drawing.Point(0, 0);
+            this.tvMasterCatalogue.Name = "tvMasterCatalogue";
+            this.tvMasterCatalogue.Size = new System.Drawing.Size(266, 168);
+            this.tvMasterCatalogue.TabIndex = 0;
+            this.tvMasterCatalogue.ItemDrag += new System.Windows.Forms.ItemDragEventHandler(this.tvMasterCatalogue_ItemDrag);
             // 
             // tabDevice
             // 
@@ -677,23 +677,23 @@ namespace obrevex.app
             this.tvDeviceCatalogue.TabIndex = 0;
             this.tvDeviceCatalogue.ItemDrag += new System.Windows.Forms.ItemDragEventHandler(this.tvDeviceCatalogue_ItemDrag);
             // 
-            // splitContainer2
+            // splitContainerDetail
             // 
-            this.splitContainer2.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.splitContainer2.Location = new System.Drawing.Point(0, 0);
-            this.splitContainer2.Name = "splitContainer2";
-            this.splitContainer2.Orientation = System.Windows.Forms.Orientation.Horizontal;
+            this.splitContainerDetail.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.splitContainerDetail.Location = new System.Drawing.Point(0, 0);
+            this.splitContainerDetail.Name = "splitContainerDetail";
+            this.splitContainerDetail.Orientation = System.Windows.Forms.Orientation.Horizontal;
             // 
-            // splitContainer2.Panel1
+            // splitContainerDetail.Panel1
             // 
-            this.splitContainer2.Panel1.Controls.Add(this.tabControlPort);
+            this.splitContainerDetail.Panel1.Controls.Add(this.tabControlPort);
             // 
-            // splitContainer2.Panel2
+            // splitContainerDetail.Panel2
             // 
-            this.splitContainer2.Panel2.Controls.Add(this.tableLayoutIolink);
-            this.splitContainer2.Size = new System.Drawing.Size(916, 657);
-            this.splitContainer2.SplitterDistance = 270;
-            this.splitContainer2.TabIndex = 0;
+            this.splitContainerDetail.Panel2.Controls.Add(this.tableLayoutIolink);
+            this.splitContainerDetail.Size = new System.Drawing.Size(916, 657);
+            this.splitContainerDetail.SplitterDistance = 270;
+            this.splitContainerDetail.TabIndex = 0;
             // 
             // tabControlPort
             // 
@@ -3598,33 +3598,33 @@ namespace obrevex.app
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1200, 760);
-            this.Controls.Add(this.splitContainer3);
-            this.Controls.Add(this.tableLayoutPanel7);
-            this.Controls.Add(this.toolStrip1);
-            this.Controls.Add(this.menuStrip1);
-            this.Controls.Add(this.statusStrip1);
+            this.Controls.Add(this.splitContainerMain);
+            this.Controls.Add(this.tableLayoutIoddToolbar);
+            this.Controls.Add(this.toolStripNetworkCard);
+            this.Controls.Add(this.menuStripSearch);
+            this.Controls.Add(this.statusStripActions);
             this.Name = "ObrevexIoLinkProjectView";
             this.Text = "IO-Link project";
             this.Load += new System.EventHandler(this.ObrevexIoLinkProjectView_Load);
-            this.menuStrip1.ResumeLayout(false);
-            this.menuStrip1.PerformLayout();
-            this.toolStrip1.ResumeLayout(false);
-            this.toolStrip1.PerformLayout();
-            this.statusStrip1.ResumeLayout(false);
-            this.statusStrip1.PerformLayout();
-            this.tableLayoutPanel7.ResumeLayout(false);
-            this.tableLayoutPanel7.PerformLayout();
-            this.splitContainer3.Panel1.ResumeLayout(false);
-            this.splitContainer3.Panel2.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.splitContainer3)).EndInit();
-            this.splitContainer3.ResumeLayout(false);
+            this.menuStripSearch.ResumeLayout(false);
+            this.menuStripSearch.PerformLayout();
+            this.toolStripNetworkCard.ResumeLayout(false);
+            this.toolStripNetworkCard.PerformLayout();
+            this.statusStripActions.ResumeLayout(false);
+            this.statusStripActions.PerformLayout();
+            this.tableLayoutIoddToolbar.ResumeLayout(false);
+            this.tableLayoutIoddToolbar.PerformLayout();
+            this.splitContainerMain.Panel1.ResumeLayout(false);
+            this.splitContainerMain.Panel2.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.splitContainerMain)).EndInit();
+            this.splitContainerMain.ResumeLayout(false);
             this.tabCatalogue.ResumeLayout(false);
             this.tabMaster.ResumeLayout(false);
             this.tabDevice.ResumeLayout(false);
-            this.splitContainer2.Panel1.ResumeLayout(false);
-            this.splitContainer2.Panel2.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.splitContainer2)).EndInit();
-            this.splitContainer2.ResumeLayout(false);
+            this.splitContainerDetail.Panel1.ResumeLayout(false);
+            this.splitContainerDetail.Panel2.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.splitContainerDetail)).EndInit();
+            this.splitContainerDetail.ResumeLayout(false);
             this.tabControlPort.ResumeLayout(false);
             this.tabPageOverview.ResumeLayout(false);
             this.gpbMaster.ResumeLayout(false);

@@ -25,9 +25,9 @@ namespace obrevex.app
         {
             // The master panel is shown as soon as the project holds at least one master, even
             // before one is selected.
-            if (!splitContainer2.Visible && ioLinkProject.ProjectMasterList.Count > 0)
+            if (!splitContainerDetail.Visible && ioLinkProject.ProjectMasterList.Count > 0)
             {
-                splitContainer2.Visible = true;
+                splitContainerDetail.Visible = true;
             }
 
             // A negative index means no master is selected. The text boxes, picture and selectors
@@ -547,7 +547,7 @@ namespace obrevex.app
         {
         }
 
-        private void treeView1_ItemDrag(object sender, ItemDragEventArgs e)
+        private void tvMasterCatalogue_ItemDrag(object sender, ItemDragEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
             {

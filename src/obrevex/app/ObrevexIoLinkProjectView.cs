@@ -64,19 +64,19 @@ namespace obrevex.app
         #region Controls definition
 
         private IContainer components;
-        private ToolStrip toolStrip1;
+        private ToolStrip toolStripNetworkCard;
         private ImageList tvProjectImageList;
         private ContextMenuStrip contextMenuStrip1;
         private ToolStripMenuItem getMasterPortsToolStripMenuItem;
         private ImageList tvPortsImageList;
         private ImageList imageList2;
-        private StatusStrip statusStrip1;
+        private StatusStrip statusStripActions;
         private ToolStripProgressBar ActionStatusProgress;
         private BackgroundWorker bgwIdentification;
         private BackgroundWorker bgwCyclicData;
         private ToolStripStatusLabel lblStatusText;
         private ToolStripMenuItem readMasterPortDeviceToolStripMenuItem;
-        private ToolStripLabel toolStripLabel1;
+        private ToolStripLabel toolStripLabelNetworkCard;
         private ToolStripComboBox cmbInterFaceList;
         private ToolStripSeparator toolStripSeparator3;
         private ToolStripMenuItem buttonSearchMasterOnNetwork;
@@ -86,10 +86,10 @@ namespace obrevex.app
         private ToolStripStatusLabel ActionImageSearchNetwork;
         private ToolStripButton buttonReloadInterfaces;
         private ToolStripStatusLabel ActionImageReadWriteParam;
-        private SplitContainer splitContainer3;
+        private SplitContainer splitContainerMain;
         private TreeView tvProject;
-        private MenuStrip menuStrip1;
-        private SplitContainer splitContainer2;
+        private MenuStrip menuStripSearch;
+        private SplitContainer splitContainerDetail;
         private TabControl tabControlPort;
         private TabPage tabPageOverview;
         private TabPage tabPagePortX1;
@@ -208,7 +208,7 @@ namespace obrevex.app
         private OLVColumn olvColumnEventType;
         private OLVColumn olvColumnEventOrigin;
         private OLVColumn olvColumnEventName;
-        private TableLayoutPanel tableLayoutPanel7;
+        private TableLayoutPanel tableLayoutIoddToolbar;
         private ComboBox comboBoxRoleSelector;
         private Button buttonOpenIODD;
         private Label labelCurrentLanguage;
@@ -324,7 +324,7 @@ namespace obrevex.app
         private Label labelModeX1A;
         private TabControl tabCatalogue;
         private TabPage tabMaster;
-        private TreeView treeView1;
+        private TreeView tvMasterCatalogue;
         private ToolStrip toolStrip2;
         private ToolStripButton toolStripButton2;
         private TabPage tabDevice;
@@ -422,9 +422,9 @@ namespace obrevex.app
             SetInterfaceList();
             SetToolTips();
 
-            splitContainer2.Dock = DockStyle.Fill;
+            splitContainerDetail.Dock = DockStyle.Fill;
             // The port and device detail area stays hidden at start.
-            splitContainer2.Visible = false;
+            splitContainerDetail.Visible = false;
 
             InitializeProjectView(1);
 

@@ -195,8 +195,8 @@ namespace obrevex.app
             this.tabControl = new System.Windows.Forms.TabControl();
             this.richTextBoxInformations = new System.Windows.Forms.RichTextBox();
             this.tabPageDeviceBasicInfo = new System.Windows.Forms.TabPage();
-            this.tableLayoutPanel8 = new System.Windows.Forms.TableLayoutPanel();
-            this.tableLayoutPanel14 = new System.Windows.Forms.TableLayoutPanel();
+            this.tableLayoutDeviceBasicInfoTab = new System.Windows.Forms.TableLayoutPanel();
+            this.tableLayoutBasicInfoAndLogo = new System.Windows.Forms.TableLayoutPanel();
             this.tableLayoutPanelDeviceBasicInfo = new System.Windows.Forms.TableLayoutPanel();
             this.labelVendorId = new System.Windows.Forms.Label();
             this.labelVendorIdStr = new System.Windows.Forms.Label();
@@ -220,21 +220,21 @@ namespace obrevex.app
             this.labelPdOutLengthStr = new System.Windows.Forms.Label();
             this.groupBoxVendorLogo = new System.Windows.Forms.GroupBox();
             this.pictureBoxVendorLogo = new System.Windows.Forms.PictureBox();
-            this.tableLayoutPanel2 = new System.Windows.Forms.TableLayoutPanel();
+            this.tableLayoutDeviceVariants = new System.Windows.Forms.TableLayoutPanel();
             this.groupBoxDeviceVariants = new System.Windows.Forms.GroupBox();
             this.objectListViewDeviceVariants = new BrightIdeasSoftware.ObjectListView();
             this.olvColumnDeviceVariantProductId = new BrightIdeasSoftware.OLVColumn();
             this.olvColumnDeviceVariantName = new BrightIdeasSoftware.OLVColumn();
             this.olvColumnDeviceVariantDescription = new BrightIdeasSoftware.OLVColumn();
-            this.tableLayoutPanel13 = new System.Windows.Forms.TableLayoutPanel();
+            this.tableLayoutSymbolAndIcon = new System.Windows.Forms.TableLayoutPanel();
             this.groupBoxDeviceSymbol = new System.Windows.Forms.GroupBox();
             this.pictureBoxDeviceVariantSymbol = new System.Windows.Forms.PictureBox();
             this.groupBoxDeviceIcon = new System.Windows.Forms.GroupBox();
             this.pictureBoxDeviceVariantIcon = new System.Windows.Forms.PictureBox();
             this.tabPageParameters = new System.Windows.Forms.TabPage();
             this.groupBoxParameter = new System.Windows.Forms.GroupBox();
-            this.tableLayoutPanel12 = new System.Windows.Forms.TableLayoutPanel();
-            this.tableLayoutPanel17 = new System.Windows.Forms.TableLayoutPanel();
+            this.tableLayoutParameters = new System.Windows.Forms.TableLayoutPanel();
+            this.tableLayoutParameterButtons = new System.Windows.Forms.TableLayoutPanel();
             this.buttonReadParameter = new System.Windows.Forms.Button();
             this.buttonReadParameterAll = new System.Windows.Forms.Button();
             this.buttonWriteParameter = new System.Windows.Forms.Button();
@@ -251,8 +251,8 @@ namespace obrevex.app
             this.olvColumnParameterUnit = new BrightIdeasSoftware.OLVColumn();
             this.tabPageProcessDataIn = new System.Windows.Forms.TabPage();
             this.groupBoxPDIn = new System.Windows.Forms.GroupBox();
-            this.tableLayoutPanel3 = new System.Windows.Forms.TableLayoutPanel();
-            this.tableLayoutPanel11 = new System.Windows.Forms.TableLayoutPanel();
+            this.tableLayoutProcessDataIn = new System.Windows.Forms.TableLayoutPanel();
+            this.tableLayoutProcessDataInButtons = new System.Windows.Forms.TableLayoutPanel();
             this.buttonAddPdInFIlter = new System.Windows.Forms.Button();
             this.buttonRemovePdInFilter = new System.Windows.Forms.Button();
             this.buttonRefreshPdIn = new System.Windows.Forms.Button();
@@ -262,13 +262,13 @@ namespace obrevex.app
             this.olvColumnProcessDataFormattedValue = new BrightIdeasSoftware.OLVColumn();
             this.tabPageProcessDataOut = new System.Windows.Forms.TabPage();
             this.groupBoxPDOut = new System.Windows.Forms.GroupBox();
-            this.tableLayoutPanel4 = new System.Windows.Forms.TableLayoutPanel();
-            this.tableLayoutPanel10 = new System.Windows.Forms.TableLayoutPanel();
-            this.tableLayoutPanel15 = new System.Windows.Forms.TableLayoutPanel();
+            this.tableLayoutProcessDataOut = new System.Windows.Forms.TableLayoutPanel();
+            this.tableLayoutProcessDataOutToolbar = new System.Windows.Forms.TableLayoutPanel();
+            this.tableLayoutProcessDataOutButtons = new System.Windows.Forms.TableLayoutPanel();
             this.buttonPdOutAddFilter = new System.Windows.Forms.Button();
             this.buttonPdOutRemoveFilter = new System.Windows.Forms.Button();
-            this.panel1 = new System.Windows.Forms.Panel();
-            this.tableLayoutPanel16 = new System.Windows.Forms.TableLayoutPanel();
+            this.panelGetPdOut = new System.Windows.Forms.Panel();
+            this.tableLayoutGetPdOut = new System.Windows.Forms.TableLayoutPanel();
             this.buttonGetPdOut = new System.Windows.Forms.Button();
             this.textBoxGetPdOut = new System.Windows.Forms.TextBox();
             this.treeListViewProcessDataOut = new BrightIdeasSoftware.TreeListView();
@@ -277,8 +277,8 @@ namespace obrevex.app
             this.olvColumnProcessDataOutFormattedValue = new BrightIdeasSoftware.OLVColumn();
             this.tabPageEvents = new System.Windows.Forms.TabPage();
             this.groupBoxEvents = new System.Windows.Forms.GroupBox();
-            this.tableLayoutPanel5 = new System.Windows.Forms.TableLayoutPanel();
-            this.tableLayoutPanel6 = new System.Windows.Forms.TableLayoutPanel();
+            this.tableLayoutEvents = new System.Windows.Forms.TableLayoutPanel();
+            this.tableLayoutEventButtons = new System.Windows.Forms.TableLayoutPanel();
             this.generateEventButton = new System.Windows.Forms.Button();
             this.clearEventsButton = new System.Windows.Forms.Button();
             this.objectListViewEvents = new BrightIdeasSoftware.ObjectListView();
@@ -352,41 +352,41 @@ namespace obrevex.app
             this.tableLayoutIolink.SuspendLayout();
             this.tabControl.SuspendLayout();
             this.tabPageDeviceBasicInfo.SuspendLayout();
-            this.tableLayoutPanel8.SuspendLayout();
-            this.tableLayoutPanel14.SuspendLayout();
+            this.tableLayoutDeviceBasicInfoTab.SuspendLayout();
+            this.tableLayoutBasicInfoAndLogo.SuspendLayout();
             this.tableLayoutPanelDeviceBasicInfo.SuspendLayout();
             this.groupBoxVendorLogo.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxVendorLogo)).BeginInit();
-            this.tableLayoutPanel2.SuspendLayout();
+            this.tableLayoutDeviceVariants.SuspendLayout();
             this.groupBoxDeviceVariants.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.objectListViewDeviceVariants)).BeginInit();
-            this.tableLayoutPanel13.SuspendLayout();
+            this.tableLayoutSymbolAndIcon.SuspendLayout();
             this.groupBoxDeviceSymbol.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxDeviceVariantSymbol)).BeginInit();
             this.groupBoxDeviceIcon.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxDeviceVariantIcon)).BeginInit();
             this.tabPageParameters.SuspendLayout();
             this.groupBoxParameter.SuspendLayout();
-            this.tableLayoutPanel12.SuspendLayout();
-            this.tableLayoutPanel17.SuspendLayout();
+            this.tableLayoutParameters.SuspendLayout();
+            this.tableLayoutParameterButtons.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.treeListViewParameters)).BeginInit();
             this.tabPageProcessDataIn.SuspendLayout();
             this.groupBoxPDIn.SuspendLayout();
-            this.tableLayoutPanel3.SuspendLayout();
-            this.tableLayoutPanel11.SuspendLayout();
+            this.tableLayoutProcessDataIn.SuspendLayout();
+            this.tableLayoutProcessDataInButtons.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.treeListViewProcessData)).BeginInit();
             this.tabPageProcessDataOut.SuspendLayout();
             this.groupBoxPDOut.SuspendLayout();
-            this.tableLayoutPanel4.SuspendLayout();
-            this.tableLayoutPanel10.SuspendLayout();
-            this.tableLayoutPanel15.SuspendLayout();
-            this.panel1.SuspendLayout();
-            this.tableLayoutPanel16.SuspendLayout();
+            this.tableLayoutProcessDataOut.SuspendLayout();
+            this.tableLayoutProcessDataOutToolbar.SuspendLayout();
+            this.tableLayoutProcessDataOutButtons.SuspendLayout();
+            this.panelGetPdOut.SuspendLayout();
+            this.tableLayoutGetPdOut.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.treeListViewProcessDataOut)).BeginInit();
             this.tabPageEvents.SuspendLayout();
             this.groupBoxEvents.SuspendLayout();
-            this.tableLayoutPanel5.SuspendLayout();
-            this.tableLayoutPanel6.SuspendLayout();
+            this.tableLayoutEvents.SuspendLayout();
+            this.tableLayoutEventButtons.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.objectListViewEvents)).BeginInit();
             this.SuspendLayout();
             // 
@@ -2525,7 +2525,7 @@ namespace obrevex.app
             // 
             // tabPageDeviceBasicInfo
             // 
-            this.tabPageDeviceBasicInfo.Controls.Add(this.tableLayoutPanel8);
+            this.tabPageDeviceBasicInfo.Controls.Add(this.tableLayoutDeviceBasicInfoTab);
             this.tabPageDeviceBasicInfo.Location = new System.Drawing.Point(4, 22);
             this.tabPageDeviceBasicInfo.Name = "tabPageDeviceBasicInfo";
             this.tabPageDeviceBasicInfo.Padding = new System.Windows.Forms.Padding(3);
@@ -2534,35 +2534,35 @@ namespace obrevex.app
             this.tabPageDeviceBasicInfo.Text = "Device basic info";
             this.tabPageDeviceBasicInfo.UseVisualStyleBackColor = true;
             // 
-            // tableLayoutPanel8
+            // tableLayoutDeviceBasicInfoTab
             // 
-            this.tableLayoutPanel8.ColumnCount = 2;
-            this.tableLayoutPanel8.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tableLayoutPanel8.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tableLayoutPanel8.Controls.Add(this.tableLayoutPanel14, 0, 0);
-            this.tableLayoutPanel8.Controls.Add(this.tableLayoutPanel2, 1, 0);
-            this.tableLayoutPanel8.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tableLayoutPanel8.Location = new System.Drawing.Point(3, 3);
-            this.tableLayoutPanel8.Name = "tableLayoutPanel8";
-            this.tableLayoutPanel8.RowCount = 1;
-            this.tableLayoutPanel8.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel8.Size = new System.Drawing.Size(400, 200);
-            this.tableLayoutPanel8.TabIndex = 0;
+            this.tableLayoutDeviceBasicInfoTab.ColumnCount = 2;
+            this.tableLayoutDeviceBasicInfoTab.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutDeviceBasicInfoTab.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutDeviceBasicInfoTab.Controls.Add(this.tableLayoutBasicInfoAndLogo, 0, 0);
+            this.tableLayoutDeviceBasicInfoTab.Controls.Add(this.tableLayoutDeviceVariants, 1, 0);
+            this.tableLayoutDeviceBasicInfoTab.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutDeviceBasicInfoTab.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutDeviceBasicInfoTab.Name = "tableLayoutDeviceBasicInfoTab";
+            this.tableLayoutDeviceBasicInfoTab.RowCount = 1;
+            this.tableLayoutDeviceBasicInfoTab.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutDeviceBasicInfoTab.Size = new System.Drawing.Size(400, 200);
+            this.tableLayoutDeviceBasicInfoTab.TabIndex = 0;
             // 
-            // tableLayoutPanel14
+            // tableLayoutBasicInfoAndLogo
             // 
-            this.tableLayoutPanel14.ColumnCount = 1;
-            this.tableLayoutPanel14.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel14.Controls.Add(this.tableLayoutPanelDeviceBasicInfo, 0, 0);
-            this.tableLayoutPanel14.Controls.Add(this.groupBoxVendorLogo, 0, 1);
-            this.tableLayoutPanel14.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tableLayoutPanel14.Location = new System.Drawing.Point(3, 3);
-            this.tableLayoutPanel14.Name = "tableLayoutPanel14";
-            this.tableLayoutPanel14.RowCount = 2;
-            this.tableLayoutPanel14.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 214F));
-            this.tableLayoutPanel14.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel14.Size = new System.Drawing.Size(400, 200);
-            this.tableLayoutPanel14.TabIndex = 0;
+            this.tableLayoutBasicInfoAndLogo.ColumnCount = 1;
+            this.tableLayoutBasicInfoAndLogo.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutBasicInfoAndLogo.Controls.Add(this.tableLayoutPanelDeviceBasicInfo, 0, 0);
+            this.tableLayoutBasicInfoAndLogo.Controls.Add(this.groupBoxVendorLogo, 0, 1);
+            this.tableLayoutBasicInfoAndLogo.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutBasicInfoAndLogo.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutBasicInfoAndLogo.Name = "tableLayoutBasicInfoAndLogo";
+            this.tableLayoutBasicInfoAndLogo.RowCount = 2;
+            this.tableLayoutBasicInfoAndLogo.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 214F));
+            this.tableLayoutBasicInfoAndLogo.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutBasicInfoAndLogo.Size = new System.Drawing.Size(400, 200);
+            this.tableLayoutBasicInfoAndLogo.TabIndex = 0;
             // 
             // tableLayoutPanelDeviceBasicInfo
             // 
@@ -2828,20 +2828,20 @@ namespace obrevex.app
             this.pictureBoxVendorLogo.TabIndex = 0;
             this.pictureBoxVendorLogo.TabStop = false;
             // 
-            // tableLayoutPanel2
+            // tableLayoutDeviceVariants
             // 
-            this.tableLayoutPanel2.ColumnCount = 1;
-            this.tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel2.Controls.Add(this.groupBoxDeviceVariants, 0, 0);
-            this.tableLayoutPanel2.Controls.Add(this.tableLayoutPanel13, 0, 1);
-            this.tableLayoutPanel2.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tableLayoutPanel2.Location = new System.Drawing.Point(3, 3);
-            this.tableLayoutPanel2.Name = "tableLayoutPanel2";
-            this.tableLayoutPanel2.RowCount = 2;
-            this.tableLayoutPanel2.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tableLayoutPanel2.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tableLayoutPanel2.Size = new System.Drawing.Size(400, 200);
-            this.tableLayoutPanel2.TabIndex = 1;
+            this.tableLayoutDeviceVariants.ColumnCount = 1;
+            this.tableLayoutDeviceVariants.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutDeviceVariants.Controls.Add(this.groupBoxDeviceVariants, 0, 0);
+            this.tableLayoutDeviceVariants.Controls.Add(this.tableLayoutSymbolAndIcon, 0, 1);
+            this.tableLayoutDeviceVariants.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutDeviceVariants.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutDeviceVariants.Name = "tableLayoutDeviceVariants";
+            this.tableLayoutDeviceVariants.RowCount = 2;
+            this.tableLayoutDeviceVariants.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutDeviceVariants.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutDeviceVariants.Size = new System.Drawing.Size(400, 200);
+            this.tableLayoutDeviceVariants.TabIndex = 1;
             // 
             // groupBoxDeviceVariants
             // 
@@ -2894,20 +2894,20 @@ namespace obrevex.app
             this.olvColumnDeviceVariantDescription.Text = "Description";
             this.olvColumnDeviceVariantDescription.Width = 250;
             // 
-            // tableLayoutPanel13
+            // tableLayoutSymbolAndIcon
             // 
-            this.tableLayoutPanel13.ColumnCount = 2;
-            this.tableLayoutPanel13.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tableLayoutPanel13.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tableLayoutPanel13.Controls.Add(this.groupBoxDeviceSymbol, 0, 0);
-            this.tableLayoutPanel13.Controls.Add(this.groupBoxDeviceIcon, 1, 0);
-            this.tableLayoutPanel13.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tableLayoutPanel13.Location = new System.Drawing.Point(3, 3);
-            this.tableLayoutPanel13.Name = "tableLayoutPanel13";
-            this.tableLayoutPanel13.RowCount = 1;
-            this.tableLayoutPanel13.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel13.Size = new System.Drawing.Size(400, 200);
-            this.tableLayoutPanel13.TabIndex = 1;
+            this.tableLayoutSymbolAndIcon.ColumnCount = 2;
+            this.tableLayoutSymbolAndIcon.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutSymbolAndIcon.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutSymbolAndIcon.Controls.Add(this.groupBoxDeviceSymbol, 0, 0);
+            this.tableLayoutSymbolAndIcon.Controls.Add(this.groupBoxDeviceIcon, 1, 0);
+            this.tableLayoutSymbolAndIcon.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutSymbolAndIcon.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutSymbolAndIcon.Name = "tableLayoutSymbolAndIcon";
+            this.tableLayoutSymbolAndIcon.RowCount = 1;
+            this.tableLayoutSymbolAndIcon.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutSymbolAndIcon.Size = new System.Drawing.Size(400, 200);
+            this.tableLayoutSymbolAndIcon.TabIndex = 1;
             // 
             // groupBoxDeviceSymbol
             // 
@@ -2964,7 +2964,7 @@ namespace obrevex.app
             // 
             // groupBoxParameter
             // 
-            this.groupBoxParameter.Controls.Add(this.tableLayoutPanel12);
+            this.groupBoxParameter.Controls.Add(this.tableLayoutParameters);
             this.groupBoxParameter.Dock = System.Windows.Forms.DockStyle.Fill;
             this.groupBoxParameter.Location = new System.Drawing.Point(3, 3);
             this.groupBoxParameter.Name = "groupBoxParameter";
@@ -2973,42 +2973,42 @@ namespace obrevex.app
             this.groupBoxParameter.TabStop = false;
             this.groupBoxParameter.Text = "Parameters";
             // 
-            // tableLayoutPanel12
+            // tableLayoutParameters
             // 
-            this.tableLayoutPanel12.ColumnCount = 1;
-            this.tableLayoutPanel12.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel12.Controls.Add(this.tableLayoutPanel17, 0, 0);
-            this.tableLayoutPanel12.Controls.Add(this.treeListViewParameters, 0, 1);
-            this.tableLayoutPanel12.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tableLayoutPanel12.Location = new System.Drawing.Point(3, 3);
-            this.tableLayoutPanel12.Name = "tableLayoutPanel12";
-            this.tableLayoutPanel12.RowCount = 2;
-            this.tableLayoutPanel12.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 36F));
-            this.tableLayoutPanel12.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel12.Size = new System.Drawing.Size(400, 200);
-            this.tableLayoutPanel12.TabIndex = 0;
+            this.tableLayoutParameters.ColumnCount = 1;
+            this.tableLayoutParameters.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutParameters.Controls.Add(this.tableLayoutParameterButtons, 0, 0);
+            this.tableLayoutParameters.Controls.Add(this.treeListViewParameters, 0, 1);
+            this.tableLayoutParameters.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutParameters.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutParameters.Name = "tableLayoutParameters";
+            this.tableLayoutParameters.RowCount = 2;
+            this.tableLayoutParameters.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 36F));
+            this.tableLayoutParameters.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutParameters.Size = new System.Drawing.Size(400, 200);
+            this.tableLayoutParameters.TabIndex = 0;
             // 
-            // tableLayoutPanel17
+            // tableLayoutParameterButtons
             // 
-            this.tableLayoutPanel17.ColumnCount = 6;
-            this.tableLayoutPanel17.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
-            this.tableLayoutPanel17.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
-            this.tableLayoutPanel17.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
-            this.tableLayoutPanel17.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
-            this.tableLayoutPanel17.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
-            this.tableLayoutPanel17.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel17.Controls.Add(this.buttonReadParameter, 0, 0);
-            this.tableLayoutPanel17.Controls.Add(this.buttonReadParameterAll, 1, 0);
-            this.tableLayoutPanel17.Controls.Add(this.buttonWriteParameter, 2, 0);
-            this.tableLayoutPanel17.Controls.Add(this.buttonFilterCondition, 3, 0);
-            this.tableLayoutPanel17.Controls.Add(this.buttonRemoveFilter, 4, 0);
-            this.tableLayoutPanel17.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tableLayoutPanel17.Location = new System.Drawing.Point(3, 3);
-            this.tableLayoutPanel17.Name = "tableLayoutPanel17";
-            this.tableLayoutPanel17.RowCount = 1;
-            this.tableLayoutPanel17.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel17.Size = new System.Drawing.Size(400, 200);
-            this.tableLayoutPanel17.TabIndex = 0;
+            this.tableLayoutParameterButtons.ColumnCount = 6;
+            this.tableLayoutParameterButtons.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
+            this.tableLayoutParameterButtons.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
+            this.tableLayoutParameterButtons.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
+            this.tableLayoutParameterButtons.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
+            this.tableLayoutParameterButtons.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
+            this.tableLayoutParameterButtons.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutParameterButtons.Controls.Add(this.buttonReadParameter, 0, 0);
+            this.tableLayoutParameterButtons.Controls.Add(this.buttonReadParameterAll, 1, 0);
+            this.tableLayoutParameterButtons.Controls.Add(this.buttonWriteParameter, 2, 0);
+            this.tableLayoutParameterButtons.Controls.Add(this.buttonFilterCondition, 3, 0);
+            this.tableLayoutParameterButtons.Controls.Add(this.buttonRemoveFilter, 4, 0);
+            this.tableLayoutParameterButtons.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutParameterButtons.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutParameterButtons.Name = "tableLayoutParameterButtons";
+            this.tableLayoutParameterButtons.RowCount = 1;
+            this.tableLayoutParameterButtons.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutParameterButtons.Size = new System.Drawing.Size(400, 200);
+            this.tableLayoutParameterButtons.TabIndex = 0;
             // 
             // buttonReadParameter
             // 
@@ -3155,7 +3155,7 @@ namespace obrevex.app
             // 
             // groupBoxPDIn
             // 
-            this.groupBoxPDIn.Controls.Add(this.tableLayoutPanel3);
+            this.groupBoxPDIn.Controls.Add(this.tableLayoutProcessDataIn);
             this.groupBoxPDIn.Dock = System.Windows.Forms.DockStyle.Fill;
             this.groupBoxPDIn.Location = new System.Drawing.Point(3, 3);
             this.groupBoxPDIn.Name = "groupBoxPDIn";
@@ -3164,38 +3164,38 @@ namespace obrevex.app
             this.groupBoxPDIn.TabStop = false;
             this.groupBoxPDIn.Text = "Process data input";
             // 
-            // tableLayoutPanel3
+            // tableLayoutProcessDataIn
             // 
-            this.tableLayoutPanel3.ColumnCount = 1;
-            this.tableLayoutPanel3.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel3.Controls.Add(this.tableLayoutPanel11, 0, 0);
-            this.tableLayoutPanel3.Controls.Add(this.treeListViewProcessData, 0, 1);
-            this.tableLayoutPanel3.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tableLayoutPanel3.Location = new System.Drawing.Point(3, 3);
-            this.tableLayoutPanel3.Name = "tableLayoutPanel3";
-            this.tableLayoutPanel3.RowCount = 2;
-            this.tableLayoutPanel3.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 36F));
-            this.tableLayoutPanel3.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel3.Size = new System.Drawing.Size(400, 200);
-            this.tableLayoutPanel3.TabIndex = 0;
+            this.tableLayoutProcessDataIn.ColumnCount = 1;
+            this.tableLayoutProcessDataIn.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutProcessDataIn.Controls.Add(this.tableLayoutProcessDataInButtons, 0, 0);
+            this.tableLayoutProcessDataIn.Controls.Add(this.treeListViewProcessData, 0, 1);
+            this.tableLayoutProcessDataIn.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutProcessDataIn.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutProcessDataIn.Name = "tableLayoutProcessDataIn";
+            this.tableLayoutProcessDataIn.RowCount = 2;
+            this.tableLayoutProcessDataIn.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 36F));
+            this.tableLayoutProcessDataIn.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutProcessDataIn.Size = new System.Drawing.Size(400, 200);
+            this.tableLayoutProcessDataIn.TabIndex = 0;
             // 
-            // tableLayoutPanel11
+            // tableLayoutProcessDataInButtons
             // 
-            this.tableLayoutPanel11.ColumnCount = 4;
-            this.tableLayoutPanel11.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
-            this.tableLayoutPanel11.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
-            this.tableLayoutPanel11.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
-            this.tableLayoutPanel11.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel11.Controls.Add(this.buttonAddPdInFIlter, 0, 0);
-            this.tableLayoutPanel11.Controls.Add(this.buttonRemovePdInFilter, 1, 0);
-            this.tableLayoutPanel11.Controls.Add(this.buttonRefreshPdIn, 2, 0);
-            this.tableLayoutPanel11.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tableLayoutPanel11.Location = new System.Drawing.Point(3, 3);
-            this.tableLayoutPanel11.Name = "tableLayoutPanel11";
-            this.tableLayoutPanel11.RowCount = 1;
-            this.tableLayoutPanel11.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel11.Size = new System.Drawing.Size(400, 200);
-            this.tableLayoutPanel11.TabIndex = 0;
+            this.tableLayoutProcessDataInButtons.ColumnCount = 4;
+            this.tableLayoutProcessDataInButtons.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
+            this.tableLayoutProcessDataInButtons.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
+            this.tableLayoutProcessDataInButtons.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
+            this.tableLayoutProcessDataInButtons.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutProcessDataInButtons.Controls.Add(this.buttonAddPdInFIlter, 0, 0);
+            this.tableLayoutProcessDataInButtons.Controls.Add(this.buttonRemovePdInFilter, 1, 0);
+            this.tableLayoutProcessDataInButtons.Controls.Add(this.buttonRefreshPdIn, 2, 0);
+            this.tableLayoutProcessDataInButtons.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutProcessDataInButtons.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutProcessDataInButtons.Name = "tableLayoutProcessDataInButtons";
+            this.tableLayoutProcessDataInButtons.RowCount = 1;
+            this.tableLayoutProcessDataInButtons.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutProcessDataInButtons.Size = new System.Drawing.Size(400, 200);
+            this.tableLayoutProcessDataInButtons.TabIndex = 0;
             // 
             // buttonAddPdInFIlter
             // 
@@ -3281,7 +3281,7 @@ namespace obrevex.app
             // 
             // groupBoxPDOut
             // 
-            this.groupBoxPDOut.Controls.Add(this.tableLayoutPanel4);
+            this.groupBoxPDOut.Controls.Add(this.tableLayoutProcessDataOut);
             this.groupBoxPDOut.Dock = System.Windows.Forms.DockStyle.Fill;
             this.groupBoxPDOut.Location = new System.Drawing.Point(3, 3);
             this.groupBoxPDOut.Name = "groupBoxPDOut";
@@ -3290,52 +3290,52 @@ namespace obrevex.app
             this.groupBoxPDOut.TabStop = false;
             this.groupBoxPDOut.Text = "Process data output";
             // 
-            // tableLayoutPanel4
+            // tableLayoutProcessDataOut
             // 
-            this.tableLayoutPanel4.ColumnCount = 1;
-            this.tableLayoutPanel4.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel4.Controls.Add(this.tableLayoutPanel10, 0, 0);
-            this.tableLayoutPanel4.Controls.Add(this.treeListViewProcessDataOut, 0, 1);
-            this.tableLayoutPanel4.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tableLayoutPanel4.Location = new System.Drawing.Point(3, 3);
-            this.tableLayoutPanel4.Name = "tableLayoutPanel4";
-            this.tableLayoutPanel4.RowCount = 2;
-            this.tableLayoutPanel4.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 36F));
-            this.tableLayoutPanel4.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel4.Size = new System.Drawing.Size(400, 200);
-            this.tableLayoutPanel4.TabIndex = 0;
+            this.tableLayoutProcessDataOut.ColumnCount = 1;
+            this.tableLayoutProcessDataOut.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutProcessDataOut.Controls.Add(this.tableLayoutProcessDataOutToolbar, 0, 0);
+            this.tableLayoutProcessDataOut.Controls.Add(this.treeListViewProcessDataOut, 0, 1);
+            this.tableLayoutProcessDataOut.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutProcessDataOut.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutProcessDataOut.Name = "tableLayoutProcessDataOut";
+            this.tableLayoutProcessDataOut.RowCount = 2;
+            this.tableLayoutProcessDataOut.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 36F));
+            this.tableLayoutProcessDataOut.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutProcessDataOut.Size = new System.Drawing.Size(400, 200);
+            this.tableLayoutProcessDataOut.TabIndex = 0;
             // 
-            // tableLayoutPanel10
+            // tableLayoutProcessDataOutToolbar
             // 
-            this.tableLayoutPanel10.ColumnCount = 2;
-            this.tableLayoutPanel10.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 270F));
-            this.tableLayoutPanel10.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel10.Controls.Add(this.tableLayoutPanel15, 0, 0);
-            this.tableLayoutPanel10.Controls.Add(this.panel1, 1, 0);
-            this.tableLayoutPanel10.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tableLayoutPanel10.Location = new System.Drawing.Point(3, 3);
-            this.tableLayoutPanel10.Margin = new System.Windows.Forms.Padding(0);
-            this.tableLayoutPanel10.Name = "tableLayoutPanel10";
-            this.tableLayoutPanel10.RowCount = 1;
-            this.tableLayoutPanel10.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel10.Size = new System.Drawing.Size(400, 200);
-            this.tableLayoutPanel10.TabIndex = 0;
+            this.tableLayoutProcessDataOutToolbar.ColumnCount = 2;
+            this.tableLayoutProcessDataOutToolbar.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 270F));
+            this.tableLayoutProcessDataOutToolbar.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutProcessDataOutToolbar.Controls.Add(this.tableLayoutProcessDataOutButtons, 0, 0);
+            this.tableLayoutProcessDataOutToolbar.Controls.Add(this.panelGetPdOut, 1, 0);
+            this.tableLayoutProcessDataOutToolbar.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutProcessDataOutToolbar.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutProcessDataOutToolbar.Margin = new System.Windows.Forms.Padding(0);
+            this.tableLayoutProcessDataOutToolbar.Name = "tableLayoutProcessDataOutToolbar";
+            this.tableLayoutProcessDataOutToolbar.RowCount = 1;
+            this.tableLayoutProcessDataOutToolbar.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutProcessDataOutToolbar.Size = new System.Drawing.Size(400, 200);
+            this.tableLayoutProcessDataOutToolbar.TabIndex = 0;
             // 
-            // tableLayoutPanel15
+            // tableLayoutProcessDataOutButtons
             // 
-            this.tableLayoutPanel15.ColumnCount = 2;
-            this.tableLayoutPanel15.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
-            this.tableLayoutPanel15.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
-            this.tableLayoutPanel15.Controls.Add(this.buttonPdOutAddFilter, 0, 0);
-            this.tableLayoutPanel15.Controls.Add(this.buttonPdOutRemoveFilter, 1, 0);
-            this.tableLayoutPanel15.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tableLayoutPanel15.Location = new System.Drawing.Point(3, 3);
-            this.tableLayoutPanel15.Margin = new System.Windows.Forms.Padding(0);
-            this.tableLayoutPanel15.Name = "tableLayoutPanel15";
-            this.tableLayoutPanel15.RowCount = 1;
-            this.tableLayoutPanel15.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel15.Size = new System.Drawing.Size(400, 200);
-            this.tableLayoutPanel15.TabIndex = 0;
+            this.tableLayoutProcessDataOutButtons.ColumnCount = 2;
+            this.tableLayoutProcessDataOutButtons.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
+            this.tableLayoutProcessDataOutButtons.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
+            this.tableLayoutProcessDataOutButtons.Controls.Add(this.buttonPdOutAddFilter, 0, 0);
+            this.tableLayoutProcessDataOutButtons.Controls.Add(this.buttonPdOutRemoveFilter, 1, 0);
+            this.tableLayoutProcessDataOutButtons.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutProcessDataOutButtons.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutProcessDataOutButtons.Margin = new System.Windows.Forms.Padding(0);
+            this.tableLayoutProcessDataOutButtons.Name = "tableLayoutProcessDataOutButtons";
+            this.tableLayoutProcessDataOutButtons.RowCount = 1;
+            this.tableLayoutProcessDataOutButtons.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutProcessDataOutButtons.Size = new System.Drawing.Size(400, 200);
+            this.tableLayoutProcessDataOutButtons.TabIndex = 0;
             // 
             // buttonPdOutAddFilter
             // 
@@ -3359,31 +3359,31 @@ namespace obrevex.app
             this.buttonPdOutRemoveFilter.UseVisualStyleBackColor = true;
             this.buttonPdOutRemoveFilter.Click += new System.EventHandler(this.buttonPdOutRemoveFilter_Click);
             // 
-            // panel1
+            // panelGetPdOut
             // 
-            this.panel1.Controls.Add(this.tableLayoutPanel16);
-            this.panel1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.panel1.Location = new System.Drawing.Point(270, 0);
-            this.panel1.Margin = new System.Windows.Forms.Padding(0);
-            this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(600, 30);
-            this.panel1.TabIndex = 1;
+            this.panelGetPdOut.Controls.Add(this.tableLayoutGetPdOut);
+            this.panelGetPdOut.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.panelGetPdOut.Location = new System.Drawing.Point(270, 0);
+            this.panelGetPdOut.Margin = new System.Windows.Forms.Padding(0);
+            this.panelGetPdOut.Name = "panelGetPdOut";
+            this.panelGetPdOut.Size = new System.Drawing.Size(600, 30);
+            this.panelGetPdOut.TabIndex = 1;
             // 
-            // tableLayoutPanel16
+            // tableLayoutGetPdOut
             // 
-            this.tableLayoutPanel16.ColumnCount = 2;
-            this.tableLayoutPanel16.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
-            this.tableLayoutPanel16.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel16.Controls.Add(this.buttonGetPdOut, 0, 0);
-            this.tableLayoutPanel16.Controls.Add(this.textBoxGetPdOut, 1, 0);
-            this.tableLayoutPanel16.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tableLayoutPanel16.Location = new System.Drawing.Point(0, 0);
-            this.tableLayoutPanel16.Margin = new System.Windows.Forms.Padding(0);
-            this.tableLayoutPanel16.Name = "tableLayoutPanel16";
-            this.tableLayoutPanel16.RowCount = 1;
-            this.tableLayoutPanel16.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel16.Size = new System.Drawing.Size(600, 36);
-            this.tableLayoutPanel16.TabIndex = 0;
+            this.tableLayoutGetPdOut.ColumnCount = 2;
+            this.tableLayoutGetPdOut.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
+            this.tableLayoutGetPdOut.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutGetPdOut.Controls.Add(this.buttonGetPdOut, 0, 0);
+            this.tableLayoutGetPdOut.Controls.Add(this.textBoxGetPdOut, 1, 0);
+            this.tableLayoutGetPdOut.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutGetPdOut.Location = new System.Drawing.Point(0, 0);
+            this.tableLayoutGetPdOut.Margin = new System.Windows.Forms.Padding(0);
+            this.tableLayoutGetPdOut.Name = "tableLayoutGetPdOut";
+            this.tableLayoutGetPdOut.RowCount = 1;
+            this.tableLayoutGetPdOut.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutGetPdOut.Size = new System.Drawing.Size(600, 36);
+            this.tableLayoutGetPdOut.TabIndex = 0;
             // 
             // buttonGetPdOut
             // 
@@ -3455,7 +3455,7 @@ namespace obrevex.app
             // 
             // groupBoxEvents
             // 
-            this.groupBoxEvents.Controls.Add(this.tableLayoutPanel5);
+            this.groupBoxEvents.Controls.Add(this.tableLayoutEvents);
             this.groupBoxEvents.Dock = System.Windows.Forms.DockStyle.Fill;
             this.groupBoxEvents.Location = new System.Drawing.Point(3, 3);
             this.groupBoxEvents.Name = "groupBoxEvents";
@@ -3464,36 +3464,36 @@ namespace obrevex.app
             this.groupBoxEvents.TabStop = false;
             this.groupBoxEvents.Text = "Events";
             // 
-            // tableLayoutPanel5
+            // tableLayoutEvents
             // 
-            this.tableLayoutPanel5.ColumnCount = 1;
-            this.tableLayoutPanel5.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel5.Controls.Add(this.tableLayoutPanel6, 0, 0);
-            this.tableLayoutPanel5.Controls.Add(this.objectListViewEvents, 0, 1);
-            this.tableLayoutPanel5.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tableLayoutPanel5.Location = new System.Drawing.Point(3, 3);
-            this.tableLayoutPanel5.Name = "tableLayoutPanel5";
-            this.tableLayoutPanel5.RowCount = 2;
-            this.tableLayoutPanel5.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 36F));
-            this.tableLayoutPanel5.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel5.Size = new System.Drawing.Size(400, 200);
-            this.tableLayoutPanel5.TabIndex = 0;
+            this.tableLayoutEvents.ColumnCount = 1;
+            this.tableLayoutEvents.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutEvents.Controls.Add(this.tableLayoutEventButtons, 0, 0);
+            this.tableLayoutEvents.Controls.Add(this.objectListViewEvents, 0, 1);
+            this.tableLayoutEvents.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutEvents.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutEvents.Name = "tableLayoutEvents";
+            this.tableLayoutEvents.RowCount = 2;
+            this.tableLayoutEvents.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 36F));
+            this.tableLayoutEvents.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutEvents.Size = new System.Drawing.Size(400, 200);
+            this.tableLayoutEvents.TabIndex = 0;
             // 
-            // tableLayoutPanel6
+            // tableLayoutEventButtons
             // 
-            this.tableLayoutPanel6.ColumnCount = 3;
-            this.tableLayoutPanel6.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
-            this.tableLayoutPanel6.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
-            this.tableLayoutPanel6.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel6.Controls.Add(this.generateEventButton, 0, 0);
-            this.tableLayoutPanel6.Controls.Add(this.clearEventsButton, 1, 0);
-            this.tableLayoutPanel6.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tableLayoutPanel6.Location = new System.Drawing.Point(3, 3);
-            this.tableLayoutPanel6.Name = "tableLayoutPanel6";
-            this.tableLayoutPanel6.RowCount = 1;
-            this.tableLayoutPanel6.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanel6.Size = new System.Drawing.Size(400, 200);
-            this.tableLayoutPanel6.TabIndex = 0;
+            this.tableLayoutEventButtons.ColumnCount = 3;
+            this.tableLayoutEventButtons.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
+            this.tableLayoutEventButtons.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
+            this.tableLayoutEventButtons.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutEventButtons.Controls.Add(this.generateEventButton, 0, 0);
+            this.tableLayoutEventButtons.Controls.Add(this.clearEventsButton, 1, 0);
+            this.tableLayoutEventButtons.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutEventButtons.Location = new System.Drawing.Point(3, 3);
+            this.tableLayoutEventButtons.Name = "tableLayoutEventButtons";
+            this.tableLayoutEventButtons.RowCount = 1;
+            this.tableLayoutEventButtons.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutEventButtons.Size = new System.Drawing.Size(400, 200);
+            this.tableLayoutEventButtons.TabIndex = 0;
             // 
             // generateEventButton
             // 
@@ -3697,43 +3697,43 @@ namespace obrevex.app
             this.tableLayoutIolink.ResumeLayout(false);
             this.tabControl.ResumeLayout(false);
             this.tabPageDeviceBasicInfo.ResumeLayout(false);
-            this.tableLayoutPanel8.ResumeLayout(false);
-            this.tableLayoutPanel14.ResumeLayout(false);
+            this.tableLayoutDeviceBasicInfoTab.ResumeLayout(false);
+            this.tableLayoutBasicInfoAndLogo.ResumeLayout(false);
             this.tableLayoutPanelDeviceBasicInfo.ResumeLayout(false);
             this.tableLayoutPanelDeviceBasicInfo.PerformLayout();
             this.groupBoxVendorLogo.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxVendorLogo)).EndInit();
-            this.tableLayoutPanel2.ResumeLayout(false);
+            this.tableLayoutDeviceVariants.ResumeLayout(false);
             this.groupBoxDeviceVariants.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.objectListViewDeviceVariants)).EndInit();
-            this.tableLayoutPanel13.ResumeLayout(false);
+            this.tableLayoutSymbolAndIcon.ResumeLayout(false);
             this.groupBoxDeviceSymbol.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxDeviceVariantSymbol)).EndInit();
             this.groupBoxDeviceIcon.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxDeviceVariantIcon)).EndInit();
             this.tabPageParameters.ResumeLayout(false);
             this.groupBoxParameter.ResumeLayout(false);
-            this.tableLayoutPanel12.ResumeLayout(false);
-            this.tableLayoutPanel17.ResumeLayout(false);
+            this.tableLayoutParameters.ResumeLayout(false);
+            this.tableLayoutParameterButtons.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.treeListViewParameters)).EndInit();
             this.tabPageProcessDataIn.ResumeLayout(false);
             this.groupBoxPDIn.ResumeLayout(false);
-            this.tableLayoutPanel3.ResumeLayout(false);
-            this.tableLayoutPanel11.ResumeLayout(false);
+            this.tableLayoutProcessDataIn.ResumeLayout(false);
+            this.tableLayoutProcessDataInButtons.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.treeListViewProcessData)).EndInit();
             this.tabPageProcessDataOut.ResumeLayout(false);
             this.groupBoxPDOut.ResumeLayout(false);
-            this.tableLayoutPanel4.ResumeLayout(false);
-            this.tableLayoutPanel10.ResumeLayout(false);
-            this.tableLayoutPanel15.ResumeLayout(false);
-            this.panel1.ResumeLayout(false);
-            this.tableLayoutPanel16.ResumeLayout(false);
-            this.tableLayoutPanel16.PerformLayout();
+            this.tableLayoutProcessDataOut.ResumeLayout(false);
+            this.tableLayoutProcessDataOutToolbar.ResumeLayout(false);
+            this.tableLayoutProcessDataOutButtons.ResumeLayout(false);
+            this.panelGetPdOut.ResumeLayout(false);
+            this.tableLayoutGetPdOut.ResumeLayout(false);
+            this.tableLayoutGetPdOut.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.treeListViewProcessDataOut)).EndInit();
             this.tabPageEvents.ResumeLayout(false);
             this.groupBoxEvents.ResumeLayout(false);
-            this.tableLayoutPanel5.ResumeLayout(false);
-            this.tableLayoutPanel6.ResumeLayout(false);
+            this.tableLayoutEvents.ResumeLayout(false);
+            this.tableLayoutEventButtons.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.objectListViewEvents)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

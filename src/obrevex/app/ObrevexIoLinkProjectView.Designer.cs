@@ -18,7 +18,7 @@ namespace obrevex.app
             this.toolStripNetworkCard = new System.Windows.Forms.ToolStrip();
             this.toolStripLabelNetworkCard = new System.Windows.Forms.ToolStripLabel();
             this.cmbInterFaceList = new System.Windows.Forms.ToolStripComboBox();
-            this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
+            this.toolStripSeparatorNetworkCard = new System.Windows.Forms.ToolStripSeparator();
             this.buttonReloadInterfaces = new System.Windows.Forms.ToolStripButton();
             this.statusStripActions = new System.Windows.Forms.StatusStrip();
             this.lblStatusText = new System.Windows.Forms.ToolStripStatusLabel();
@@ -415,7 +415,7 @@ namespace obrevex.app
             this.toolStripNetworkCard.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripLabelNetworkCard,
             this.cmbInterFaceList,
-            this.toolStripSeparator3,
+            this.toolStripSeparatorNetworkCard,
             this.buttonReloadInterfaces});
             this.toolStripNetworkCard.Location = new System.Drawing.Point(0, 24);
             this.toolStripNetworkCard.Name = "toolStripNetworkCard";
@@ -437,10 +437,10 @@ namespace obrevex.app
             this.cmbInterFaceList.ToolTipText = "Network card where the IO-Link masters are attached";
             this.cmbInterFaceList.SelectedIndexChanged += new System.EventHandler(this.cmbInterFaceList_SelectedIndexChanged);
             // 
-            // toolStripSeparator3
+            // toolStripSeparatorNetworkCard
             // 
-            this.toolStripSeparator3.Name = "toolStripSeparator3";
-            this.toolStripSeparator3.Size = new System.Drawing.Size(6, 25);
+            this.toolStripSeparatorNetworkCard.Name = "toolStripSeparatorNetworkCard";
+            this.toolStripSeparatorNetworkCard.Size = new System.Drawing.Size(6, 25);
             // 
             // buttonReloadInterfaces
             // 

@@ -78,7 +78,7 @@ namespace obrevex.app
         private ToolStripMenuItem readMasterPortDeviceToolStripMenuItem;
         private ToolStripLabel toolStripLabelNetworkCard;
         private ToolStripComboBox cmbInterFaceList;
-        private ToolStripSeparator toolStripSeparator3;
+        private ToolStripSeparator toolStripSeparatorNetworkCard;
         private ToolStripMenuItem buttonSearchMasterOnNetwork;
         private System.Drawing.Printing.PrintDocument printDocument1;
         private ToolTip toolTip1;

@@ -656,37 +656,37 @@ namespace obrevex.app
         private void buttonGetStatus_Click(object sender, EventArgs e)
         {
             int portIndex = -1;
-            Button s = sender as Button;
+            Button clickedButton = sender as Button;
 
-            if (s.Tag.ToString() == "GET_STATE_X1")
+            if (clickedButton.Tag.ToString() == "GET_STATE_X1")
             {
                 portIndex = 0;
             }
-            else if (s.Tag.ToString() == "GET_STATE_X2")
+            else if (clickedButton.Tag.ToString() == "GET_STATE_X2")
             {
                 portIndex = 1;
             }
-            else if (s.Tag.ToString() == "GET_STATE_X3")
+            else if (clickedButton.Tag.ToString() == "GET_STATE_X3")
             {
                 portIndex = 2;
             }
-            else if (s.Tag.ToString() == "GET_STATE_X4")
+            else if (clickedButton.Tag.ToString() == "GET_STATE_X4")
             {
                 portIndex = 3;
             }
-            else if (s.Tag.ToString() == "GET_STATE_X5")
+            else if (clickedButton.Tag.ToString() == "GET_STATE_X5")
             {
                 portIndex = 4;
             }
-            else if (s.Tag.ToString() == "GET_STATE_X6")
+            else if (clickedButton.Tag.ToString() == "GET_STATE_X6")
             {
                 portIndex = 5;
             }
-            else if (s.Tag.ToString() == "GET_STATE_X7")
+            else if (clickedButton.Tag.ToString() == "GET_STATE_X7")
             {
                 portIndex = 6;
             }
-            else if (s.Tag.ToString() == "GET_STATE_X8")
+            else if (clickedButton.Tag.ToString() == "GET_STATE_X8")
             {
                 portIndex = 7;
             }
@@ -700,7 +700,7 @@ namespace obrevex.app
             if (ioLinkProject.ProjectMasterList[SelectedMasterIndex].MasterDevicePorts[portIndex].PortStatus.GetPortState(
                 ioLinkProject.ProjectMasterList[SelectedMasterIndex], portIndex + 1))
             {
-                if (s.Tag.ToString() == "GET_STATE_X1")
+                if (clickedButton.Tag.ToString() == "GET_STATE_X1")
                 {
                     txtStateX1A.Text = ioLinkProject.ProjectMasterList[SelectedMasterIndex].MasterDevicePorts[portIndex].PortStatus
                         .StatusInfo;
@@ -720,37 +720,37 @@ namespace obrevex.app
 
             int portIndex = -1;
             int portNumber = -1;
-            Button s = sender as Button;
+            Button clickedButton = sender as Button;
 
-            if (s.Tag.ToString() == "GET_CONFIG_X1")
+            if (clickedButton.Tag.ToString() == "GET_CONFIG_X1")
             {
                 portIndex = 0;
             }
-            else if (s.Tag.ToString() == "GET_CONFIG_X2")
+            else if (clickedButton.Tag.ToString() == "GET_CONFIG_X2")
             {
                 portIndex = 1;
             }
-            else if (s.Tag.ToString() == "GET_CONFIG_X3")
+            else if (clickedButton.Tag.ToString() == "GET_CONFIG_X3")
             {
                 portIndex = 2;
             }
-            else if (s.Tag.ToString() == "GET_CONFIG_X4")
+            else if (clickedButton.Tag.ToString() == "GET_CONFIG_X4")
             {
                 portIndex = 3;
             }
-            else if (s.Tag.ToString() == "GET_CONFIG_X5")
+            else if (clickedButton.Tag.ToString() == "GET_CONFIG_X5")
             {
                 portIndex = 4;
             }
-            else if (s.Tag.ToString() == "GET_CONFIG_X6")
+            else if (clickedButton.Tag.ToString() == "GET_CONFIG_X6")
             {
                 portIndex = 5;
             }
-            else if (s.Tag.ToString() == "GET_CONFIG_X7")
+            else if (clickedButton.Tag.ToString() == "GET_CONFIG_X7")
             {
                 portIndex = 6;
             }
-            else if (s.Tag.ToString() == "GET_CONFIG_X8")
+            else if (clickedButton.Tag.ToString() == "GET_CONFIG_X8")
             {
                 portIndex = 7;
             }

@@ -584,19 +584,19 @@ namespace obrevex.app
             {
                 try
                 {
-                    IolinkMaster m = (IolinkMaster)e.Data.GetData(typeof(IolinkMaster));
+                    IolinkMaster droppedMaster = (IolinkMaster)e.Data.GetData(typeof(IolinkMaster));
 
                     //create a new device with new unique id
-                    m.IsOfflineMaster = true;
-                    m.UniqueId = Guid.NewGuid();
+                    droppedMaster.IsOfflineMaster = true;
+                    droppedMaster.UniqueId = Guid.NewGuid();
 
-                    for (int i = 0; i < m.MasterDevicePorts.Count; i++)
+                    for (int i = 0; i < droppedMaster.MasterDevicePorts.Count; i++)
                     {
-                        m.MasterDevicePorts[i].PortConfig = new FentavoMasterPortConfiguration();
-                        m.MasterDevicePorts[i].PortConfig.UniqueId = Guid.NewGuid();
-                        m.MasterDevicePorts[i].PortConfig.MasterUniqueId = m.UniqueId;
-                        m.MasterDevicePorts[i].PortConfig.Mode = "DIGITAL_INPUT";
-                        m.MasterDevicePorts[i].PortConfig.IqConfiguration = "DIGITAL_INPUT";
+                        droppedMaster.MasterDevicePorts[i].PortConfig = new FentavoMasterPortConfiguration();
+                        droppedMaster.MasterDevicePorts[i].PortConfig.UniqueId = Guid.NewGuid();
+                        droppedMaster.MasterDevicePorts[i].PortConfig.MasterUniqueId = droppedMaster.UniqueId;
+                        droppedMaster.MasterDevicePorts[i].PortConfig.Mode = "DIGITAL_INPUT";
+                        droppedMaster.MasterDevicePorts[i].PortConfig.IqConfiguration = "DIGITAL_INPUT";
 
                     }
 
@@ -604,7 +604,7 @@ namespace obrevex.app
                     if (ioLinkProject.ProjectMasterList == null)
                         ioLinkProject.ProjectMasterList = new List<IolinkMaster>();
 
-                    ioLinkProject.ProjectMasterList.Add(m);
+                    ioLinkProject.ProjectMasterList.Add(droppedMaster);
                     CreateProjectTree();
                     InitGraphicalMasterViewWithData();
                 }
@@ -618,10 +618,10 @@ namespace obrevex.app
                 // A device has to be dropped onto a port node whose parent is a master node.
                 // Dropped anywhere else, it is ignored. The device replaces any existing
                 // configuration of that port and sets it to IO-Link autostart.
-                IolinkDevice x = (IolinkDevice)e.Data.GetData(typeof(IolinkDevice));
+                IolinkDevice droppedDevice = (IolinkDevice)e.Data.GetData(typeof(IolinkDevice));
 
                 //create a new device with new unique id
-                x.UniqueId = Guid.NewGuid();
+                droppedDevice.UniqueId = Guid.NewGuid();
 
                 Point point = tvProject.PointToClient(new Point(e.X, e.Y));
                 TreeNode portnode = GetProjectNodeAtPoint(point);
@@ -643,7 +643,7 @@ namespace obrevex.app
                         this.ioLinkProject.ProjectMasterList[i].MasterDevicePorts[portNumber].PortConfig = new FentavoMasterPortConfiguration();
                         this.ioLinkProject.ProjectMasterList[i].MasterDevicePorts[portNumber].PortConfig.IoLinkDevice = new IolinkDevice();
 
-                        this.ioLinkProject.ProjectMasterList[i].MasterDevicePorts[portNumber].PortConfig.IoLinkDevice = x;
+                        this.ioLinkProject.ProjectMasterList[i].MasterDevicePorts[portNumber].PortConfig.IoLinkDevice = droppedDevice;
                         this.ioLinkProject.ProjectMasterList[i].MasterDevicePorts[portNumber].PortConfig.UniqueId = Guid.NewGuid();
                         this.ioLinkProject.ProjectMasterList[i].MasterDevicePorts[portNumber].PortConfig.MasterUniqueId = uniqueId;
                         this.ioLinkProject.ProjectMasterList[i].MasterDevicePorts[portNumber].PortConfig.Mode = "IOLINK_AUTOSTART";

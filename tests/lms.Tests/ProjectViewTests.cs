@@ -177,7 +177,7 @@ namespace lms.Tests
                 OpenIodd(view, Paths.ExampleIodd);
                 var events = Ui.Field<ObjectListView>(view, "objectListViewEvents");
                 for (int i = 0; i < 4; i++)
-                    Click(view, "generateEventButton_Click_1", "generateEventButton");
+                    Click(view, "generateEventButton_Click", "generateEventButton");
                 Assert.Equal(4, events.Items.Count);
                 for (int i = 0; i < 4; i++)
                 {
@@ -280,7 +280,7 @@ namespace lms.Tests
                 var view = Show();
                 OpenIodd(view, Paths.ExampleIodd);
                 foreach (var (tree, handler, button) in new[] {
-                    ("treeListViewParameters", "buttonRemoveFilter_Click_1", "buttonRemoveFilter"),
+                    ("treeListViewParameters", "buttonRemoveFilter_Click", "buttonRemoveFilter"),
                     ("treeListViewProcessData", "buttonRemovePdInFilter_Click", "buttonRemovePdInFilter"),
                     ("treeListViewProcessDataOut", "buttonPdOutRemoveFilter_Click", "buttonPdOutRemoveFilter") })
                 {

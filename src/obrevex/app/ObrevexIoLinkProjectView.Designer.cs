@@ -559,7 +559,7 @@ namespace obrevex.app
             this.comboBoxRoleSelector.Name = "comboBoxRoleSelector";
             this.comboBoxRoleSelector.Size = new System.Drawing.Size(164, 21);
             this.comboBoxRoleSelector.TabIndex = 2;
-            this.comboBoxRoleSelector.SelectedIndexChanged += new System.EventHandler(this.comboBoxRoleSelector_SelectedIndexChanged_1);
+            this.comboBoxRoleSelector.SelectedIndexChanged += new System.EventHandler(this.comboBoxRoleSelector_SelectedIndexChanged);
             // 
             // labelCurrentLanguage
             // 
@@ -3052,7 +3052,7 @@ namespace obrevex.app
             this.buttonFilterCondition.TabIndex = 3;
             this.buttonFilterCondition.Text = "Apply filter";
             this.buttonFilterCondition.UseVisualStyleBackColor = true;
-            this.buttonFilterCondition.Click += new System.EventHandler(this.buttonFilterCondition_Click_1);
+            this.buttonFilterCondition.Click += new System.EventHandler(this.buttonFilterCondition_Click);
             // 
             // buttonRemoveFilter
             // 
@@ -3063,7 +3063,7 @@ namespace obrevex.app
             this.buttonRemoveFilter.TabIndex = 4;
             this.buttonRemoveFilter.Text = "Remove filter";
             this.buttonRemoveFilter.UseVisualStyleBackColor = true;
-            this.buttonRemoveFilter.Click += new System.EventHandler(this.buttonRemoveFilter_Click_1);
+            this.buttonRemoveFilter.Click += new System.EventHandler(this.buttonRemoveFilter_Click);
             // 
             // treeListViewParameters
             // 
@@ -3504,7 +3504,7 @@ namespace obrevex.app
             this.generateEventButton.TabIndex = 0;
             this.generateEventButton.Text = "Generate event";
             this.generateEventButton.UseVisualStyleBackColor = true;
-            this.generateEventButton.Click += new System.EventHandler(this.generateEventButton_Click_1);
+            this.generateEventButton.Click += new System.EventHandler(this.generateEventButton_Click);
             // 
             // clearEventsButton
             // 

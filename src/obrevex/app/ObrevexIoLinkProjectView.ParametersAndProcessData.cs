@@ -30,7 +30,7 @@ namespace obrevex.app
 {
     public partial class ObrevexIoLinkProjectView : DockContent
     {
-        private void comboBoxRoleSelector_SelectedIndexChanged_1(object sender, EventArgs e)
+        private void comboBoxRoleSelector_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The index maps to a role: 0 for Observer, 1 for Maintenance and 2 for Specialist.
             // With no model loaded, or any other index, the tree keeps its current roots.

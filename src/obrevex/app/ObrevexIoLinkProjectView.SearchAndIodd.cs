@@ -664,7 +664,7 @@ namespace obrevex.app
             this.treeListViewProcessDataOut.RebuildAll(false);
         }
 
-        private void generateEventButton_Click_1(object sender, EventArgs e)
+        private void generateEventButton_Click(object sender, EventArgs e)
         {
             Random rnd = new Random();
 
@@ -731,11 +731,11 @@ namespace obrevex.app
             }
         }
 
-        private void buttonFilterCondition_Click_1(object sender, EventArgs e)
+        private void buttonFilterCondition_Click(object sender, EventArgs e)
         {
         }
 
-        private void buttonRemoveFilter_Click_1(object sender, EventArgs e)
+        private void buttonRemoveFilter_Click(object sender, EventArgs e)
         {
             this.treeListViewParameters.ModelFilter = null;
         }

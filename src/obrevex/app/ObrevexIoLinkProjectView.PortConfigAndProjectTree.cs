@@ -42,7 +42,7 @@ namespace obrevex.app
 
             // Combo box texts are mapped to the mode names the master accepts. Channel A may take
             // any of four modes, channel B only digital input or output.
-            if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X1"))
+            if (button.Tag.ToString().StartsWith("SET_CONFIG_X1"))
             {
                 mode = comboBoxConfigX1A.SelectedItem.ToString();
                 if (mode == "Digital Input")
@@ -67,7 +67,7 @@ namespace obrevex.app
                 port = 0;
 
             }
-            else if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X2"))
+            else if (button.Tag.ToString().StartsWith("SET_CONFIG_X2"))
             {
                 mode = comboBoxConfigX2A.SelectedItem.ToString();
                 if (mode == "Digital Input")
@@ -138,7 +138,7 @@ namespace obrevex.app
 
                 port = 3;
             }
-            else if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X5"))
+            else if (button.Tag.ToString().StartsWith("SET_CONFIG_X5"))
             {
                 mode = comboBoxConfigX5A.SelectedItem.ToString();
                 if (mode == "Digital Input")
@@ -161,7 +161,7 @@ namespace obrevex.app
                     { this.Enabled = true; Cursor = Cursors.Default; return; }
                 port = 4;
             }
-            else if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X6"))
+            else if (button.Tag.ToString().StartsWith("SET_CONFIG_X6"))
             {
                 mode = comboBoxConfigX6A.SelectedItem.ToString();
                 if (mode == "Digital Input")
@@ -184,7 +184,7 @@ namespace obrevex.app
                     { this.Enabled = true; Cursor = Cursors.Default; return; }
                 port = 5;
             }
-            else if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X7"))
+            else if (button.Tag.ToString().StartsWith("SET_CONFIG_X7"))
             {
                 mode = comboBoxConfigX7A.SelectedItem.ToString();
                 if (mode == "Digital Input")
@@ -207,7 +207,7 @@ namespace obrevex.app
                     { this.Enabled = true; Cursor = Cursors.Default; return; }
                 port = 6;
             }
-            else if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X8"))
+            else if (button.Tag.ToString().StartsWith("SET_CONFIG_X8"))
             {
                 mode = comboBoxConfigX8A.SelectedItem.ToString();
                 if (mode == "Digital Input")
@@ -262,21 +262,21 @@ namespace obrevex.app
 
             // Each SET_CONFIG_Xn button has a matching read button; calling that handler reads the
             // port back, so the page shows what the hardware holds rather than what was requested.
-            if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X1"))
+            if (button.Tag.ToString().StartsWith("SET_CONFIG_X1"))
                 buttonGetConfig_Click(buttonGetConfigX1, EventArgs.Empty);
-            else if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X2"))
+            else if (button.Tag.ToString().StartsWith("SET_CONFIG_X2"))
                 buttonGetConfig_Click(buttonGetConfigX2, EventArgs.Empty);
-            else if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X3"))
+            else if (button.Tag.ToString().StartsWith("SET_CONFIG_X3"))
                 buttonGetConfig_Click(buttonGetConfigX3, EventArgs.Empty);
-            else if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X4"))
+            else if (button.Tag.ToString().StartsWith("SET_CONFIG_X4"))
                 buttonGetConfig_Click(buttonGetConfigX4, EventArgs.Empty);
-            else if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X5"))
+            else if (button.Tag.ToString().StartsWith("SET_CONFIG_X5"))
                 buttonGetConfig_Click(buttonGetConfigX5, EventArgs.Empty);
-            else if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X6"))
+            else if (button.Tag.ToString().StartsWith("SET_CONFIG_X6"))
                 buttonGetConfig_Click(buttonGetConfigX6, EventArgs.Empty);
-            else if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X7"))
+            else if (button.Tag.ToString().StartsWith("SET_CONFIG_X7"))
                 buttonGetConfig_Click(buttonGetConfigX7, EventArgs.Empty);
-            else if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X8"))
+            else if (button.Tag.ToString().StartsWith("SET_CONFIG_X8"))
                 buttonGetConfig_Click(buttonGetConfigX8, EventArgs.Empty);
 
             logEntry.Text = "Refresh the project tree...";

@@ -670,7 +670,7 @@ namespace obrevex.app
             AppLogEntry log = new AppLogEntry();
             if (phase == "start_config")
             {
-                log.Text = string.Format("Start port configuration...");
+                log.Text = "Start port configuration...";
                 log.Color = Color.Green;
                 shared.FentavoEventHandler.NewApplicationEntryEvent(log, new EventArgs());
             }
@@ -699,13 +699,13 @@ namespace obrevex.app
             }
             else if (phase == "send_config_request")
             {
-                log.Text = $"Send configuration request to device!";
+                log.Text = "Send configuration request to device!";
                 log.Color = Color.Black;
                 shared.FentavoEventHandler.NewApplicationEntryEvent(log, new EventArgs());
             }
             else if (phase == "read_port_config")
             {
-                log.Text = $"Read actual configuration from device!";
+                log.Text = "Read actual configuration from device!";
                 log.Color = Color.Black;
                 shared.FentavoEventHandler.NewApplicationEntryEvent(log, new EventArgs());
             }

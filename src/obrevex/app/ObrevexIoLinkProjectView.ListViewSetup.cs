@@ -58,9 +58,9 @@ namespace obrevex.app
         {
             // Exact type match: a subclass of IOLinkProject raising the event is ignored.
             if (sender.GetType() != typeof(obrevex.devices.iolink.IOLinkProject)) return;
-            obrevex.devices.iolink.IOLinkProject obj = sender as obrevex.devices.iolink.IOLinkProject;
-            if (ioLinkProject.UniqueId == obj.UniqueId)
-                Text = obj.ProjectName;
+            obrevex.devices.iolink.IOLinkProject renamedProject = sender as obrevex.devices.iolink.IOLinkProject;
+            if (ioLinkProject.UniqueId == renamedProject.UniqueId)
+                Text = renamedProject.ProjectName;
         }
 
         /// <summary>

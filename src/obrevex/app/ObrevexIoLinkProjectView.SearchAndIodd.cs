@@ -64,13 +64,12 @@ namespace obrevex.app
             for (int i=0;i< detectedNetIdentDevices.Count;i++)
             {
 
-                String deviceIp = String.Empty;
+                String deviceIpAddress = String.Empty;
                 uint ip = 0;
                 // The scan reports the address in the opposite byte order, so it is swapped before
                 // being turned into dotted text.
                 ObrevexMisc.SwapUIntToUInt(detectedNetIdentDevices[i].ulIpAddress, ref ip);
-                ObrevexString.ConvertIpAsLongToString(ip, ref deviceIp);
-                String deviceIpAddress = deviceIp;
+                ObrevexString.ConvertIpAsLongToString(ip, ref deviceIpAddress);
 
                 // The six bytes of the hardware address are written as twelve upper-case hex
                 // digits with no separators, e.g. 00 02 A2 1F 3C 04 becomes "0002A21F3C04"; this

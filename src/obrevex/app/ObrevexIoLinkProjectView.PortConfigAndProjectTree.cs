@@ -444,12 +444,12 @@ namespace obrevex.app
                 {
                     try
                     {
-                        TreeNode child1 = new TreeNode();
+                        TreeNode propertyNode = new TreeNode();
 
-                        child1.Name = prop.Name;
-                        child1.Text = GetDisplayName(prop) + ": " + prop.GetValue(masterPort.PortConfig, null).ToString();
+                        propertyNode.Name = prop.Name;
+                        propertyNode.Text = GetDisplayName(prop) + ": " + prop.GetValue(masterPort.PortConfig, null).ToString();
 
-                        child.Nodes.Add(child1);
+                        child.Nodes.Add(propertyNode);
                     }
                     catch (Exception) { }
                 }
@@ -479,12 +479,12 @@ namespace obrevex.app
                 {
                     try
                     {
-                        TreeNode child1 = new TreeNode();
+                        TreeNode propertyNode = new TreeNode();
 
-                        child1.Name = prop.Name;
-                        child1.Text = GetDisplayName(prop) + ": " + prop.GetValue(masterPort.PortStatus, null).ToString();
+                        propertyNode.Name = prop.Name;
+                        propertyNode.Text = GetDisplayName(prop) + ": " + prop.GetValue(masterPort.PortStatus, null).ToString();
 
-                        child.Nodes.Add(child1);
+                        child.Nodes.Add(propertyNode);
                     }
                     catch (Exception) { }
                 }

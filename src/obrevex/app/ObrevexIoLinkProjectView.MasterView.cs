@@ -539,8 +539,6 @@ namespace obrevex.app
             }
         }
 
-        #region Private Members
-
         #region Public Members
 
         private void InitializeGraphicalMasterView()
@@ -958,6 +956,5 @@ namespace obrevex.app
         private void buttonOpenIODD_Click_1(object sender, EventArgs e)
         {
         }
-        #endregion
     }
 }

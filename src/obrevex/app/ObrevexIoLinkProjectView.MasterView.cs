@@ -5,25 +5,15 @@ using obrevex.devices.iolink;
 using obrevex.protocol;
 using obrevex.shared;
 using obrevex.shared.auxilliary;
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Threading;
+using WeifenLuo.WinFormsUI.Docking;
 using Timer = System.Threading.Timer;
 
 namespace obrevex.app
 {
-    #region usings
-
-    using System;
-    using System.Drawing;
-    using System.Linq;
-    using System.Threading;
-    using WeifenLuo.WinFormsUI.Docking;
-    using Timer = System.Threading.Timer;
-
-    #endregion
-
-    #region using obrevex
-
-    #endregion
-
     public partial class ObrevexIoLinkProjectView : DockContent
     {
         /// <summary>
@@ -35,9 +25,9 @@ namespace obrevex.app
         {
             // The master panel is shown as soon as the project holds at least one master, even
             // before one is selected.
-            if (!splitContainer2.Visible && ioLinkProject.ProjectMasterList.Count > 0)
+            if (!splitContainerDetail.Visible && ioLinkProject.ProjectMasterList.Count > 0)
             {
-                splitContainer2.Visible = true;
+                splitContainerDetail.Visible = true;
             }
 
             // A negative index means no master is selected. The text boxes, picture and selectors
@@ -549,19 +539,13 @@ namespace obrevex.app
             }
         }
 
-        #region Private Members
-
-        #region Private Types
-
-        #endregion
-
         #region Public Members
 
         private void InitializeGraphicalMasterView()
         {
         }
 
-        private void treeView1_ItemDrag(object sender, ItemDragEventArgs e)
+        private void tvMasterCatalogue_ItemDrag(object sender, ItemDragEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
             {
@@ -670,37 +654,37 @@ namespace obrevex.app
         private void buttonGetStatus_Click(object sender, EventArgs e)
         {
             int portIndex = -1;
-            Button s = sender as Button;
+            Button clickedButton = sender as Button;
 
-            if (s.Tag.ToString() == "GET_STATE_X1")
+            if (clickedButton.Tag.ToString() == "GET_STATE_X1")
             {
                 portIndex = 0;
             }
-            else if (s.Tag.ToString() == "GET_STATE_X2")
+            else if (clickedButton.Tag.ToString() == "GET_STATE_X2")
             {
                 portIndex = 1;
             }
-            else if (s.Tag.ToString() == "GET_STATE_X3")
+            else if (clickedButton.Tag.ToString() == "GET_STATE_X3")
             {
                 portIndex = 2;
             }
-            else if (s.Tag.ToString() == "GET_STATE_X4")
+            else if (clickedButton.Tag.ToString() == "GET_STATE_X4")
             {
                 portIndex = 3;
             }
-            else if (s.Tag.ToString() == "GET_STATE_X5")
+            else if (clickedButton.Tag.ToString() == "GET_STATE_X5")
             {
                 portIndex = 4;
             }
-            else if (s.Tag.ToString() == "GET_STATE_X6")
+            else if (clickedButton.Tag.ToString() == "GET_STATE_X6")
             {
                 portIndex = 5;
             }
-            else if (s.Tag.ToString() == "GET_STATE_X7")
+            else if (clickedButton.Tag.ToString() == "GET_STATE_X7")
             {
                 portIndex = 6;
             }
-            else if (s.Tag.ToString() == "GET_STATE_X8")
+            else if (clickedButton.Tag.ToString() == "GET_STATE_X8")
             {
                 portIndex = 7;
             }
@@ -714,7 +698,7 @@ namespace obrevex.app
             if (ioLinkProject.ProjectMasterList[SelectedMasterIndex].MasterDevicePorts[portIndex].PortStatus.GetPortState(
                 ioLinkProject.ProjectMasterList[SelectedMasterIndex], portIndex + 1))
             {
-                if (s.Tag.ToString() == "GET_STATE_X1")
+                if (clickedButton.Tag.ToString() == "GET_STATE_X1")
                 {
                     txtStateX1A.Text = ioLinkProject.ProjectMasterList[SelectedMasterIndex].MasterDevicePorts[portIndex].PortStatus
                         .StatusInfo;
@@ -734,37 +718,37 @@ namespace obrevex.app
 
             int portIndex = -1;
             int portNumber = -1;
-            Button s = sender as Button;
+            Button clickedButton = sender as Button;
 
-            if (s.Tag.ToString() == "GET_CONFIG_X1")
+            if (clickedButton.Tag.ToString() == "GET_CONFIG_X1")
             {
                 portIndex = 0;
             }
-            else if (s.Tag.ToString() == "GET_CONFIG_X2")
+            else if (clickedButton.Tag.ToString() == "GET_CONFIG_X2")
             {
                 portIndex = 1;
             }
-            else if (s.Tag.ToString() == "GET_CONFIG_X3")
+            else if (clickedButton.Tag.ToString() == "GET_CONFIG_X3")
             {
                 portIndex = 2;
             }
-            else if (s.Tag.ToString() == "GET_CONFIG_X4")
+            else if (clickedButton.Tag.ToString() == "GET_CONFIG_X4")
             {
                 portIndex = 3;
             }
-            else if (s.Tag.ToString() == "GET_CONFIG_X5")
+            else if (clickedButton.Tag.ToString() == "GET_CONFIG_X5")
             {
                 portIndex = 4;
             }
-            else if (s.Tag.ToString() == "GET_CONFIG_X6")
+            else if (clickedButton.Tag.ToString() == "GET_CONFIG_X6")
             {
                 portIndex = 5;
             }
-            else if (s.Tag.ToString() == "GET_CONFIG_X7")
+            else if (clickedButton.Tag.ToString() == "GET_CONFIG_X7")
             {
                 portIndex = 6;
             }
-            else if (s.Tag.ToString() == "GET_CONFIG_X8")
+            else if (clickedButton.Tag.ToString() == "GET_CONFIG_X8")
             {
                 portIndex = 7;
             }
@@ -922,42 +906,42 @@ namespace obrevex.app
 
             if (tag == "CONFIG_X1")
             {
-                button = button1;
+                button = buttonSetConfigX1;
                 currentPort = 1;
             }
             else if (tag == "CONFIG_X2")
             {
-                button = button9;
+                button = buttonSetConfigX2;
                 currentPort = 2;
             }
             else if (tag == "CONFIG_X3")
             {
-                button = button12;
+                button = buttonSetConfigX3;
                 currentPort = 3;
             }
             else if (tag == "CONFIG_X4")
             {
-                button = button15;
+                button = buttonSetConfigX4;
                 currentPort = 4;
             }
             else if (tag == "CONFIG_X5")
             {
-                button = button18;
+                button = buttonSetConfigX5;
                 currentPort = 5;
             }
             else if (tag == "CONFIG_X6")
             {
-                button = button21;
+                button = buttonSetConfigX6;
                 currentPort = 6;
             }
             else if (tag == "CONFIG_X7")
             {
-                button = button24;
+                button = buttonSetConfigX7;
                 currentPort = 7;
             }
             else if (tag == "CONFIG_X8")
             {
-                button = button27;
+                button = buttonSetConfigX8;
                 currentPort = 8;
             }
 
@@ -972,6 +956,5 @@ namespace obrevex.app
         private void buttonOpenIODD_Click_1(object sender, EventArgs e)
         {
         }
-        #endregion
     }
 }

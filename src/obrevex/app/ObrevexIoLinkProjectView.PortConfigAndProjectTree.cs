@@ -42,7 +42,7 @@ namespace obrevex.app
 
             // Combo box texts are mapped to the mode names the master accepts. Channel A may take
             // any of four modes, channel B only digital input or output.
-            if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X1"))
+            if (button.Tag.ToString().StartsWith("SET_CONFIG_X1"))
             {
                 mode = comboBoxConfigX1A.SelectedItem.ToString();
                 if (mode == "Digital Input")
@@ -67,7 +67,7 @@ namespace obrevex.app
                 port = 0;
 
             }
-            else if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X2"))
+            else if (button.Tag.ToString().StartsWith("SET_CONFIG_X2"))
             {
                 mode = comboBoxConfigX2A.SelectedItem.ToString();
                 if (mode == "Digital Input")
@@ -138,7 +138,7 @@ namespace obrevex.app
 
                 port = 3;
             }
-            else if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X5"))
+            else if (button.Tag.ToString().StartsWith("SET_CONFIG_X5"))
             {
                 mode = comboBoxConfigX5A.SelectedItem.ToString();
                 if (mode == "Digital Input")
@@ -161,7 +161,7 @@ namespace obrevex.app
                     { this.Enabled = true; Cursor = Cursors.Default; return; }
                 port = 4;
             }
-            else if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X6"))
+            else if (button.Tag.ToString().StartsWith("SET_CONFIG_X6"))
             {
                 mode = comboBoxConfigX6A.SelectedItem.ToString();
                 if (mode == "Digital Input")
@@ -184,7 +184,7 @@ namespace obrevex.app
                     { this.Enabled = true; Cursor = Cursors.Default; return; }
                 port = 5;
             }
-            else if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X7"))
+            else if (button.Tag.ToString().StartsWith("SET_CONFIG_X7"))
             {
                 mode = comboBoxConfigX7A.SelectedItem.ToString();
                 if (mode == "Digital Input")
@@ -207,7 +207,7 @@ namespace obrevex.app
                     { this.Enabled = true; Cursor = Cursors.Default; return; }
                 port = 6;
             }
-            else if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X8"))
+            else if (button.Tag.ToString().StartsWith("SET_CONFIG_X8"))
             {
                 mode = comboBoxConfigX8A.SelectedItem.ToString();
                 if (mode == "Digital Input")
@@ -262,22 +262,22 @@ namespace obrevex.app
 
             // Each SET_CONFIG_Xn button has a matching read button; calling that handler reads the
             // port back, so the page shows what the hardware holds rather than what was requested.
-            if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X1"))
-                buttonGetConfig_Click(button3, EventArgs.Empty);
-            else if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X2"))
-                buttonGetConfig_Click(button4, EventArgs.Empty);
-            else if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X3"))
-                buttonGetConfig_Click(button10, EventArgs.Empty);
-            else if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X4"))
-                buttonGetConfig_Click(button13, EventArgs.Empty);
-            else if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X5"))
-                buttonGetConfig_Click(button16, EventArgs.Empty);
-            else if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X6"))
-                buttonGetConfig_Click(button19, EventArgs.Empty);
-            else if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X7"))
-                buttonGetConfig_Click(button22, EventArgs.Empty);
-            else if (((button as Button).Tag.ToString()).StartsWith("SET_CONFIG_X8"))
-                buttonGetConfig_Click(button25, EventArgs.Empty);
+            if (button.Tag.ToString().StartsWith("SET_CONFIG_X1"))
+                buttonGetConfig_Click(buttonGetConfigX1, EventArgs.Empty);
+            else if (button.Tag.ToString().StartsWith("SET_CONFIG_X2"))
+                buttonGetConfig_Click(buttonGetConfigX2, EventArgs.Empty);
+            else if (button.Tag.ToString().StartsWith("SET_CONFIG_X3"))
+                buttonGetConfig_Click(buttonGetConfigX3, EventArgs.Empty);
+            else if (button.Tag.ToString().StartsWith("SET_CONFIG_X4"))
+                buttonGetConfig_Click(buttonGetConfigX4, EventArgs.Empty);
+            else if (button.Tag.ToString().StartsWith("SET_CONFIG_X5"))
+                buttonGetConfig_Click(buttonGetConfigX5, EventArgs.Empty);
+            else if (button.Tag.ToString().StartsWith("SET_CONFIG_X6"))
+                buttonGetConfig_Click(buttonGetConfigX6, EventArgs.Empty);
+            else if (button.Tag.ToString().StartsWith("SET_CONFIG_X7"))
+                buttonGetConfig_Click(buttonGetConfigX7, EventArgs.Empty);
+            else if (button.Tag.ToString().StartsWith("SET_CONFIG_X8"))
+                buttonGetConfig_Click(buttonGetConfigX8, EventArgs.Empty);
 
             logEntry.Text = "Refresh the project tree...";
             logEntry.Color = Color.Green;
@@ -444,12 +444,12 @@ namespace obrevex.app
                 {
                     try
                     {
-                        TreeNode child1 = new TreeNode();
+                        TreeNode propertyNode = new TreeNode();
 
-                        child1.Name = prop.Name;
-                        child1.Text = GetDisplayName(prop) + ": " + prop.GetValue(masterPort.PortConfig, null).ToString();
+                        propertyNode.Name = prop.Name;
+                        propertyNode.Text = GetDisplayName(prop) + ": " + prop.GetValue(masterPort.PortConfig, null).ToString();
 
-                        child.Nodes.Add(child1);
+                        child.Nodes.Add(propertyNode);
                     }
                     catch (Exception) { }
                 }
@@ -479,12 +479,12 @@ namespace obrevex.app
                 {
                     try
                     {
-                        TreeNode child1 = new TreeNode();
+                        TreeNode propertyNode = new TreeNode();
 
-                        child1.Name = prop.Name;
-                        child1.Text = GetDisplayName(prop) + ": " + prop.GetValue(masterPort.PortStatus, null).ToString();
+                        propertyNode.Name = prop.Name;
+                        propertyNode.Text = GetDisplayName(prop) + ": " + prop.GetValue(masterPort.PortStatus, null).ToString();
 
-                        child.Nodes.Add(child1);
+                        child.Nodes.Add(propertyNode);
                     }
                     catch (Exception) { }
                 }
@@ -584,19 +584,19 @@ namespace obrevex.app
             {
                 try
                 {
-                    IolinkMaster m = (IolinkMaster)e.Data.GetData(typeof(IolinkMaster));
+                    IolinkMaster droppedMaster = (IolinkMaster)e.Data.GetData(typeof(IolinkMaster));
 
                     //create a new device with new unique id
-                    m.IsOfflineMaster = true;
-                    m.UniqueId = Guid.NewGuid();
+                    droppedMaster.IsOfflineMaster = true;
+                    droppedMaster.UniqueId = Guid.NewGuid();
 
-                    for (int i = 0; i < m.MasterDevicePorts.Count; i++)
+                    for (int i = 0; i < droppedMaster.MasterDevicePorts.Count; i++)
                     {
-                        m.MasterDevicePorts[i].PortConfig = new FentavoMasterPortConfiguration();
-                        m.MasterDevicePorts[i].PortConfig.UniqueId = Guid.NewGuid();
-                        m.MasterDevicePorts[i].PortConfig.MasterUniqueId = m.UniqueId;
-                        m.MasterDevicePorts[i].PortConfig.Mode = "DIGITAL_INPUT";
-                        m.MasterDevicePorts[i].PortConfig.IqConfiguration = "DIGITAL_INPUT";
+                        droppedMaster.MasterDevicePorts[i].PortConfig = new FentavoMasterPortConfiguration();
+                        droppedMaster.MasterDevicePorts[i].PortConfig.UniqueId = Guid.NewGuid();
+                        droppedMaster.MasterDevicePorts[i].PortConfig.MasterUniqueId = droppedMaster.UniqueId;
+                        droppedMaster.MasterDevicePorts[i].PortConfig.Mode = "DIGITAL_INPUT";
+                        droppedMaster.MasterDevicePorts[i].PortConfig.IqConfiguration = "DIGITAL_INPUT";
 
                     }
 
@@ -604,7 +604,7 @@ namespace obrevex.app
                     if (ioLinkProject.ProjectMasterList == null)
                         ioLinkProject.ProjectMasterList = new List<IolinkMaster>();
 
-                    ioLinkProject.ProjectMasterList.Add(m);
+                    ioLinkProject.ProjectMasterList.Add(droppedMaster);
                     CreateProjectTree();
                     InitGraphicalMasterViewWithData();
                 }
@@ -618,10 +618,10 @@ namespace obrevex.app
                 // A device has to be dropped onto a port node whose parent is a master node.
                 // Dropped anywhere else, it is ignored. The device replaces any existing
                 // configuration of that port and sets it to IO-Link autostart.
-                IolinkDevice x = (IolinkDevice)e.Data.GetData(typeof(IolinkDevice));
+                IolinkDevice droppedDevice = (IolinkDevice)e.Data.GetData(typeof(IolinkDevice));
 
                 //create a new device with new unique id
-                x.UniqueId = Guid.NewGuid();
+                droppedDevice.UniqueId = Guid.NewGuid();
 
                 Point point = tvProject.PointToClient(new Point(e.X, e.Y));
                 TreeNode portnode = GetProjectNodeAtPoint(point);
@@ -643,7 +643,7 @@ namespace obrevex.app
                         this.ioLinkProject.ProjectMasterList[i].MasterDevicePorts[portNumber].PortConfig = new FentavoMasterPortConfiguration();
                         this.ioLinkProject.ProjectMasterList[i].MasterDevicePorts[portNumber].PortConfig.IoLinkDevice = new IolinkDevice();
 
-                        this.ioLinkProject.ProjectMasterList[i].MasterDevicePorts[portNumber].PortConfig.IoLinkDevice = x;
+                        this.ioLinkProject.ProjectMasterList[i].MasterDevicePorts[portNumber].PortConfig.IoLinkDevice = droppedDevice;
                         this.ioLinkProject.ProjectMasterList[i].MasterDevicePorts[portNumber].PortConfig.UniqueId = Guid.NewGuid();
                         this.ioLinkProject.ProjectMasterList[i].MasterDevicePorts[portNumber].PortConfig.MasterUniqueId = uniqueId;
                         this.ioLinkProject.ProjectMasterList[i].MasterDevicePorts[portNumber].PortConfig.Mode = "IOLINK_AUTOSTART";

@@ -64,13 +64,12 @@ namespace obrevex.app
             for (int i=0;i< detectedNetIdentDevices.Count;i++)
             {
 
-                String deviceIp = String.Empty;
+                String deviceIpAddress = String.Empty;
                 uint ip = 0;
                 // The scan reports the address in the opposite byte order, so it is swapped before
                 // being turned into dotted text.
                 ObrevexMisc.SwapUIntToUInt(detectedNetIdentDevices[i].ulIpAddress, ref ip);
-                ObrevexString.ConvertIpAsLongToString(ip, ref deviceIp);
-                String deviceIpAddress = deviceIp;
+                ObrevexString.ConvertIpAsLongToString(ip, ref deviceIpAddress);
 
                 // The six bytes of the hardware address are written as twelve upper-case hex
                 // digits with no separators, e.g. 00 02 A2 1F 3C 04 becomes "0002A21F3C04"; this
@@ -664,7 +663,7 @@ namespace obrevex.app
             this.treeListViewProcessDataOut.RebuildAll(false);
         }
 
-        private void generateEventButton_Click_1(object sender, EventArgs e)
+        private void generateEventButton_Click(object sender, EventArgs e)
         {
             Random rnd = new Random();
 
@@ -697,9 +696,7 @@ namespace obrevex.app
                         break;
                 }
 
-                string codeStr = modeStr;
-
-                this.objectListViewEvents.AddObject(new EventModel_t(timeStr, eventCode.ToString(), codeStr, eventModel.EventType.ToString(), sourceStr, deviceStr, eventModel.Name.Value.ToString()));
+                this.objectListViewEvents.AddObject(new EventModel_t(timeStr, eventCode.ToString(), modeStr, eventModel.EventType.ToString(), sourceStr, deviceStr, eventModel.Name.Value.ToString()));
             }
         }
 
@@ -733,11 +730,11 @@ namespace obrevex.app
             }
         }
 
-        private void buttonFilterCondition_Click_1(object sender, EventArgs e)
+        private void buttonFilterCondition_Click(object sender, EventArgs e)
         {
         }
 
-        private void buttonRemoveFilter_Click_1(object sender, EventArgs e)
+        private void buttonRemoveFilter_Click(object sender, EventArgs e)
         {
             this.treeListViewParameters.ModelFilter = null;
         }

@@ -58,9 +58,9 @@ namespace obrevex.app
         {
             // Exact type match: a subclass of IOLinkProject raising the event is ignored.
             if (sender.GetType() != typeof(obrevex.devices.iolink.IOLinkProject)) return;
-            obrevex.devices.iolink.IOLinkProject obj = sender as obrevex.devices.iolink.IOLinkProject;
-            if (ioLinkProject.UniqueId == obj.UniqueId)
-                Text = obj.ProjectName;
+            obrevex.devices.iolink.IOLinkProject renamedProject = sender as obrevex.devices.iolink.IOLinkProject;
+            if (ioLinkProject.UniqueId == renamedProject.UniqueId)
+                Text = renamedProject.ProjectName;
         }
 
         /// <summary>
@@ -291,7 +291,7 @@ namespace obrevex.app
                 else if (rowObject.GetType() == typeof(ButtonModel_t))
                 {
                     ButtonModel_t button = (ButtonModel_t)rowObject;
-                    return ((AbstractModelBase_t)button).GetName();
+                    return button.GetName();
                 }
                 else
                 {
@@ -309,7 +309,7 @@ namespace obrevex.app
                 else if (rowObject.GetType() == typeof(ButtonModel_t))
                 {
                     ButtonModel_t button = (ButtonModel_t)rowObject;
-                    return ((AbstractModelBase_t)button).GetName();
+                    return button.GetName();
                 }
                 else
                 {
@@ -670,7 +670,7 @@ namespace obrevex.app
             AppLogEntry log = new AppLogEntry();
             if (phase == "start_config")
             {
-                log.Text = string.Format("Start port configuration...");
+                log.Text = "Start port configuration...";
                 log.Color = Color.Green;
                 shared.FentavoEventHandler.NewApplicationEntryEvent(log, new EventArgs());
             }
@@ -699,13 +699,13 @@ namespace obrevex.app
             }
             else if (phase == "send_config_request")
             {
-                log.Text = $"Send configuration request to device!";
+                log.Text = "Send configuration request to device!";
                 log.Color = Color.Black;
                 shared.FentavoEventHandler.NewApplicationEntryEvent(log, new EventArgs());
             }
             else if (phase == "read_port_config")
             {
-                log.Text = $"Read actual configuration from device!";
+                log.Text = "Read actual configuration from device!";
                 log.Color = Color.Black;
                 shared.FentavoEventHandler.NewApplicationEntryEvent(log, new EventArgs());
             }

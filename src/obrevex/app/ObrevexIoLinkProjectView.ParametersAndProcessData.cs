@@ -103,7 +103,7 @@ namespace obrevex.app
                     {
                         // The same eventLogEntry object is reused for the message and then for the
                         // stack trace. Each text is sent before it is overwritten.
-                        eventLogEntry.Text = msgException.Message.ToString();
+                        eventLogEntry.Text = msgException.Message;
                         eventLogEntry.Color = Color.Red;
                         FentavoEventHandler.NewSystemLogEntryEvent(eventLogEntry, EventArgs.Empty);
 
@@ -122,7 +122,7 @@ namespace obrevex.app
                     }
                     catch (Exception msgException)
                     {
-                        eventLogEntry.Text = msgException.Message.ToString();
+                        eventLogEntry.Text = msgException.Message;
                         eventLogEntry.Color = Color.Red;
                         FentavoEventHandler.NewSystemLogEntryEvent(eventLogEntry, EventArgs.Empty);
 
@@ -141,7 +141,7 @@ namespace obrevex.app
                     }
                     catch (Exception msgException)
                     {
-                        eventLogEntry.Text = msgException.Message.ToString();
+                        eventLogEntry.Text = msgException.Message;
                         eventLogEntry.Color = Color.Red;
                         FentavoEventHandler.NewSystemLogEntryEvent(eventLogEntry, EventArgs.Empty);
 
@@ -208,7 +208,7 @@ namespace obrevex.app
                     }
                     catch (Exception msgException)
                     {
-                        eventLogEntry.Text = msgException.Message.ToString();
+                        eventLogEntry.Text = msgException.Message;
                         eventLogEntry.Color = Color.Red;
                         FentavoEventHandler.NewSystemLogEntryEvent(eventLogEntry, EventArgs.Empty);
 
@@ -226,7 +226,7 @@ namespace obrevex.app
                     }
                     catch (Exception msgException)
                     {
-                        eventLogEntry.Text = msgException.Message.ToString();
+                        eventLogEntry.Text = msgException.Message;
                         eventLogEntry.Color = Color.Red;
                         FentavoEventHandler.NewSystemLogEntryEvent(eventLogEntry, EventArgs.Empty);
 
@@ -245,7 +245,7 @@ namespace obrevex.app
                     }
                     catch (Exception msgException)
                     {
-                        eventLogEntry.Text = msgException.Message.ToString();
+                        eventLogEntry.Text = msgException.Message;
                         eventLogEntry.Color = Color.Red;
                         FentavoEventHandler.NewSystemLogEntryEvent(eventLogEntry, EventArgs.Empty);
 
@@ -388,7 +388,7 @@ namespace obrevex.app
                         }
                         catch (Exception msgException)
                         {
-                            eventLogEntry.Text = msgException.Message.ToString();
+                            eventLogEntry.Text = msgException.Message;
                             eventLogEntry.Color = Color.Red;
                             FentavoEventHandler.NewSystemLogEntryEvent(eventLogEntry, EventArgs.Empty);
 
@@ -407,7 +407,7 @@ namespace obrevex.app
                         }
                         catch (Exception msgException)
                         {
-                            eventLogEntry.Text = msgException.Message.ToString();
+                            eventLogEntry.Text = msgException.Message;
                             eventLogEntry.Color = Color.Red;
                             FentavoEventHandler.NewSystemLogEntryEvent(eventLogEntry, EventArgs.Empty);
 
@@ -425,7 +425,7 @@ namespace obrevex.app
                         }
                         catch (Exception msgException)
                         {
-                            eventLogEntry.Text = msgException.Message.ToString();
+                            eventLogEntry.Text = msgException.Message;
                             eventLogEntry.Color = Color.Red;
                             FentavoEventHandler.NewSystemLogEntryEvent(eventLogEntry, EventArgs.Empty);
 

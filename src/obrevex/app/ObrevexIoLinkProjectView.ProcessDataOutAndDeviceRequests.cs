@@ -418,7 +418,7 @@ namespace obrevex.app
             catch(Exception exc)
             {
                 //Discover the problem and leave
-                eventLogEntry.Text = exc.Message.ToString();
+                eventLogEntry.Text = exc.Message;
                 eventLogEntry.Color = Color.Red;
                 FentavoEventHandler.NewSystemLogEntryEvent(eventLogEntry, EventArgs.Empty);
 
@@ -524,7 +524,7 @@ namespace obrevex.app
             catch (Exception exc)
             {
                 //Discover the problem and leave
-                eventLogEntry.Text = exc.Message.ToString();
+                eventLogEntry.Text = exc.Message;
                 eventLogEntry.Color = Color.Red;
                 FentavoEventHandler.NewSystemLogEntryEvent(eventLogEntry, EventArgs.Empty);
 
@@ -605,7 +605,7 @@ namespace obrevex.app
             catch (Exception exc)
             {
                 //Discover the problem and leave
-                eventLogEntry.Text = exc.Message.ToString();
+                eventLogEntry.Text = exc.Message;
                 eventLogEntry.Color = Color.Red;
                 FentavoEventHandler.NewSystemLogEntryEvent(eventLogEntry, EventArgs.Empty);
 

@@ -358,7 +358,7 @@ namespace obrevex.app
                     catch (Exception exc)
                     {
 
-                        eventLogEntry.Text = exc.Message.ToString();
+                        eventLogEntry.Text = exc.Message;
                         eventLogEntry.Color = Color.Red;
                         FentavoEventHandler.NewSystemLogEntryEvent(eventLogEntry, EventArgs.Empty);
 
@@ -720,7 +720,7 @@ namespace obrevex.app
             catch (Exception exc)
             {
 
-                eventLogEntry.Text = exc.Message.ToString();
+                eventLogEntry.Text = exc.Message;
                 eventLogEntry.Color = Color.Red;
                 FentavoEventHandler.NewSystemLogEntryEvent(eventLogEntry, EventArgs.Empty);
 

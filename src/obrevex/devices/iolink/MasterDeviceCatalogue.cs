@@ -346,7 +346,7 @@ namespace obrevex.devices.iolink
                 credentialAdmin.InfoText = string.Format("Set user credentials for master: {0}",key);
                 if (credentialAdmin.ShowDialog() == DialogResult.OK)
                 {
-                    appLog.Text = string.Format("Check credentials...");
+                    appLog.Text = "Check credentials...";
                     appLog.Color= System.Drawing.Color.Green;
                     obrevex.shared.FentavoEventHandler.NewApplicationEntryEvent(appLog, EventArgs.Empty);
 
@@ -367,7 +367,7 @@ namespace obrevex.devices.iolink
                     {
                         MessageBox.Show("The username and/or password is wrong!");
 
-                        appLog.Text = string.Format("The credential settings are wrong...");
+                        appLog.Text = "The credential settings are wrong...";
                         appLog.Color = System.Drawing.Color.Red;
                         obrevex.shared.FentavoEventHandler.NewApplicationEntryEvent(appLog, EventArgs.Empty);
                         // The rejected credentials are not stored, so the next call opens the

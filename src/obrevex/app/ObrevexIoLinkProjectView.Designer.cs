@@ -1,5 +1,5 @@
-// Designer piece of ObrevexIoLinkProjectView: InitializeComponent only. The fields, components and
-// Dispose are declared in the other pieces (ObrevexIoLinkProjectView.cs and .8.cs).
+// Designer part of ObrevexIoLinkProjectView: InitializeComponent only. The fields, components and
+// Dispose are declared in ObrevexIoLinkProjectView.cs and ObrevexIoLinkProjectView.AllPortsAndCredentials.cs.
 namespace obrevex.app
 {
     partial class ObrevexIoLinkProjectView
